@@ -1,0 +1,44 @@
+namespace LanlaNex.Platform.NameSpaceSchema
+{
+    /// <summary>
+    /// Holds the constant value that is needed for this Namespace.
+    /// This should be used in all places in the code, where a 
+    /// reference to this Namespace is needed.
+    /// </summary>
+    public class Session : SchemaTypeName
+    {
+        /// <summary>
+        /// Properly cased form of the namespace.
+        /// </summary>
+        public const string Name = "/Session";
+
+        /// <summary>
+        /// NameSpace version currenly in use.
+        /// </summary>
+        public const string NSVersion = "/1.0";
+
+        /// <summary>
+        /// Namespace currently in use.
+        /// </summary>
+        public const string NameSpace = "urn:www.lanlanex.com/Platform/Session/1.0";
+
+        /// <summary>
+        /// WorkTeams Schema namespace.
+        /// </summary>
+        public const string WorkTeamsSchema = "urn:www.lanlanex.com/Platform/Session/1.0";
+
+        /// <summary>
+        /// Session Schema namespace.
+        /// </summary>
+        public const string SessionNameSpace = "urn:www.lanlanex.com/Platform/Session/Session/1.0";
+
+        /// <summary>
+        /// This is used by the SchemaTypeName base class.
+        /// This is essentially a quick way to get the Namespace
+		/// without having to use new to access the property.
+        /// Use this to access the namespace at any time. 
+        /// </summary>
+        public static string GetNameSpace = NameSpace;
+
+    }
+}

@@ -1,0 +1,20 @@
+using System.Net;
+
+namespace LanlaNex.Platform.Utility
+{
+    public class Network
+    {
+        public static IPAddress IPAddress 
+        {
+            get
+            {
+                // Takes the first address the resolver returns; this may be IPv6 or loopback.
+                IPHostEntry IPHost = Dns.GetHostEntry(Dns.GetHostName());
+                
+                return IPHost.AddressList[0];
+            }
+        }
+
+        private Network() {}
+    }
+}
