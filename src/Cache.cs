@@ -12,10 +12,8 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 using SysPath = System.IO.Path;
 using LanlaNex.Platform.Exceptions;
-using LanlaNex.Platform.Exceptions.Messages;
 using LanlaNex.Platform.Utility;
 using LanlaNex.Platform.Diagnostics;
-using LanlaNex.Platform.LicenseTracking;
 
 namespace LanlaNex.Platform
 {

@@ -227,7 +227,7 @@ namespace LanlaNex.Platform
                         tempPath.Append("\\");
                     sTempPath = tempPath.ToString(); 
 
-                    String sBinPath = Application.BinDirectory;
+                    String sBinPath = Configuration.Application.BinDirectory;
                     StringBuilder binPath = new StringBuilder( sBinPath);
                     if (sBinPath.EndsWith("\\",StringComparison.OrdinalIgnoreCase) == false)
                         binPath.Append("\\");

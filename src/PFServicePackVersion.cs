@@ -74,7 +74,7 @@ namespace LanlaNex.Platform
 		/// <param name="version">
 		/// A <see cref="Version"/>
 		/// </param>
-		public PFServicePackVersion( int splevel, Version version )
+		public PFServicePackVersion( int splevel, System.Version version )
 		{
 			// The service pack level is kept separately because PFVersion carries no service pack.
 			this.version = new PFVersion(version);

@@ -32,7 +32,7 @@ namespace LanlaNex.Platform
 			this.hotFixBuild = hotfixbuild;
 		}
 
-		public PFVersion(Version version)
+		public PFVersion(System.Version version)
 		{
 			major = version.Major;
 			minor = version.Minor;
@@ -228,7 +228,7 @@ namespace LanlaNex.Platform
 			FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(filename);
 			// ProductVersion must parse as a dotted version string, otherwise the Version
 			// constructor throws.
-			Version version = new Version(fileVersion.ProductVersion);
+			System.Version version = new System.Version(fileVersion.ProductVersion);
 			PFVersion pfversion = new PFVersion(version);
 			return pfversion;
 		}
@@ -239,13 +239,13 @@ namespace LanlaNex.Platform
 			return version;
 		}
 
-		public Version GetVersion()
+		public System.Version GetVersion()
 		{
 			int revision;
 			// Throws when hot fix or hot fix build exceed 255, since each must fit its 8-bit half
 			// of the revision.
 			HotFixToMSRevision(hotFix, hotFixBuild, out revision);
-			return new Version(major, minor, build, revision);
+			return new System.Version(major, minor, build, revision);
 		}
 
 		protected static void MSRevisionToHotFix(int revision, out int hotFix, out int hotFixBuild)

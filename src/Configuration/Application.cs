@@ -9,7 +9,6 @@ namespace LanlaNex.Platform.Configuration
     using log4net;
     using log4net.Config;
     using LanlaNex.Platform;
-    using LanlaNex.Platform.Configuration.Exceptions;
     using LanlaNex.Platform.Diagnostics;
 
     /// <summary>
@@ -321,7 +320,7 @@ namespace LanlaNex.Platform.Configuration
                     // Assigning Name here runs the full setter. The lock is re-entrant, so the
                     // nested lock in the setter does not block. A missing section gives null,
                     // which the setter treats as unchanged, and the check below then throws.
-                    Name = (string)ConfigurationManager.GetSection(
+                    Name = (string)System.Configuration.ConfigurationManager.GetSection(
                         string.Format(CultureInfo.InvariantCulture, "{0}.Web/applicationName", Config.xmlPlatformSettings));
                     if (Application.appName == null)
                     {

@@ -11,7 +11,6 @@ using System.Text;
 using System.IO;
 using Microsoft.Win32;
 using FP = LanlaNex.Platform;
-using LanlaNex.Platform.CodeAccess;
 using LanlaNex.Platform.Diagnostics;
 using LanlaNex.Platform.Utility;
 

@@ -2,11 +2,9 @@ using System;
 using System.Xml;
 using System.IO;
 
-using LanlaNex.Platform.Xml;
 using LanlaNex.Platform;
 using LanlaNex.Platform.Configuration;
 
-using LanlaNex.Platform.Configuration.Exceptions.Messages;
 
 using System.Globalization;
 

@@ -1,6 +1,5 @@
 using System.Net.Configuration;
 using System.Configuration;
-using LanlaNex.Platform.Configuration.Parser.FileXmlParser;
 using System.Globalization;
 using System;
 

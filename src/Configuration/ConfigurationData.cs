@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
-using LanlaNex.Platform.Configuration.Exceptions.Messages;
 
 namespace LanlaNex.Platform.Configuration {
 	/// <summary>

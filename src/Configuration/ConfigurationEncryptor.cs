@@ -137,8 +137,8 @@ namespace LanlaNex.Platform.Configuration
 				// earlier in the loop stay decrypted.
 				if (saltAttribute == null)
 				{
-					throw new Configuration.Actual.Exceptions.ConfigurationException(
-						Configuration.Actual.Exceptions.ConfigurationExceptionMessages.Strings.MissingSaltAttr);
+					throw new Configuration.ConfigurationException(
+						Configuration.ConfigurationExceptionMessages.Strings.MissingSaltAttr);
 				}	
 
                 string cipherAlgorithmVersion = "";

@@ -4,7 +4,6 @@ using System.Xml;
 using System.IO;
 using LanlaNex.Platform;
 using LanlaNex.Platform.Configuration;
-using LanlaNex.Platform.Configuration.Parser.FileXmlParser;
 
 namespace LanlaNex.Platform.Configuration
 {
@@ -78,7 +77,7 @@ namespace LanlaNex.Platform.Configuration
             {
                 // Encryption changes doc in place before it is written, so the caller's document
                 // holds the encrypted form afterwards.
-                LanlaNex.Platform.Configuration.Secure.ConfigurationEncryptor.Encrypt(doc.DocumentElement, mgr);
+                LanlaNex.Platform.Configuration.ConfigurationEncryptor.Encrypt(doc.DocumentElement, mgr);
             }
             catch (Exception e)
             {
@@ -124,7 +123,7 @@ namespace LanlaNex.Platform.Configuration
             {
                 // The configuration cache is cleared only after a successful write, so readers
                 // reload the file that changed.
-                LanlaNex.Platform.Configuration.Cache.Clear();
+                LanlaNex.Platform.Cache.Clear();
             }
             catch (Exception e)
             {

@@ -1,14 +1,4 @@
 using System;
-using LanlaNex.Platform.Version.Abstract;
-using LanlaNex.Platform.Version.Actual;
-using LanlaNex.Platform.Security.AAA.Authorization.Actual.Rights;
-using LanlaNex.Platform.Security.AAA.Authorization.Abstract.Rights;
-using LanlaNex.Platform.Security.AAA.Authentication.Abstract.Identity;
-using LanlaNex.Platform.Security.AAA.Authentication.Actual.Identity;
-using LanlaNex.Platform.Security.AAA.Authentication.Actual.Tokens;
-using LanlaNex.Platform.Security.AAA.Authentication.Abstract.Tokens;
-using LanlaNex.Platform.Security.AAA.Accounting.Actual;
-using LanlaNex.Platform.Security.AAA.Accounting.Abstract;
 
 using System.Text;
 using System.IO;
@@ -16,7 +6,6 @@ using System.Threading;
 using System.Xml;
 
 using LanlaNex.Platform.I18N;
-using LanlaNex.Platform.Configuration.Actual.Exceptions;
 
 using LanlaNex.Platform.Storage;
 

@@ -1,8 +1,6 @@
 using System.IO;
 using System.Xml;
 
-using LanlaNex.Platform.Abstractions;
-using LanlaNex.Platform.Security.Xml;
 using LanlaNex.Platform.Storage;
 
 namespace LanlaNex.Platform.Configuration

@@ -1,7 +1,5 @@
 using System.Configuration;
 
-using LanlaNex.Platform.Configuration.Actual.Exceptions;
-using LanlaNex.Platform.Storage.Abstract;
 using LanlaNex.Platform.I18N;
 using System.Drawing.Design;
 

@@ -4,7 +4,6 @@ using System.Xml;
 using System.EnterpriseServices;
 using LanlaNex.Platform;
 using LanlaNex.Platform.Storage;
-using LanlaNex.Platform.Configuration.Parser;
 using LanlaNex.Platform.Utility;
 
 namespace LanlaNex.Platform.Configuration

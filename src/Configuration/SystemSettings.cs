@@ -3,9 +3,7 @@ using System.Collections;
 using System.Globalization;
 using System.Xml;
 using System.Net.Configuration;
-using LanlaNex.Platform.Configuration.Parser.FileXmlParser;
 using LanlaNex.Platform.Configuration;
-using LanlaNex.Platform.Configuration.Secure;
 using LanlaNex.Platform.Storage;
 using LanlaNex.Platform.Utility;
 

@@ -9,9 +9,6 @@ namespace LanlaNex.Platform.Configuration
 	using System.Globalization;
 	using System.Security.Principal;
 	
-	using LanlaNex.Platform.Xml;
-    using LanlaNex.Platform.Storage.MetaData.Global;
-	using LanlaNex.Platform.Storage.System.Permissions;
 
 	using LanlaNex.Platform;
     using LanlaNex.Platform.Utility;

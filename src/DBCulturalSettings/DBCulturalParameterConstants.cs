@@ -1,4 +1,3 @@
-using LanlaNex.Platform.Data;
 using LanlaNex.Platform.Utility;
 
 namespace LanlaNex.Platform.DBCulturalSettings

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml.Serialization;
-using LanlaNex.Logging;
 using LanlaNex.Platform.Utility;
 using LanlaNex.Platform.NameSpaceSchema;
 

@@ -1,7 +1,6 @@
 using System.Xml;
 
 using LanlaNex.Platform.Configuration;
-using LanlaNex.Platform.Data;
 using LanlaNex.Platform.Utility;
 using LanlaNex.Platform.Constants;
 

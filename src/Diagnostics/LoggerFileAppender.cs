@@ -77,8 +77,8 @@ namespace LanlaNex.Platform.Diagnostics
 					ErrorHandler.Error("OpenFile(" + fileName + "," + append + ") call failed.", e, ErrorCode.FileOpenFailure);
 				}
 			} else {
-				LogLog.Warn("FileAppender: File option not set for appender [" + base.Name + "].");
-				LogLog.Warn("FileAppender: Are you using FileAppender instead of ConsoleAppender?");
+				LogLog.Warn(typeof(LoggerFileAppender), "FileAppender: File option not set for appender [" + base.Name + "].");
+				LogLog.Warn(typeof(LoggerFileAppender), "FileAppender: Are you using FileAppender instead of ConsoleAppender?");
 			}
 		  
       }

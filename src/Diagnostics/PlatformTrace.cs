@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 
-using LanlaNex.Logging;
 
 namespace LanlaNex.Platform.Diagnostics
 {

@@ -301,7 +301,7 @@ namespace LanlaNex.Platform.I18N
         /// <seealso cref="T:System.Version"/>
         /// <seealso cref="T:System.Reflection.AssemblyName"/>
         /// <seealso cref="T:LanlaNex.Platform.I18N.XmlLocalizerExceptionMessages"/>
-        public XmlLocalizer(string resourceAssemblyFile, Version resourceAssemblyVersion)
+        public XmlLocalizer(string resourceAssemblyFile, System.Version resourceAssemblyVersion)
             : this()
         {
             ParameterValidator.VerifyString(resourceAssemblyFile);
@@ -338,7 +338,7 @@ namespace LanlaNex.Platform.I18N
         /// <seealso cref="T:System.Version"/>
         /// <seealso cref="T:System.Reflection.AssemblyName"/>
         /// <seealso cref="T:LanlaNex.Platform.I18N.XmlLocalizerExceptionMessages"/>
-        public XmlLocalizer(string resourceAssemblyFile, Version resourceAssemblyVersion, string resourceBaseName)
+        public XmlLocalizer(string resourceAssemblyFile, System.Version resourceAssemblyVersion, string resourceBaseName)
             : this()
         {
             ParameterValidator.VerifyString(resourceAssemblyFile);
@@ -912,7 +912,7 @@ namespace LanlaNex.Platform.I18N
         /// <returns>
         /// The loaded resource assembly.
         /// </returns>
-        private static Assembly LoadResourceAssembly(string resourceAssemblyFile, Version resourceAssemblyVersion)
+        private static Assembly LoadResourceAssembly(string resourceAssemblyFile, System.Version resourceAssemblyVersion)
         {
             Assembly result = null;
 
@@ -929,7 +929,7 @@ namespace LanlaNex.Platform.I18N
             currentDirectory = currentDirectoryBuilder.ToString();
 
             // get the application's bin directory.
-            string binDirectory = Application.BinDirectory;
+            string binDirectory = Configuration.Application.BinDirectory;
 
             StringBuilder binDirectoryBuilder = new StringBuilder(binDirectory);
 

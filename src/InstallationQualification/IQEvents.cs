@@ -1,6 +1,5 @@
 using System;
 
-using LanlaNex.Platform.Security.Xml;
 using System.Xml;
 
 

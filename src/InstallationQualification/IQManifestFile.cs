@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Collections.Generic;
 
-using LanlaNex.Platform.Security.Xml;
 using LanlaNex.Platform.Configuration;
 using System.Xml;
 using System.Xml.Schema;

@@ -1,4 +1,3 @@
-using LanlaNex.Platform.SchemaTypes;
 
 namespace LanlaNex.Platform.NameSpaceSchema
 {

@@ -18,5 +18,15 @@ namespace LanlaNex.Platform.Storage
 		/// Optimistic locking of data concurrency in the table allows updates/deletes with old concurrecy values as long as a strict order is followed.
 		/// </summary>
 		Optimistic,
+
+		/// <summary>
+		/// Any stored values match: the store is done unconditionally.
+		/// </summary>
+		Wildcard,
+
+		/// <summary>
+		/// No concurrency mode is specified.
+		/// </summary>
+		Unspecified,
 	};
 }

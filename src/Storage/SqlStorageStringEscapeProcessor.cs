@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Security.Principal;
 using LanlaNex.Platform.Configuration;
-using Log = LanlaNex.Platform.StorageLogger.Log;
 
 namespace LanlaNex.Platform.Storage
 {

@@ -24,7 +24,7 @@ namespace LanlaNex.Platform.Utility
                 // Any major version other than 4, 5 or 6, and any unlisted minor version under 5,
                 // falls through as Unknown.
                 OperatingSystemType OS = OperatingSystemType.Unknown;
-                Version OSVersion = Environment.OSVersion.Version;
+                System.Version OSVersion = Environment.OSVersion.Version;
 
                 // Environment.OSVersion cannot tell workstation from server here, so major version
                 // 6 is handed to the GetVersionEx call, which reads wProductType.

@@ -3,7 +3,6 @@ namespace LanlaNex.Platform.Utility
     using System;
     using System.Collections;
     using System.Data;
-    using LanlaNex.Platform.Data;
     using LanlaNex.Platform.Security;
 
     /// <summary>

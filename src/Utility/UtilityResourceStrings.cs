@@ -18,6 +18,7 @@ namespace LanlaNex.Platform.Utility
         AssemblyFailedToLoad,
         AttrNotOfTypeConceptNameAttribute,
         AttrNotOfTypeOwningBusinessObjAttr,
+        CANNOT_COPY_DIRECTORY,
         ClientInterfaceAssembly,
         CouldNotConvertLsidNodetoLSID,
         CouldNotCreateBaseKeyObjectInstance,

@@ -45,14 +45,22 @@ namespace LanlaNex.Platform.ConfigurableObjectCreation.Exceptions.Messages {
             
             AssemblyNotFound,
             
+            ClassNameNotFound,
+
             ClassNotFound,
             
+            ErrorLoadingAssembly,
+
+            ErrorObtainingObject,
+
             InvalidInitializationData,
             
             InvalidObjectSpecification,
             
             LockObjectTimeout,
             
+            ObjectNotDefinedInConfig,
+
             ObjectNotFound,
             
             TypeRequired,

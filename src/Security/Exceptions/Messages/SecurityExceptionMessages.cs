@@ -137,6 +137,7 @@ namespace LanlaNex.Platform.Security.Exceptions.Messages {
             UserNameNotMatch,
             WebServiceUriNotFound,
             WindowsAccountPasswordHashed,
+            XPathNotFound,
         }
         
         internal SecurityExceptionMessages() {

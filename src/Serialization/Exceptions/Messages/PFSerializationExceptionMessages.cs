@@ -154,6 +154,10 @@ namespace LanlaNex.Platform.Serialization.Exceptions.Messages {
             ///    Looks up a localized string similar to The type {0} is not serializable..
             /// </summary>
             NotSerializable,
+
+            RootNodeNotFound,
+
+            XmlSerializerNotAvailable,
         }
     }
 }

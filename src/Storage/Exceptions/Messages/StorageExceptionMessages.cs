@@ -59,6 +59,7 @@ namespace LanlaNex.Platform.Storage.Exceptions.Messages
         public enum Strings
         {
             ErrorReadingConfigFile,
+            EscapedImplementationNotFound,
             FlagSetOutputDatatableCloned,
             HeterogeneousKeysNotSupported,
             InvalidEnvelopeType,

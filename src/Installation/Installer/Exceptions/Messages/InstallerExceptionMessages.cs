@@ -91,6 +91,8 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
             
             FileAttrNotFoundInNode,
             
+            FileNotExist,
+
             FileNotFound,
             
             GuidEntryNotFound,
@@ -99,6 +101,8 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
             
             InvalidResourceXMLInstallData,
             
+            InvalidXml,
+
             LSIDRefMustContainModulePathAndConceptName,
             
             MethodNotFound,
@@ -113,6 +117,8 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
             
             NameAttrNotFoundForNewGuid,
             
+            NoSpecifiedComponent,
+
             NullOrEmptyCulture,
             
             OjbectNotCreated,
@@ -121,6 +127,10 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
             
             String1,
             
+            UnidentifiedComponent,
+
+            UnspecifiedInputData,
+
             UpdateErrorEmptyName,
             
             UpdateErrorIdentityIdNotFound,

@@ -486,7 +486,7 @@ namespace LanlaNex.Platform.Storage.Exceptions.DBProviders.Messages
 		/// <param name="resource">The resource to serialize</param>
 		/// <returns>The serialized version of the resource.</returns>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public static string SerializeString(DbProviderExceptionMessages.Strings resource, params Object[] args)
+		public static string SerializeString(DbProviderExceptionMessages.Strings resource, params System.Object[] args)
 		{
 			ResourceString<DbProviderExceptionMessages.Strings> rs = new ResourceString<DbProviderExceptionMessages.Strings>(resource, args);
 			XmlSerializer serializer = new XmlSerializer(typeof(ResourceString<DbProviderExceptionMessages.Strings>));

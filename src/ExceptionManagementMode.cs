@@ -1,0 +1,11 @@
+namespace LanlaNex.Platform
+{
+	/// <summary>
+	/// Whether exception management is switched on.
+	/// </summary>
+	public enum ExceptionManagementMode
+	{
+		Off,
+		On,
+	}
+}
