@@ -289,7 +289,7 @@ namespace LanlaNex.Platform
                     catch (Exception e)
                     {
                         newObject = null;
-                        throw new ClassFactoryException(ClassFactoryExceptionMessages.Strings.ErrorObtainingObject, e);
+                        throw new ClassFactoryException(e, ClassFactoryExceptionMessages.Strings.ErrorObtainingObject);
                     }
                 }
                 

@@ -217,7 +217,7 @@ namespace LanlaNex.Platform.Configuration
             }
             else
             {
-               frameworkFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Replace(@"file:\", "");
+               frameworkFolder = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
             }
             return frameworkFolder;
          }
