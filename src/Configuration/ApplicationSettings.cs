@@ -30,7 +30,7 @@ namespace LanlaNex.Platform.Configuration {
 
         #region property Section (ReadOnly)
 		/// <summary>
-		/// Returns a reference to the "appsettingsuration" root
+		/// Returns a reference to the "configuration" root
 		/// XmlElement section in the configuration.
 		/// </summary>
         public override System.Xml.XmlElement Section {
@@ -38,7 +38,7 @@ namespace LanlaNex.Platform.Configuration {
                 // The section is cached after the first lookup that finds it. While the element is
                 // missing, the lookup runs again on every call.
                 if (section == null) {
-                    section = Document.SelectSingleNode("/appsettingsuration", NamespaceManager) as XmlElement;
+                    section = Document.SelectSingleNode("/configuration", NamespaceManager) as XmlElement;
                 }
                 return section;
             }

@@ -117,8 +117,9 @@ namespace LanlaNex.Platform.Configuration {
           ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationWriter:SetConfiguration Matching node NOT found");
 
           //  walk down the xpath query until we find the parent of the node we're removing
-          int lastSlashLocation = xPathQuery.IndexOf('/');
-          int idx = 0;
+          // The query starts with "//": the walk begins after the leading slashes.
+          int idx = xPathQuery.Length - xPathQuery.TrimStart('/').Length;
+          int lastSlashLocation = xPathQuery.IndexOf('/', idx);
           // When the root is the configuration node the walk starts at the document, so the first
           // path step matches the root itself instead of a child of it.
           if (doc.DocumentElement.Name == Config.xmlConfiguration) {

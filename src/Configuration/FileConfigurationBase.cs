@@ -17,8 +17,8 @@ namespace LanlaNex.Platform.Configuration
 	public class FileConfigurationBase: IConfigurationMgr
 	{
 		/// <summary>
-		/// Guards only the load-and-insert step in Load. ConfigurationFileKey is a constant, so
-		/// every instance reads and writes the same cache entry whatever its configFile.
+		/// Guards only the load-and-insert step in Load. The cache entry is keyed by
+		/// ConfigurationFileKey and the configFile, so each file has its own entry.
 		/// </summary>
 		private object configurationFileCriticalSection = new object();
 		private const string ConfigurationFileKey = "FileConfigurationBaseXmlDocKey";
@@ -65,7 +65,7 @@ namespace LanlaNex.Platform.Configuration
 				// Test if the document is already cached
 				//
 
-				XmlDocument doc = (XmlDocument)Cache.Get(ConfigurationFileKey);
+				XmlDocument doc = (XmlDocument)Cache.Get(ConfigurationFileKey + configFile);
                 
 				// This is the fast path without the lock. The entry is read again under the lock
 				// because another thread may have loaded it in the meantime.
@@ -84,7 +84,7 @@ namespace LanlaNex.Platform.Configuration
 						// Test again if the cache was not set
 						// while aquiring the lock
 						//
-						doc = (XmlDocument)Cache.Get(ConfigurationFileKey);
+						doc = (XmlDocument)Cache.Get(ConfigurationFileKey + configFile);
 						//
 						// Reload file if cash dependacy has changed
 						//
@@ -101,7 +101,7 @@ namespace LanlaNex.Platform.Configuration
 								//
 								// Add to cache with a file dependency
 								//
-								Cache.Add(ConfigurationFileKey, doc, new CacheDependency(configFile));
+								Cache.Add(ConfigurationFileKey + configFile, doc, new CacheDependency(configFile));
 							}
                             
 						}
