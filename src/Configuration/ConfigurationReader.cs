@@ -1,7 +1,9 @@
 #region Using Directives
 
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Text;
 using System.Security.Permissions;
 using System.Xml;
 using LanlaNex.Platform.Diagnostics;
@@ -204,7 +206,13 @@ namespace LanlaNex.Platform.Configuration {
 
       ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:ConfigurationReader xPathQuery='{0}'", xPathQuery);
 
-      string cacheKey = String.Format(CultureInfo.InvariantCulture, "Config.XPath={0}", xPathQuery);
+      // The key holds the file and the namespaces as well, since the same query means another
+      // node in another file or with other prefixes.
+      StringBuilder namespaces = new StringBuilder();
+      foreach (KeyValuePair<string, string> ns in this.manager.NamespaceManager.GetNamespacesInScope(XmlNamespaceScope.Local)) {
+        namespaces.AppendFormat(CultureInfo.InvariantCulture, "{0}={1};", ns.Key, ns.Value);
+      }
+      string cacheKey = String.Format(CultureInfo.InvariantCulture, "Config.XPath={0}|{1}|{2}", this.fileName, xPathQuery, namespaces);
       ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler CacheKey='{0}'", cacheKey);
 
       XmlNode node = null;
