@@ -1,0 +1,66 @@
+using System.Collections;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Text;
+using LanlaNex.Platform.Serialization;
+using LanlaNex.Platform.Serialization.Exceptions.Messages;
+using Xunit;
+
+namespace LanlaNex.Platform.Tests
+{
+	public class SerializationTests
+	{
+		public class Address
+		{
+			public string City;
+		}
+
+		public class Line
+		{
+			public string Sku { get; set; }
+			public int Count;
+		}
+
+		public class Order
+		{
+			public int Id;
+			public string Customer { get; set; }
+			public int[] Quantities;
+			public Line[] Lines { get; set; }
+			public Address Ship;
+		}
+
+		[Fact]
+		public void PFXmlSerializerWritesAndReadsBackFieldsPropertiesArraysAndNestedClasses()
+		{
+			IFormatter formatter = new PFXmlSerializer(typeof(Order));
+			MemoryStream stream = new MemoryStream();
+			formatter.Serialize(stream, new Order
+			{
+				Id = 7, Customer = "Ann", Quantities = new[] { 1, 2 },
+				Lines = new[] { new Line { Sku = "A-1", Count = 3 } }, Ship = new Address { City = "Lyon" }
+			});
+
+			Order copy = (Order)formatter.Deserialize(stream);
+
+			Assert.Equal(7, copy.Id);
+			Assert.Equal("Ann", copy.Customer);
+			Assert.Equal(new[] { 1, 2 }, copy.Quantities);
+			Assert.Equal("A-1", copy.Lines[0].Sku);
+			Assert.Equal(3, copy.Lines[0].Count);
+			Assert.Equal("Lyon", copy.Ship.City);
+		}
+
+		[Fact]
+		public void UnknownMemberOrTypeWithoutXmlSerializerIsReported()
+		{
+			PFSerializationException unknown = Assert.Throws<PFSerializationException>(() =>
+				new PFXmlSerializer(typeof(Order)).Deserialize(new MemoryStream(Encoding.UTF8.GetBytes("<Order><Bogus>1</Bogus></Order>"))));
+			Assert.Equal("Member named Bogus was not found in type Order.", unknown.Message);
+
+			PFSerializationException unavailable = Assert.Throws<PFSerializationException>(() =>
+				new PFXmlSerializer(typeof(Hashtable)).Serialize(new MemoryStream(), new Hashtable()));
+			Assert.Equal(PFSerializationExceptionMessages.Strings.XmlSerializerNotAvailable, unavailable.MessageId);
+		}
+	}
+}
