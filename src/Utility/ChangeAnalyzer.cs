@@ -95,7 +95,7 @@ namespace LanlaNex.Platform.Utility
                 return table.Rows[0].RowState;
             }
 
-            DataRowState state = DataRowState.Unchanged;
+            DataRowState state = 0;
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 DataRow row = table.Rows[i];
@@ -107,7 +107,7 @@ namespace LanlaNex.Platform.Utility
                 }
             }
 
-            return state;
+            return state == 0 ? DataRowState.Unchanged : state;
         }
 
         /// <summary>

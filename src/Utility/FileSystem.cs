@@ -17,7 +17,7 @@ namespace LanlaNex.Platform.Utility
 	public class FileSystem
 	{
 		private static string exePath = Assembly.GetExecutingAssembly().CodeBase.ToString();
-		public static readonly string exeDir = Directory.GetParent(exePath.Substring(Uri.UriSchemeFile.Length + Uri.SchemeDelimiter.Length + 1)).FullName;
+		public static readonly string exeDir = Directory.GetParent(new Uri(exePath).LocalPath).FullName;
 		private static string tempDirectory = Path.Combine(exeDir, "temp");
 
 		#region static methods
@@ -100,7 +100,7 @@ namespace LanlaNex.Platform.Utility
 
 
 		/// <summary>
-		/// Only the recursive branch copies anything. When overwriteExisting is false, File.Copy
+		/// Subfolders are copied only when recursive. When overwriteExisting is false, File.Copy
 		/// throws on the first target file that already exists.
 		/// </summary>
 		public static void CopyFolder(string sourceFolderPath,
@@ -118,9 +118,9 @@ namespace LanlaNex.Platform.Utility
 					sourceFolderPath);
 			}
 
+			DirectoryInfo sourceDirectory = new DirectoryInfo(sourceFolderPath);
 			if (recursive)
 			{
-				DirectoryInfo sourceDirectory = new DirectoryInfo(sourceFolderPath);
 				DirectoryInfo[] subFolders = sourceDirectory.GetDirectories();
 
 				//Create the sub folders and then call this method recursively
@@ -140,15 +140,15 @@ namespace LanlaNex.Platform.Utility
 						recursive,
 						overwriteExisting);
 				}//End of foreach (DirectoryInfo subFolder in subFolders)
-
-				//Now copy the files in the current directory
-				FileInfo[] filesInSourceDirectory = sourceDirectory.GetFiles();
-				foreach (FileInfo fileToCopy in filesInSourceDirectory)
-				{
-					string targetFileName = Path.Combine(targetFolderPath, fileToCopy.Name);
-					File.Copy(fileToCopy.FullName, targetFileName, overwriteExisting);
-				}//End of foreach (FileInfo fileToCopy in filesInSourceDirectory)
 			}//End of if (recursive)
+
+			//Now copy the files in the current directory
+			FileInfo[] filesInSourceDirectory = sourceDirectory.GetFiles();
+			foreach (FileInfo fileToCopy in filesInSourceDirectory)
+			{
+				string targetFileName = Path.Combine(targetFolderPath, fileToCopy.Name);
+				File.Copy(fileToCopy.FullName, targetFileName, overwriteExisting);
+			}//End of foreach (FileInfo fileToCopy in filesInSourceDirectory)
 		}//End of CopyFolder
 		#endregion
 	}

@@ -34,12 +34,8 @@ namespace LanlaNex.Platform.Utility
         {
             ParameterValidator.VerifyNonNull(serializedTime);
             
-            // The pattern is only set as FullDateTimePattern for Parse to use; input in other
-            // forms may still be accepted.
-            DateTimeFormatInfo dateTimeFormatInfo = new DateTimeFormatInfo();
-            dateTimeFormatInfo.FullDateTimePattern = format;
-
-            return DateTime.Parse(serializedTime, dateTimeFormatInfo);
+            // The text must match the format exactly.
+            return DateTime.ParseExact(serializedTime, format, CultureInfo.InvariantCulture);
         }  
 
         public DateTime Max(DateTime first, DateTime second)
