@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Security.Principal;
 using System.Text;
 using System.Xml;
 using LanlaNex.Platform.Configuration;
 using LanlaNex.Platform.Security;
+using LanlaNex.Platform.Security.Client;
 using LanlaNex.Platform.Security.Crypto;
 using LanlaNex.Platform.Security.Exceptions.Messages;
 using LanlaNex.Platform.Utility;
@@ -115,6 +117,28 @@ namespace LanlaNex.Platform.Tests
 			XmlNode node = SecurityConfigurationUtil.GetConfiguration(reader, "principalProvider");
 			Assert.Equal("X", node.Attributes[ClassFactory.ClassAttributeName].Value);
 			Assert.Null(SecurityConfigurationUtil.GetConfiguration(reader, "provider"));
+		}
+
+		// The calling program's provider, named in the test application's auth section.
+		public class PrincipalProvider : IWindowsPrincipalProvider
+		{
+			public IPrincipal WindowsPrincipal { get; set; }
+		}
+
+		[Fact]
+		public void WindowsPrincipalProviderIsCreatedFromConfiguration()
+		{
+			TestApplication.Start();
+			IPrincipal principal = new GenericPrincipal(new GenericIdentity("ann"), new string[0]);
+			WindowsPrincipalProvider.Current = principal;
+
+			Assert.IsType<PrincipalProvider>(WindowsPrincipalProvider.Provider);
+			Assert.Same(WindowsPrincipalProvider.Provider, WindowsPrincipalProvider.Provider);
+			Assert.Same(principal, WindowsPrincipalProvider.Provider.WindowsPrincipal);
+			Assert.Same(principal, WindowsPrincipalProvider.GetRunningPrincipal());
+
+			SecurityException e = Assert.Throws<SecurityException>(() => SecurityConfigurationUtil.GetObjectFromConfiguration("provider"));
+			Assert.Contains("provider", e.Message);
 		}
 	}
 }

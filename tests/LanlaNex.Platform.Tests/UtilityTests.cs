@@ -302,6 +302,10 @@ namespace LanlaNex.Platform.Tests
 			Assert.Null(DBCulturalSettingsUtil.GetConfiguration(reader, "Numbers"));
 			Assert.Throws<ParameterValidationException>(() => DBCulturalSettingsUtil.GetConfiguration(reader, ""));
 			Assert.Throws<ParameterValidationException>(() => DBCulturalSettingsUtil.GetConfiguration(null, "Formats"));
+
+			TestApplication.Start();
+			Assert.IsType<DefaultDateTimeFormatter>(DBCulturalSettingsUtil.GetObjectFromConfiguration("dateTimeFormatter"));
+			Assert.Null(DBCulturalSettingsUtil.GetObjectFromConfiguration("Formats"));
 		}
 	}
 }
