@@ -117,6 +117,7 @@ namespace LanlaNex.Platform.Tests
 			XmlNode node = SecurityConfigurationUtil.GetConfiguration(reader, "principalProvider");
 			Assert.Equal("X", node.Attributes[ClassFactory.ClassAttributeName].Value);
 			Assert.Null(SecurityConfigurationUtil.GetConfiguration(reader, "provider"));
+			File.Delete(file);
 		}
 
 		// The calling program's provider, named in the test application's auth section.
