@@ -235,8 +235,7 @@ namespace LanlaNex.Platform.Installation
 			}
 			finally
 			{
-				// Runs even when LoadDocument threw before the reader was assigned; on a first
-				// call reader is then null and Close throws, replacing the original error.
+				// Runs even when LoadDocument threw before the reader was assigned.
 				this.CloseDocument();
 			}
 		}
@@ -487,7 +486,8 @@ namespace LanlaNex.Platform.Installation
 
 		void CloseDocument()
 		{
-			this.reader.Close();
+			if (this.reader != null)
+				this.reader.Close();
 		}
 	}
 }

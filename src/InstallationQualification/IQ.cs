@@ -185,7 +185,7 @@ namespace LanlaNex.Platform.InstallationQualification
 			catch (Exception ex)
 			{
 				// An unhandled exception was thrown during installation qualification process, throw it back
-				throw new IQException(ex, IQExceptionMessages.Strings.UnableToGenerateXML, null);				
+				throw new IQException(ex, IQExceptionMessages.Strings.UnableToGenerateXML);				
 			}
 			// Throws NullReferenceException if the manifest yields no node; the result is null
 			// when the node has no version attribute.

@@ -552,7 +552,7 @@ namespace LanlaNex.Platform.InstallationQualification
 				{
 					string[] parts = fValue.Split('%');
 					bool foundVar = false;
-					for (int i = 1; i < parts.Length; i = i + 3)
+					for (int i = 1; i < parts.Length; i = i + 2)
 					{
 						string property = parts[i];
 						foundVar = m_PropertyValueStack.Contains(property.ToUpperInvariant());

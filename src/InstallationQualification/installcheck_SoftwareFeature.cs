@@ -12,6 +12,8 @@ namespace LanlaNex.Platform.InstallationQualification
 		private string m_Vendor;
 		private string m_Description;
 		private string m_Version;
+		private string m_Caption = "";
+		private string m_ProductName = "";
 
 		public installcheck_SoftwareFeature() : base("FeatureCheck")
 			{
@@ -67,6 +69,8 @@ namespace LanlaNex.Platform.InstallationQualification
 				{
 				m_Version = Decode(e.XmlElement.Attributes["Version"].InnerText);
 				}
+			m_Caption = Decode(XmlReadTag(e, "Caption"));
+			m_ProductName = Decode(XmlReadTag(e, "ProductName"));
 			}
 
 		public override void RunTest()
@@ -85,13 +89,13 @@ namespace LanlaNex.Platform.InstallationQualification
 			desc = wmiParameterBuilder(desc);
 			ven = wmiParameterBuilder(ven);
 
-			query = wmiUtils.wmiPFQuery.VDVersionQueryBuilder(ven,desc,ver);
+			query = wmiUtils.wmiPFQuery.VDSoftwareFeatureQueryBuilder(ven,wmiParameterBuilder(m_Caption),wmiParameterBuilder(m_ProductName),ver);
 
 			// get list of software
 
 			try
 				{
-				featureItems=wmiPF.GetRecords("Win32_Software",query);
+				featureItems=wmiPF.GetRecords("Win32_SoftwareFeature",query);
 				if ( featureItems != null)
 					{
 					if ( featureItems.Count>0)
