@@ -1,7 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using log4net;
+using log4net.Appender;
+using log4net.Config;
 using log4net.Core;
+using log4net.Repository;
 using log4net.Repository.Hierarchy;
 using LanlaNex.Platform.Diagnostics;
 using Xunit;
@@ -37,6 +42,71 @@ namespace LanlaNex.Platform.Tests
 				Assert.True(quiet.LogWarnEnabled);
 				quiet.LogInfo("dropped");
 				Assert.Equal(6, log.Events.Length);
+			}
+		}
+
+		// The application's <log4net> (CONFIG/application.config), the framework file's global one
+		// and DefaultLog4net set log4net up when the application starts.
+		[Fact]
+		public void ApplicationFilesSetUpLog4netWithFileAndEventLogAppenders()
+		{
+			TestApplication.Start();
+			string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "LanlaNexTests.log");
+			string id = Guid.NewGuid().ToString();
+			try
+			{
+				ILoggerMgr channel = new DiagnosticService().GetLoggerMgr("LanlaNexTests.File");
+				channel.LogInfo("first " + id);
+				channel.LogWarnFormatted("second {0}", id);
+				Assert.Equal(new[] { "INFO LanlaNexTests.File first " + id, "WARN LanlaNexTests.File second " + id },
+					File.ReadAllLines(file).Where(l => l.Contains(id)));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+			EventLogAppender eventLog = LogManager.GetRepository().GetAppenders().OfType<EventLogAppender>().Single(a => a.Name == "TestEventLog");
+			Assert.Equal(TestApplication.Name, eventLog.ApplicationName);
+			Assert.False(new DiagnosticService().GetLoggerMgr("LanlaNexTests.Global").LogInfoEnabled);
+
+			ILoggerRepository fallback = LogManager.CreateRepository(Guid.NewGuid().ToString());
+			XmlConfigurator.Configure(fallback, LoggerConfig.DefaultLog4net);
+			Assert.Equal(LoggerConfig.DefaultEventSourceName, fallback.GetAppenders().OfType<EventLogAppender>().Single().ApplicationName);
+		}
+
+		[Fact]
+		public void DiagnosticManagerRelogsRemoteEvents()
+		{
+			TestApplication.Start();
+			DateTime time = new DateTime(2020, 5, 17, 8, 30, 0);
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<events xmlns='urn:www.lanlanex.com/Platform/Logger/1.0'><event>"
+				+ "<LoggerName>Client.Remote</LoggerName><Level Value='60000' Name='WARN' /><Message>disk low</Message>"
+				+ "<ThreadName>worker</ThreadName><TimeStamp>" + time.Ticks + "</TimeStamp>"
+				+ "<LocationInformation ClassName='Client.Disk' MethodName='Check' FileName='Disk.cs' LineNumber='42' />"
+				+ "<UserName>DOMAIN\\ann</UserName><Identity>ann</Identity><ExceptionString>IOException</ExceptionString>"
+				+ "<Domain>client.exe</Domain><Properties><PropValue Key='host'>pc7</PropValue></Properties>"
+				+ "</event><event><LoggerName>Client.Other</LoggerName><Level Value='40000' Name='INFO' /><Message>second</Message></event></events>");
+
+			// The first manager configures log4net from the application's files: made before the capture.
+			IDiagnosticManager manager = new DiagnosticService().DiagnosticManager;
+			using (LogCapture log = new LogCapture())
+			{
+				manager.LogEvents(new LoggerData(doc.DocumentElement));
+
+				LoggingEvent[] events = log.Events.Where(e => e.LoggerName.StartsWith("Client.")).ToArray();
+				Assert.Equal(new[] { "Client.Remote", "Client.Other" }, events.Select(e => e.LoggerName));
+				LoggingEvent e1 = events[0];
+				Assert.Equal(Level.Warn, e1.Level);
+				Assert.Equal("disk low", e1.RenderedMessage);
+				Assert.Equal("worker", e1.ThreadName);
+				Assert.Equal(time, e1.TimeStamp);
+				Assert.Equal("Client.Disk.Check(Disk.cs:42)", e1.LocationInformation.FullInfo);
+				Assert.Equal("DOMAIN\\ann", e1.UserName);
+				Assert.Equal("ann", e1.Identity);
+				Assert.Equal("IOException", e1.GetExceptionString());
+				Assert.Equal("client.exe", e1.Domain);
+				Assert.Equal("pc7", e1.Properties["host"]);
 			}
 		}
 	}
