@@ -30,7 +30,7 @@ namespace LanlaNex.Platform.Tests
 				&& c.GetParameters()[0].ParameterType.IsEnum && c.GetParameters()[1].ParameterType == typeof(object[]));
 			Type ids = ctor.GetParameters()[0].ParameterType;
 			ResourceManager resources = (ResourceManager)ids.DeclaringType.GetProperty("ResourceManager").GetValue(null);
-			string id = Enum.GetNames(ids).OrderBy(n => resources.GetString(n).Contains("{0}") ? 0 : 1).First();
+			string id = Enum.GetNames(ids).OrderBy(n => resources.GetString(n).Contains("{0}") && !resources.GetString(n).Contains("{2}") ? 0 : 1).First();
 			string expected = string.Format(CultureInfo.InvariantCulture, resources.GetString(id, CultureInfo.InvariantCulture), "disk", 7);
 
 			using (LogCapture log = new LogCapture())
