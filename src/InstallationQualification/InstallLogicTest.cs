@@ -53,7 +53,7 @@ namespace LanlaNex.Platform.InstallationQualification
 																 "ValueLessThan", 
 																 "ValueGreaterThanEqualTo", 
 																 "ValueLessThanEqualTo", 
-																 "DoesNotEexist",
+																 "DoesNotExist",
 																 "Exists" };
 
 

@@ -13,7 +13,7 @@ namespace LanlaNex.Platform.InstallationQualification
         /// Creates the check with empty variable name and value.
         /// </summary>
         public installcheck_Environment()
-            : base("CheckEnvironment")
+            : base("EnvironmentCheck")
         {         
             // Empty, not null, so OnXmlWriteTag always has a string to encode.
             m_EnvVariable = "";

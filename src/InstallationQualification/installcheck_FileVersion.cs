@@ -50,7 +50,7 @@ namespace LanlaNex.Platform.InstallationQualification {
 		protected override void OnXmlWriteTag(XmlWriterEventArgs e) 
 		{
             base.OnXmlWriteTag(e);
-            e.XmlWriter.WriteAttributeString("path", Encode(m_filename));
+            e.XmlWriter.WriteAttributeString("pathname", Encode(m_Path));
 
             e.XmlWriter.WriteAttributeString("filename", Encode(m_filename));
             e.XmlWriter.WriteAttributeString("fileversion", Encode(m_fileversion));

@@ -22,6 +22,7 @@ namespace LanlaNex.Platform.Tests
   <InstallLogic>
     <FailIf Property='Tests' Compare='ValueEqualTo' Value='1.0.0.0'/>
     <AbortIf Property='Gone' Compare='Exists'/>
+    <WarnIf Property='Tests' Compare='DoesNotExist' Value='1.0.0.0'/>
     <WarnIf Property='First' Compare='ValueEqualTo' Value='aa'/>
     <WarnIf Property='Second' Compare='ValueGreaterThan' Value='ba'/>
     <BypassIf Property='Probe' Compare='ValueEqualTo' Value='found'/>
@@ -51,12 +52,13 @@ namespace LanlaNex.Platform.Tests
 
 			Assert.Equal("TestProduct", report.SelectSingleNode("/InstallationQualificationManifestReport/ProductSignature/@name").Value);
 			XmlNode status = report.SelectSingleNode("/InstallationQualificationManifestReport/Status");
-			Assert.Equal("7", status.Attributes["Tests"].Value);
+			Assert.Equal("8", status.Attributes["Tests"].Value);
 			Assert.Equal("5", status.Attributes["Success"].Value);
-			Assert.Equal("2", status.Attributes["Failure"].Value);
+			Assert.Equal("3", status.Attributes["Failure"].Value);
 			Assert.Equal(5, iq.SuccessCount);
 			Assert.Equal("Success", report.SelectSingleNode("//FailIf[@Property='Tests']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//AbortIf[@Property='Gone']/@Status").Value);
+			Assert.Equal("Failed", report.SelectSingleNode("//WarnIf[@Property='Tests']/@Status").Value);
 			Assert.Equal("Success", report.SelectSingleNode("//BypassIf[@Property='Probe']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='osmajor']/@Status").Value);
 		}
