@@ -10,9 +10,17 @@ namespace LanlaNex.Platform.Tests
 	// Saves small assemblies to disk for tests that need a resource assembly, a satellite or a file version.
 	internal static class TestAssemblies
 	{
+		// All of them lie in one folder of this process, removed when it ends.
+		private static readonly string root = Path.Combine(Path.GetTempPath(), "lnp" + Guid.NewGuid().ToString("N"));
+
+		static TestAssemblies()
+		{
+			AppDomain.CurrentDomain.DomainUnload += delegate { Directory.Delete(root, true); };
+		}
+
 		public static string NewDirectory()
 		{
-			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lnp" + Guid.NewGuid().ToString("N"))).FullName;
+			return Directory.CreateDirectory(Path.Combine(root, Guid.NewGuid().ToString("N"))).FullName;
 		}
 
 		// A name no other test has loaded in this process.
