@@ -418,6 +418,8 @@ namespace LanlaNex.Platform.Installation
 						{
 							throw new InstallerException(InstallerExceptionMessages.Strings.UnidentifiedComponent, installNode.Name);
 						}
+						this.ValidateComponentNode(compNode);
+						this.ValidateInstallNode(installNode);
 					}
 				}
 			}
@@ -465,7 +467,8 @@ namespace LanlaNex.Platform.Installation
 			else
 			{
 				string fileName = node.Attributes[File_Attribute].Value;
-				if(!File.Exists(fileName))
+				// A relative file lies beside the manifest, as InstallComponent reads it.
+				if(!File.Exists(Path.IsPathRooted(fileName) ? fileName : this.masterFileFolder + Path.DirectorySeparatorChar + fileName))
 				{
 					throw new InstallerException(InstallerExceptionMessages.Strings.FileNotExist, fileName);
 				}

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using LanlaNex.Platform.Installation;
+using LanlaNex.Platform.Installation.Installer.Exceptions.Messages;
 using Xunit;
 
 namespace LanlaNex.Platform.Tests
@@ -69,21 +70,12 @@ namespace LanlaNex.Platform.Tests
 			string payload = Path.Combine(dir, "payload.xml");
 			File.WriteAllText(manifest, Manifest);
 			File.WriteAllText(payload, "<Item>file</Item>");
-			string cwd = Directory.GetCurrentDirectory();
 			List<string> console = new List<string>();
 			RecordingInstaller.Calls.Clear();
-			try
-			{
-				Directory.SetCurrentDirectory(dir);
-				XmlInstallationManager manager = new XmlInstallationManager(console.Add);
-				manager.Install(manifest);
-				manager.Update(manifest);
-				manager.Download(manifest);
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-			}
+			XmlInstallationManager manager = new XmlInstallationManager(console.Add);
+			manager.Install(manifest);
+			manager.Update(manifest);
+			manager.Download(manifest);
 
 			Assert.Equal(new[] {
 				"Install|<Item>inline</Item>|Site=s1|0",
@@ -96,7 +88,8 @@ namespace LanlaNex.Platform.Tests
 			Assert.Contains("Recorder:Install", console);
 
 			XmlDocument results = new XmlDocument();
-			results.Load(Path.Combine(dir, "DownloadResults.xml"));
+			results.Load("DownloadResults.xml");
+			File.Delete("DownloadResults.xml");
 			Assert.Equal("LanlaNex.Platform.Tests.RecordingInstaller",
 				results.SelectSingleNode("/PlatformData/Components/Component/@class").Value);
 			Assert.Equal("en", results.SelectSingleNode("/PlatformData/Downloads/Recorder[@file='out']/Parameters/Culture").InnerText);
@@ -111,6 +104,29 @@ namespace LanlaNex.Platform.Tests
 		{
 			XmlInstallationManager manager = new XmlInstallationManager(delegate(string msg) { });
 			Assert.IsType(expected, Record.Exception(() => manager.Install(manifest)));
+		}
+
+		// Each entry is checked against its component before anything is installed.
+		[Theory]
+		[InlineData("<Recorder file='missing.xml'/>", InstallerExceptionMessages.Strings.FileNotExist)]
+		[InlineData("<Recorder/>", InstallerExceptionMessages.Strings.UnspecifiedInputData)]
+		[InlineData("<Other><Data/></Other>", InstallerExceptionMessages.Strings.UnidentifiedComponent)]
+		public void InvalidEntryGivesAnInstallerException(string entry, InstallerExceptionMessages.Strings id)
+		{
+			string manifest = Path.Combine(Path.GetTempPath(), "lnx-install-" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(manifest, "<PlatformData><Components><Component type='Recorder' assembly='LanlaNex.Platform.Tests' "
+				+ "class='LanlaNex.Platform.Tests.RecordingInstaller'/></Components><Installations>" + entry + "</Installations></PlatformData>");
+			RecordingInstaller.Calls.Clear();
+			try
+			{
+				InstallerException e = Assert.Throws<InstallerException>(() => new XmlInstallationManager(delegate(string msg) { }).Install(manifest));
+				Assert.Equal(id, e.MessageId);
+				Assert.Empty(RecordingInstaller.Calls);
+			}
+			finally
+			{
+				File.Delete(manifest);
+			}
 		}
 	}
 }
