@@ -10,16 +10,20 @@ namespace LanlaNex.Platform.Tests
 {
 	public class ResourceTests
 	{
+		// Every message class (a static ResourceManager over LanlaNex.Platform.Resources.*) finds the
+		// text of each id of its Strings enum and of each of its text properties.
 		[Fact]
 		public void EveryMessageIdFindsItsText()
 		{
 			var classes = typeof(ClassFactory).Assembly.GetTypes()
-				.Where(t => t.GetNestedType("Strings") != null && t.GetNestedType("Strings").IsEnum)
+				.Where(t => t.GetProperty("ResourceManager", BindingFlags.Public | BindingFlags.Static) != null)
 				.ToList();
-			Assert.True(classes.Count >= 20);
+			Assert.Equal(24, classes.Select(t => ((ResourceManager)t.GetProperty("ResourceManager").GetValue(null)).BaseName).Distinct().Count());
 			var missing = from t in classes
-						  let manager = (ResourceManager)t.GetProperty("ResourceManager", BindingFlags.Public | BindingFlags.Static).GetValue(null)
-						  from id in Enum.GetNames(t.GetNestedType("Strings"))
+						  let manager = (ResourceManager)t.GetProperty("ResourceManager").GetValue(null)
+						  let ids = t.GetNestedType("Strings") == null ? new string[0] : Enum.GetNames(t.GetNestedType("Strings"))
+						  let texts = t.GetProperties(BindingFlags.Public | BindingFlags.Static).Where(p => p.PropertyType == typeof(string)).Select(p => p.Name)
+						  from id in ids.Concat(texts)
 						  where string.IsNullOrEmpty(manager.GetString(id))
 						  select t.Name + "." + id;
 			Assert.Empty(missing);
