@@ -202,6 +202,7 @@ namespace LanlaNex.Platform.Tests
 				ConfigurationData system = manager.SysSettingsLoad();
 				Assert.NotNull(system.Configuration.SelectSingleNode("//classfactory"));
 				manager.SysSettingsStore(system);
+				Assert.Equal("dark", new FileConfigurationUser().Load().SelectSingleNode("//User[@id='7']/Property[@name='Theme']").InnerText);
 				Assert.NotNull(Config.GetApplicationConfigurationReader(TestApplication.Name).GetConfiguration("classfactory"));
 
 				ConfigurationException filtered = Assert.Throws<ConfigurationException>(() => manager.SysSettingsLoadWithFilter(new SystemSettingsFilter("int")));
