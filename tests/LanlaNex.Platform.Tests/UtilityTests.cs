@@ -283,7 +283,6 @@ namespace LanlaNex.Platform.Tests
 				// Mono reports the kernel version: 6 takes the GetVersionEx path, which kernel32 lacks here.
 				Assert.Equal(OperatingSystemType.Unknown, OSUtil.OperatingSystem);
 				Assert.Equal("", OracleHomeUtil.OracleHome);
-				Assert.Equal("", OracleHomeUtil.OracleHome);
 			}
 			Assert.Contains(Network.IPAddress, System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()));
 		}
