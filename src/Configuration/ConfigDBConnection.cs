@@ -193,9 +193,7 @@ namespace LanlaNex.Platform.Configuration
                         attr = subNode.Attributes[Config.xmlEncrypted];
                         if (null != attr)
                             attr.Value = "false";
-                        // Values go in as InnerXml, so markup characters such as '<' or '&' are
-                        // parsed as XML and not stored as text.
-                        subNode.InnerXml = connectionString;
+                        subNode.InnerText = connectionString;
                     }
 
                     // Update the username
@@ -206,21 +204,21 @@ namespace LanlaNex.Platform.Configuration
                     attr = subNode.Attributes[Config.xmlEncrypted];
                     if (null != attr)
                         attr.Value = "false";
-                    subNode.InnerXml = user;
+                    subNode.InnerText = user;
 
                     // Update the password
                     subNode = node.SelectSingleNode(Config.xmlPassword);
                     attr = subNode.Attributes[Config.xmlEncrypted];
                     if (null != attr)
                         attr.Value = "false";
-                    subNode.InnerXml = password;
+                    subNode.InnerText = password;
 
                     // Update the database
                     subNode = node.SelectSingleNode(Config.xmlDatabase);
                     attr = subNode.Attributes[Config.xmlEncrypted];
                     if (null != attr)
                         attr.Value = "false";
-                    subNode.InnerXml = database;
+                    subNode.InnerText = database;
 
                     // Save the resulting document
                     ConfigurationUtils.ConfigXmlDocSave(config, appname, doc, nsmngr);

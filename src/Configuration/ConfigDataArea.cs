@@ -94,11 +94,11 @@ namespace LanlaNex.Platform.Configuration
 
 				if (node != null)
 				{					
-					// The stored value is plain text, so the encrypted flag is reset to "false". A
-					// node without this attribute makes attr null and ends in the catch.
+					// The stored value is plain text, so the encrypted flag is reset to "false".
 					attr=node.Attributes[Config.xmlEncrypted];
-					attr.Value="false";
-					node.InnerXml = tableOwner;
+					if (null != attr)
+						attr.Value="false";
+					node.InnerText = tableOwner;
 					ConfigurationUtils.ConfigXmlDocSave(configFile, appname, xmldoc, nsmngr);		
 					// Cached configuration would otherwise keep serving the old table owner.
 					Cache.Clear();

@@ -118,13 +118,11 @@ namespace LanlaNex.Platform.Configuration
                 //---See if TestQuery returned a non-null result
                 XmlNode TestNode = doc.SelectSingleNode(TestQuery, xnm);
 
-                // A missing location is not created and the file is not saved. urlLocation is set
-                // as InnerXml, so it is parsed as markup, and characters such as '&' or '<' must
-                // already be escaped.
+                // A missing location is not created and the file is not saved.
                 if (TestNode != null)
                 {
                     //---set value to new relative file reference
-                    TestNode.InnerXml = urlLocation; 
+                    TestNode.InnerText = urlLocation; 
                     //---save changes
                     ConfigurationUtils.ConfigXmlDocSave(configFile, appname, doc, nsmngr);
                     //---clear cache

@@ -44,9 +44,12 @@ namespace LanlaNex.Platform.Configuration {
     /// <param name="section">Configuration section</param>
     /// <param name="valueToSet">String value</param>
     void IConfigurationWriter.SetConfigurationValue(string section, string valueToSet) {
-      // Section and value go in unescaped, so the section must be a valid element name and a value
-      // holding markup becomes child XML rather than text.
-      string newXML = string.Format(CultureInfo.InvariantCulture, "<{0}>{1}</{0}>", section, valueToSet);
+      // The new element is the path's last step, in its prefix's namespace, and the value its text.
+      string name = section.Substring(section.LastIndexOf('/') + 1);
+      string prefix = name.IndexOf(':') < 0 ? null : name.Substring(0, name.IndexOf(':'));
+      XmlElement element = new XmlDocument().CreateElement(name, prefix == null ? null : this.manager.NamespaceManager.LookupNamespace(prefix));
+      element.InnerText = valueToSet;
+      string newXML = element.OuterXml;
       ConfigurationWriterEx.SetConfiguration(this.filename, this.applicationName, section, newXML, this.manager.NamespaceManager);
     }
 

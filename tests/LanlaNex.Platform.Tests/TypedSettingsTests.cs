@@ -76,18 +76,18 @@ namespace LanlaNex.Platform.Tests
 			try
 			{
 				string type, culture, ignored;
-				Assert.True(ConfigDBConnection.SetConnectionString(App, "Main", "u2", "p2", "d2", "User ID=%USER%;Password=%PASSWORD%;Initial Catalog=%DATABASE%", "Oracle", null));
+				Assert.True(ConfigDBConnection.SetConnectionString(App, "Main", "u2", "Tern&5530", "d2", "User ID=%USER%;Password=%PASSWORD%;Initial Catalog=%DATABASE%", "Oracle", null));
 				Assert.True(ConfigGlobalization.SetGlobalization(App, "utf-8", "utf-8", "utf-8", "en-GB", "en-GB", null));
-				Assert.True(ConfigWebService.SetWebServiceURL(App, "Orders", "http://localhost/Orders2.asmx", null));
+				Assert.True(ConfigWebService.SetWebServiceURL(App, "Orders", "http://localhost/Orders2.asmx?a=1&b=2", null));
 				Assert.True(ConfigDataArea.SetValue(App, "Main", "owner2", null));
 				new Configuration.Security().SetDefaultSecurityDomain("OTHER");
 
-				Assert.DoesNotContain(">p2<", File.ReadAllText(file));
-				Assert.Equal("User ID=u2;Password=p2;Initial Catalog=d2", Config.GetConnectionString(App, "Main", out type));
+				Assert.DoesNotContain(">Tern&amp;5530<", File.ReadAllText(file));
+				Assert.Equal("User ID=u2;Password=Tern&5530;Initial Catalog=d2", Config.GetConnectionString(App, "Main", out type));
 				Assert.Equal("Oracle", type);
 				ConfigGlobalization.GetGlobalization(App, out ignored, out ignored, out ignored, out culture, out ignored);
 				Assert.Equal("en-GB", culture);
-				Assert.Equal("http://localhost/Orders2.asmx", ConfigWebService.GetWebServiceURL(App, "Orders"));
+				Assert.Equal("http://localhost/Orders2.asmx?a=1&b=2", ConfigWebService.GetWebServiceURL(App, "Orders"));
 				Assert.Equal("owner2", ConfigDataArea.GetValue(App, "Main", null));
 				Assert.Equal("OTHER", new Configuration.Security().GetDefaultSecurityDomain());
 			}
