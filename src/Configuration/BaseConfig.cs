@@ -228,6 +228,9 @@ namespace LanlaNex.Platform.Configuration
 		/// </summary>
 		protected internal void Reload()
 		{
+			// The cached document and its section hold the unsaved changes, so both are dropped.
+			InvalidateCache();
+			section=null;
 			document = config.Load () as XmlDocument;
 		}
 
@@ -445,10 +448,9 @@ namespace LanlaNex.Platform.Configuration
 			if (NodeExists(parent, xpath))
 			{
 				XmlNode element=SelectNode(parent, xpath);
-				// RemoveChild requires the selected node to be a direct child of parent. The
-				// modified flag is not set here, so Store persists the removal only if another
-				// change has flagged the document.
+				// RemoveChild requires the selected node to be a direct child of parent.
 				parent.RemoveChild(element);
+				modified=true;
 			}
 		}
 

@@ -61,8 +61,8 @@ namespace LanlaNex.Platform.Configuration
 		#region "Public Methods"
 
 		/// <summary>
-		/// Registration is keyed by file name plus file version. An existing entry only gains a
-		/// reference; a new entry is created and then the assembly is installed. Returns the
+		/// Registration is keyed by file name plus file version. An entry with references only gains
+		/// one; a new entry, or one at zero, is created and then the assembly is installed. Returns the
 		/// reference count after the change. A missing file throws ConfigurationException.
 		/// </summary>
 		public int RegisterComponent(string filePath)
@@ -83,7 +83,7 @@ namespace LanlaNex.Platform.Configuration
 
 				registrationConfig = new ComPlusRegistrationConfiguration(fileInfoObj.Name , fileVersion);
 
-				if (registrationConfig.DoesVersionExist()) 
+				if (registrationConfig.DoesVersionExist() && registrationConfig.ReferenceCount > 0) 
 				{
 					//increment reference count in data base. 
 					registrationConfig.IncrementReferenceCount();

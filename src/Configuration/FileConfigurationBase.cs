@@ -49,6 +49,7 @@ namespace LanlaNex.Platform.Configuration
         public virtual
         void InvalidateCache()
         {
+            Cache.Delete(ConfigurationFileKey + configFile);
         }
 
 

@@ -93,7 +93,7 @@ namespace LanlaNex.Platform.Configuration
 			{
 				// This creates or truncates the file before anything is written, so an exception
 				// partway through leaves it incomplete.
-				xw = new XmlTextWriter(configFile, System.Text.Encoding.ASCII);
+				xw = new XmlTextWriter(configFile, System.Text.Encoding.UTF8);
 				xw.Formatting = Formatting.Indented;
 				xw.Indentation = 2;
 				node.WriteTo(xw);

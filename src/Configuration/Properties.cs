@@ -9,7 +9,7 @@ using LanlaNex.Platform.Utility;
 namespace LanlaNex.Platform.Configuration
 {
 	/// <summary>
-	/// Thin wrapper over BaseConfig that fixes the section root at /Properties and keeps one
+	/// Thin wrapper over BaseConfig that fixes the section at the document's &lt;Properties&gt; element and keeps one
 	/// namespace manager for the instance.
 	/// </summary>
 	public class Properties : BaseConfig
@@ -110,7 +110,7 @@ namespace LanlaNex.Platform.Configuration
             XmlDocument doc = GetDocument(filter);
             // Overwrites the shared section field, so later section-relative lookups use this
             // filter's document.
-            section = doc.SelectSingleNode(@"/Properties") as XmlElement;
+            section = doc.SelectSingleNode(@"//Properties") as XmlElement;
             return section;
         }
 
@@ -123,7 +123,7 @@ namespace LanlaNex.Platform.Configuration
         public XmlElement GetSection(XmlDocument document, object filter)
         {
 			ParameterValidator.VerifyNonNull(document);
-            section = document.SelectSingleNode(@"/Properties") as XmlElement;
+            section = document.SelectSingleNode(@"//Properties") as XmlElement;
             return section;
         }
 
@@ -134,7 +134,7 @@ namespace LanlaNex.Platform.Configuration
         {
             get
             {
-                section = Document.SelectSingleNode(@"/Properties", NamespaceManager) as XmlElement;
+                section = Document.SelectSingleNode(@"//Properties", NamespaceManager) as XmlElement;
                 return section;
             }
         }

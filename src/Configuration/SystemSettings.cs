@@ -201,13 +201,15 @@ namespace LanlaNex.Platform.Configuration
                 {
                     CreateElement(sysProperty);
                 }
-            }
 
-            InvalidateCache();
+                // In LoadWhenNeeded mode each property is changed in a document of its own, so
+                // each change is stored before the next property is loaded.
+                InvalidateCache();
 
-            if (store)
-            {
-                Store();
+                if (store)
+                {
+                    Store();
+                }
             }
         }
 
@@ -220,16 +222,17 @@ namespace LanlaNex.Platform.Configuration
         {
             XmlDocument doc;
             XmlElement xmlProperty;
+            ConcurrentUpdateListResult result = new ConcurrentUpdateListResult(ConcurrencyCheckStatusType.Succeeded, null);
             foreach (SystemProperty sysProperty in syssettings)
             {
-				// The document is fetched per property because in LoadWhenNeeded mode each name
-				// can resolve to its own section.
-				doc = GetDocument(sysProperty.PropertyName);
                 string validProperty = ParameterValidator.VerifyXPathString(sysProperty.PropertyName);
                 string xPath = string.Format(CultureInfo.InvariantCulture, "//Property[@name = {0}]", StringEscapeUtilities.EscapeString(validProperty, EscapeMode.XPathAttributeName));
 
                 if (NodeExists(sysProperty.PropertyName, xPath))
                 {
+                    // The document is fetched per property, after the check, because in LoadWhenNeeded
+                    // mode each name loads its own section and document, the one that is stored.
+                    doc = GetDocument(sysProperty.PropertyName);
                     xmlProperty = SelectNode(doc, sysProperty.PropertyName, xPath);
                     ModifyElement(xmlProperty, sysProperty);
                 }
@@ -237,18 +240,20 @@ namespace LanlaNex.Platform.Configuration
                 {
                     CreateElement(sysProperty);
                 }
-            }
 
-            InvalidateCache();
+                InvalidateCache();
 
-            if (store)
-            {
-                return Store(concurrencyMode);
+                // Each property's change is stored; a failed concurrency check ends the update.
+                if (store)
+                {
+                    result = Store(concurrencyMode);
+                    if (result.Status != ConcurrencyCheckStatusType.Succeeded)
+                    {
+                        return result;
+                    }
+                }
             }
-            else
-            {
-                return new ConcurrentUpdateListResult(ConcurrencyCheckStatusType.Succeeded, null);
-            }
+            return result;
         }
 
         /// <summary>

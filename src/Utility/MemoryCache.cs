@@ -92,6 +92,12 @@ namespace LanlaNex.Platform.Utility
 				{
 					UtilityTrace.CacheProgressLogger.LogDebugFormatted("MemoryCache:Add [Parameters:[key=] {0}, [value=] {1}, [CacheDependency] {2}]", key, value, cacheDependency.FullyQualfiedFileName);
 				}
+				else
+				{
+					// Without a dependency the item is added on its own, with no file mapping.
+					AddNoLock(key, value);
+					return;
+				}
 				// find cache dependency mapping or create new
 				FileDependencyMapping currentFileDependencyMapping =
 					fileDependencyMappings[cacheDependency.FullyQualfiedFileName];

@@ -19,6 +19,8 @@ namespace LanlaNex.Platform.Tests
 		{
 			Cache.Add("cache.a", "one");
 			Cache.Add("cache.b", 2);
+			Cache.Add("cache.c", 3, null);
+			Assert.Equal(3, Cache.Get("cache.c"));
 			Assert.Equal("one", Cache.Get("cache.a"));
 			Assert.True(Cache.Contains("cache.b"));
 			Cache.Delete("cache.a");

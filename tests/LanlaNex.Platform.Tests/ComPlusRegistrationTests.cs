@@ -63,6 +63,11 @@ namespace LanlaNex.Platform.Tests
 				() => registration.UnregisterComponent(path, Options.UseReferenceCount)).MessageId);
 			Assert.Equal(Strings.CantUninstallRefCountZero, Assert.Throws<ConfigurationException>(
 				() => registration.DecrementReferenceCount(path)).MessageId);
+
+			// At zero the component is not registered: the entry starts again and the install is
+			// tried, which Mono lacks.
+			Assert.IsType<NotImplementedException>(Record.Exception(() => registration.RegisterComponent(path)));
+			Assert.Equal(1, entry.ReferenceCount);
 		}
 
 		[Fact]

@@ -169,6 +169,14 @@ namespace LanlaNex.Platform.Tests
 			Config.SetApplicationConfigurationFile(registered, "written.config");
 			Config.SetConfigurationValue(registered, "colour", "green", null);
 			Assert.Equal("green", Config.GetConfigurationValue(registered, "colour"));
+			// A value at a path, in a prefix's namespace, and holding markup characters.
+			string[] fx = { "fx:urn:example/fx" };
+			Config.SetConfigurationValue(registered, "limits/max", "40", null);
+			Config.SetConfigurationValue(registered, "fx:rate", "1.5", fx);
+			Config.SetConfigurationValue(registered, "owner", "Smith & Co", null);
+			Assert.Equal("40", Config.GetConfigurationValue(registered, "limits/max"));
+			Assert.Equal("1.5", Config.GetConfigurationValue(registered, "fx:rate", fx));
+			Assert.Equal("Smith & Co", Config.GetConfigurationValue(registered, "owner"));
 		}
 
 		[Fact]
@@ -180,14 +188,38 @@ namespace LanlaNex.Platform.Tests
 			ApplicationSettings settings = new ApplicationSettings(new FileConfigurationMgr(file));
 			Section display = settings.GetSection("display");
 			Assert.Equal("Tests", display.GetValue("Title"));
-			display.SetValue("Title", "Renamed");
+			display.SetValue("Title", "Bestände Ü");
 			settings.Store();
-			Assert.Equal("Renamed", new ApplicationSettings(new FileConfigurationMgr(file)).GetSection("display").GetValue("Title"));
+			Assert.Equal("Bestände Ü", new ApplicationSettings(new FileConfigurationMgr(file)).GetSection("display").GetValue("Title"));
+			display.RemoveValue("Title");
+			settings.Store();
+			Assert.Null(new ApplicationSettings(new FileConfigurationMgr(file)).GetSection("display").GetValue("Title"));
 #pragma warning restore 618
 
-			SystemSettings system = new SystemSettings(SystemSettings.SystemSettingsLoadingMode.LoadAll);
-			Assert.Equal("25", system.GetProperty("MaxUsers").PropertyValue);
-			Assert.Null(system.GetProperty("NoSuchProperty"));
+			// Reload drops unsaved changes of a cached file.
+			Section platform = new ApplicationSettings(new FileConfigurationApp()).GetSection("Platform.Settings");
+			platform.XPathSetValue("applications/application/@name", "unsaved");
+			platform.Reload();
+			Assert.Equal(TestApplication.Name, platform.XPathGetValue("applications/application/@name"));
+
+			// System settings kept in the application's own file, loaded all at once.
+			string applicationFile = Configuration.Application.ConfigurationFile;
+			byte[] original = File.ReadAllBytes(applicationFile);
+			try
+			{
+				SystemSettings system = new SystemSettings(SystemSettings.SystemSettingsLoadingMode.LoadAll);
+				Assert.Equal("25", system.GetProperty("MaxUsers").PropertyValue);
+				Assert.Null(system.GetProperty("NoSuchProperty"));
+				system.SetProperty(new SystemProperty("MaxSeats", "175", "int"));
+				Assert.Equal(2, system.GetAllProperties().Length);
+				system = new SystemSettings(SystemSettings.SystemSettingsLoadingMode.LoadAll);
+				Assert.Equal(new[] { "25", "175" }, Array.ConvertAll(system.GetPropertiesByType("int"), p => p.PropertyValue));
+			}
+			finally
+			{
+				File.WriteAllBytes(applicationFile, original);
+				Cache.Clear();
+			}
 		}
 
 		[Fact]
@@ -230,6 +262,14 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("north", system.GetProperty("Region").PropertyValue);
 			Assert.True(system.HasProperty("Region"));
 			Assert.False(system.HasProperty("Elsewhere"));
+
+			// Loaded when needed, each property's change is stored, with or without a concurrency mode.
+			system.SetProperties(new[] { new SystemProperty("Region", "north-east", "string"), new SystemProperty("MaxSeats", "175", "int") });
+			Assert.Equal("north-east", system.GetProperty("Region").PropertyValue);
+			Assert.Equal("175", system.GetProperty("MaxSeats").PropertyValue);
+			system.SetProperties(new[] { new SystemProperty("Region", "south", "string"), new SystemProperty("MaxSeats", "180", "int") }, ConcurrencyModeType.Unspecified);
+			Assert.Equal("south", system.GetProperty("Region").PropertyValue);
+			Assert.Equal("180", system.GetProperty("MaxSeats").PropertyValue);
 		}
 	}
 }
