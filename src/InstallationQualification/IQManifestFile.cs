@@ -92,8 +92,7 @@ namespace LanlaNex.Platform.InstallationQualification
 		}
 
 		/// <summary>
-		/// The counters build up across Process calls and are never reset here. Running Process
-		/// twice doubles them.
+		/// The counters are reset at the start of each Process call.
 		/// </summary>
 		public int CompareFailure
 		{
@@ -444,6 +443,8 @@ namespace LanlaNex.Platform.InstallationQualification
 			{
 				String sCurrentProperty;
 				InstallCheck icheck;
+				m_CompareSuccess = 0;
+				m_CompareFailure = 0;
 				foreach (InstallLogicTest iLogictest in m_InstallLogicSequence)
 				{
 					sCurrentProperty = iLogictest.Property.ToUpperInvariant();

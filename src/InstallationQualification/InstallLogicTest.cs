@@ -211,18 +211,15 @@ namespace LanlaNex.Platform.InstallationQualification
 				return;	
 			}
 			
-			// For Exists, a null or empty value does not stop here and goes on to the comparison
-			// below.
-			if ((CompareTest == InstallCheckCompare.Exists) && (sTestValue != null) && (sTestValue.Length > 0))
+			if (CompareTest == InstallCheckCompare.Exists)
 			{
-				m_Result = "Success";
+				m_Result = ((sTestValue != null) && (sTestValue.Length > 0)) ? "Success" : "Failed";
 				return;
 			}
 			
-			// For DoesNotExist, a null or empty value also continues into the comparison below.
-			if ((CompareTest == InstallCheckCompare.DoesNotExist) && (sTestValue != null) && (sTestValue.Length > 0))
+			if (CompareTest == InstallCheckCompare.DoesNotExist)
 			{
-				m_Result = "Failed";
+				m_Result = ((sTestValue != null) && (sTestValue.Length > 0)) ? "Failed" : "Success";
 				return;	
 			}
 

@@ -84,9 +84,9 @@ namespace LanlaNex.Platform.InstallationQualification
             {
                 //check the environment
                 string sVariable = Environment.GetEnvironmentVariable(m_EnvVariable);
-                // Null when the variable is not defined; the check still reports Success, because
+                // Empty when the variable is not defined; the check still reports Success, because
                 // it reports the value rather than comparing it with Value.
-                ReturnedValue = sVariable;
+                ReturnedValue = sVariable ?? "";
                 Status = InstallCheck.InstallCheckStatus.Success;
             }
             catch (Exception e)

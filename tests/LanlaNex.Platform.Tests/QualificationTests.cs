@@ -17,7 +17,8 @@ namespace LanlaNex.Platform.Tests
     <FileCheck Property='Gone' pathname='{0}' filename='no-such.dll'/>
     <EnvironmentCheck Property='First' Variable='IQTEST_FIRST'/>
     <EnvironmentCheck Property='Second' Variable='IQTEST_SECOND'/>
-    <EnvironmentCheck Property='Probe' Variable='IQTEST_%First%_%Second%'/>
+    <EnvironmentCheck Property='Unset' Variable='IQTEST_UNSET'/>
+    <EnvironmentCheck Property='Probe' Variable='IQTEST_%First%_%Second%%Unset%'/>
   </InstallChecks>
   <InstallLogic>
     <FailIf Property='Tests' Compare='ValueEqualTo' Value='1.0.0.0'/>
@@ -25,6 +26,8 @@ namespace LanlaNex.Platform.Tests
     <WarnIf Property='Tests' Compare='DoesNotExist' Value='1.0.0.0'/>
     <WarnIf Property='First' Compare='ValueEqualTo' Value='aa'/>
     <WarnIf Property='Second' Compare='ValueGreaterThan' Value='ba'/>
+    <WarnIf Property='Unset' Compare='DoesNotExist'/>
+    <FailIf Property='Unset' Compare='Exists'/>
     <BypassIf Property='Probe' Compare='ValueEqualTo' Value='found'/>
     <FailIf Property='FrameworkVersion' Compare='Exists'/>
     <FailIf Property='osmajor' Compare='ValueLessThan' Value='0'/>
@@ -44,6 +47,7 @@ namespace LanlaNex.Platform.Tests
 			try
 			{
 				Assert.True(iq.ProcessIQManifest(file, report));
+				Assert.True(iq.ProcessIQManifest(file, report));
 			}
 			finally
 			{
@@ -52,13 +56,15 @@ namespace LanlaNex.Platform.Tests
 
 			Assert.Equal("TestProduct", report.SelectSingleNode("/InstallationQualificationManifestReport/ProductSignature/@name").Value);
 			XmlNode status = report.SelectSingleNode("/InstallationQualificationManifestReport/Status");
-			Assert.Equal("8", status.Attributes["Tests"].Value);
-			Assert.Equal("5", status.Attributes["Success"].Value);
-			Assert.Equal("3", status.Attributes["Failure"].Value);
-			Assert.Equal(5, iq.SuccessCount);
+			Assert.Equal("10", status.Attributes["Tests"].Value);
+			Assert.Equal("6", status.Attributes["Success"].Value);
+			Assert.Equal("4", status.Attributes["Failure"].Value);
+			Assert.Equal(6, iq.SuccessCount);
 			Assert.Equal("Success", report.SelectSingleNode("//FailIf[@Property='Tests']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//AbortIf[@Property='Gone']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//WarnIf[@Property='Tests']/@Status").Value);
+			Assert.Equal("Success", report.SelectSingleNode("//WarnIf[@Property='Unset']/@Status").Value);
+			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='Unset']/@Status").Value);
 			Assert.Equal("Success", report.SelectSingleNode("//BypassIf[@Property='Probe']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='osmajor']/@Status").Value);
 		}
