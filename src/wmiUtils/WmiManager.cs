@@ -111,6 +111,8 @@ namespace LanlaNex.Platform.wmiUtils
 
         private static void AddQueryItemToList(ManagementObject Object, object StateInfo)
         {
+            string[] Collection = (string[])StateInfo;
+            Collection[Array.IndexOf(Collection, null)] = Object.Path.Path;
         }
 
         public static void NamespaceQuery(string[] Collection, string NamespacePath, string QueryString)

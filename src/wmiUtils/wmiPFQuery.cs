@@ -123,9 +123,12 @@ namespace LanlaNex.Platform.wmiUtils
                         {
                             // A sub-query for a cached class is used as an exact cache key, not as
                             // WQL. It must match the text built by VDSoftwareFeatureQueryBuilder
-                            // character for character, and a miss still adds one entry to the
-                            // result.
-                            alRetArray.Add(wmiDataCache.GetFeatureValue(sSubQuery));
+                            // character for character; a miss adds nothing to the result.
+                            Win32_SoftwareFeature wmiFeatureObject = wmiDataCache.GetFeatureValue(sSubQuery);
+                            if (wmiFeatureObject != null)
+                            {
+                                alRetArray.Add(wmiFeatureObject);
+                            }
                         }
                     }
                     else
@@ -137,9 +140,13 @@ namespace LanlaNex.Platform.wmiUtils
                         else
                         {
                             // The key must match VDVersionQueryBuilder output, e.g. "Vendor = 'X'
-                            // AND Description = 'Y' AND Version = '1.0'"; a miss still adds one
-                            // entry to the result.
-                            alRetArray.Add(wmiDataCache.GetProductValue(sSubQuery));
+                            // AND Description = 'Y' AND Version = '1.0'"; a miss adds nothing to
+                            // the result.
+                            Win32_Product wmiProductObject = wmiDataCache.GetProductValue(sSubQuery);
+                            if (wmiProductObject != null)
+                            {
+                                alRetArray.Add(wmiProductObject);
+                            }
                         }
                     }
                 }

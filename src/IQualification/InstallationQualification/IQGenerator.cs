@@ -359,7 +359,6 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
             string filename = strAssemblyDllPath.Substring(strAssemblyDllPath.LastIndexOf("\\", StringComparison.Ordinal) + 1);
 
             string appName = "LanlaNex.Platform.dll";
-            string productName = "This is a bug";
 
             // Replace removes every occurrence of the file name from the path, leaving the
             // directory with its trailing backslash. For example, C:\bin\X.dll becomes C:\bin\.
@@ -374,7 +373,7 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
 
             try
             {
-                String strFileHead = String.Format(CultureInfo.InvariantCulture, "<productsignature name=\"{0}\" version=\"{1}\" />" ,productName, asmInfo.ProductVersion );
+                String strFileHead = String.Format(CultureInfo.InvariantCulture, "<productsignature name=\"{0}\" version=\"{1}\" />" ,asmInfo.ProductName, asmInfo.ProductVersion );
 
                 AddHeader(strFileHead);
 
