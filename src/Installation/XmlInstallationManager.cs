@@ -153,15 +153,15 @@ namespace LanlaNex.Platform.Installation
 		void Download(XmlTextWriter writer, string component, string outputFilePath, Hashtable references)
 		{
 			writer.WriteStartElement(Components_Element);
-			// GetComponentNode returns null for an unknown component, so this line throws before
-			// the NoSpecifiedComponent check below is reached.
-			writer.WriteRaw(GetComponentNode(component).OuterXml);
+			XmlNode compsNode = GetComponentNode(component);
+			if(compsNode!=null)
+				writer.WriteRaw(compsNode.OuterXml);
 			writer.WriteEndElement();
 
 			writer.WriteStartElement(Downloads_Element);
 			IXmlInstaller installer = null;
-			XmlNode compsNode = GetComponentNode(component);
-			installer = GetInstaller(compsNode);
+			if(compsNode!=null)
+				installer = GetInstaller(compsNode);
 			if(installer!=null)
 			{
 				XmlNode currNode = GetDownloadsNode(component);

@@ -93,6 +93,11 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("LanlaNex.Platform.Tests.RecordingInstaller",
 				results.SelectSingleNode("/PlatformData/Components/Component/@class").Value);
 			Assert.Equal("en", results.SelectSingleNode("/PlatformData/Downloads/Recorder[@file='out']/Parameters/Culture").InnerText);
+
+			// A download the manifest has no component for reaches NoSpecifiedComponent.
+			File.WriteAllText(manifest, "<PlatformData><Components/><Downloads><Other file='out'/></Downloads></PlatformData>");
+			Assert.Equal(InstallerExceptionMessages.Strings.NoSpecifiedComponent, Assert.Throws<InstallerException>(() => manager.Download(manifest)).MessageId);
+			File.Delete("DownloadResults.xml");
 			Directory.Delete(dir, true);
 		}
 
