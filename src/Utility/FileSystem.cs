@@ -76,19 +76,19 @@ namespace LanlaNex.Platform.Utility
 				bool found = false;
 				for (int i = 0; i < findBytes.Length && !found; i++)
 				{
-					bellsVar[i] = source.ReadByte();
-					if (bellsVar[i] != findBytes[i])
+					if (count + i == source.BaseStream.Length || (bellsVar[i] = source.ReadByte()) != findBytes[i])
 					{
-						// On a mismatch, the bytes read so far, including the mismatching one, go
-						// to the output unchanged.
-						bw.Write(bellsVar, 0, i + 1);
+						// On a mismatch or at the end of the file, only the first byte read goes to
+						// the output unchanged; the search starts again at the byte after it.
+						bw.Write(bellsVar[0]);
+						source.BaseStream.Position = ++count;
 						found = true;
 					}
-					count++;
 				}
 				if (!found)
 				{
 					bw.Write(replaceBytes);
+					count += findBytes.Length;
 				}
 			}
 			source.Close();
@@ -112,7 +112,7 @@ namespace LanlaNex.Platform.Utility
 			ParameterValidator.VerifyString(targetFolderPath);
 
 			if (!(Directory.Exists(sourceFolderPath) 
-				&& Directory.Exists(sourceFolderPath)))
+				&& Directory.Exists(targetFolderPath)))
 			{
 				throw new UtilityException(UtilityExceptionMessages.Strings.CANNOT_COPY_DIRECTORY,
 					sourceFolderPath);

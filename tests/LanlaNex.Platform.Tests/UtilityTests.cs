@@ -47,9 +47,9 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("x {N} y {N}", File.ReadAllText(source));
 
 			string binary = Path.Combine(dir, "b.bin");
-			File.WriteAllBytes(binary, Encoding.Unicode.GetBytes("Count={N};{x}"));
+			File.WriteAllBytes(binary, Encoding.Unicode.GetBytes("Count={N};{{N}}{"));
 			string patched = FileSystem.BinaryReplace(binary, "{N}", 7);
-			Assert.Equal("Count=  7;{x}", Encoding.Unicode.GetString(File.ReadAllBytes(patched)));
+			Assert.Equal("Count=  7;{  7}{", Encoding.Unicode.GetString(File.ReadAllBytes(patched)));
 			Assert.NotEqual(patched, FileSystem.UniqueFileName());
 			File.Delete(replaced);
 			File.Delete(patched);
@@ -73,10 +73,11 @@ namespace LanlaNex.Platform.Tests
 		}
 
 		[Fact]
-		public void CopyFolderOfMissingSourceGivesUtilityException()
+		public void CopyFolderOfMissingSourceOrTargetGivesUtilityException()
 		{
 			UtilityException e = Assert.Throws<UtilityException>(() => FileSystem.CopyFolder(Path.Combine(dir, "none"), dir, true, true));
 			Assert.Equal("Cannot copy directory " + Path.Combine(dir, "none") + ".", e.Message);
+			Assert.Throws<UtilityException>(() => FileSystem.CopyFolder(dir, Path.Combine(dir, "none"), true, true));
 		}
 
 		[Fact]
