@@ -38,13 +38,13 @@ namespace LanlaNex.Platform.Utility
             return DateTime.ParseExact(serializedTime, format, CultureInfo.InvariantCulture);
         }  
 
-        public DateTime Max(DateTime first, DateTime second)
+        public static DateTime Max(DateTime first, DateTime second)
         {
             return ((first >= second) ? first : second);
         }
 
 
-        public DateTime Min(DateTime first, DateTime second)
+        public static DateTime Min(DateTime first, DateTime second)
         {
             return ((first <= second) ? first : second);
         }

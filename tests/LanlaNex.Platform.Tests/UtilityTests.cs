@@ -222,7 +222,7 @@ namespace LanlaNex.Platform.Tests
 		}
 
 		[Fact]
-		public void TimeUtilDeserializesWithTheGivenFormat()
+		public void TimeUtilDeserializesWithTheGivenFormatAndPicksMaxAndMin()
 		{
 			DateTime time = new DateTime(2024, 1, 5, 13, 7, 9, DateTimeKind.Local).AddTicks(1234560);
 			Assert.Equal(time, TimeUtil.Deserialize(TimeUtil.Serialize(time)));
@@ -230,6 +230,8 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal(new DateTime(2024, 1, 5, 10, 0, 0), TimeUtil.Deserialize("05/01/2024 10:00", "dd/MM/yyyy HH:mm"));
 			Assert.Equal("05.01.2024", TimeUtil.Serialize(time, "dd.MM.yyyy"));
 			Assert.Throws<FormatException>(() => TimeUtil.Deserialize("2024-01-05 10:00", "dd/MM/yyyy HH:mm"));
+			Assert.Equal(time, TimeUtil.Max(time.AddDays(-1), time));
+			Assert.Equal(time, TimeUtil.Min(time, time.AddDays(1)));
 		}
 
 		[Fact]
