@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using LanlaNex.Platform;
 
@@ -17,27 +18,24 @@ namespace LanlaNex.Platform.Utility
 
 		public string GetDateTimeDisplayText(DateTime dateTime, DateTimeFormatType formatType)
 		{
-			return GetDateTimeDisplayText(dateTime, formatType, Thread.CurrentThread.CurrentUICulture.Name);
+			return GetDateTimeDisplayText(dateTime, formatType, Thread.CurrentThread.CurrentCulture.Name);
 		}
 
-		/// <summary>
-		/// cultureName is not used; the short formats follow the current thread culture, not the
-		/// culture passed in.
-		/// </summary>
 		public string GetDateTimeDisplayText(DateTime dateTime, DateTimeFormatType formatType, string cultureName)
 		{
 			string retVal = string.Empty;
+			DateTimeFormatInfo format = CultureInfo.GetCultureInfo(cultureName).DateTimeFormat;
 
 			switch(formatType) 
 			{
 				case DateTimeFormatType.DateTime:
-					retVal = dateTime.ToShortDateString() + " " + dateTime.ToShortTimeString();
+					retVal = dateTime.ToString("d", format) + " " + dateTime.ToString("t", format);
 					break;
 				case DateTimeFormatType.Date:
-					retVal = dateTime.ToShortDateString();
+					retVal = dateTime.ToString("d", format);
 					break;
 				case DateTimeFormatType.Time:
-					retVal = dateTime.ToShortTimeString();
+					retVal = dateTime.ToString("t", format);
 					break;
 			}
 

@@ -235,7 +235,7 @@ namespace LanlaNex.Platform.Tests
 		}
 
 		[Fact]
-		public void DefaultDateTimeFormatterUsesShortForms()
+		public void DefaultDateTimeFormatterUsesShortFormsOfTheNamedCulture()
 		{
 			CultureInfo saved = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
@@ -244,7 +244,7 @@ namespace LanlaNex.Platform.Tests
 				DateTime time = new DateTime(2024, 1, 5, 13, 7, 0);
 				IDateTimeFormatter formatter = new DefaultDateTimeFormatter();
 				Assert.Equal("01/05/2024 13:07", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.DateTime));
-				Assert.Equal("01/05/2024", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.Date, "de-DE"));
+				Assert.Equal("05.01.2024 13:07", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.DateTime, "de-DE"));
 				Assert.Equal("13:07", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.Time));
 			}
 			finally
