@@ -47,9 +47,9 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("x {N} y {N}", File.ReadAllText(source));
 
 			string binary = Path.Combine(dir, "b.bin");
-			File.WriteAllBytes(binary, Encoding.Unicode.GetBytes("Count={N};{x}"));
+			File.WriteAllBytes(binary, Encoding.Unicode.GetBytes("Count={N};{{N}}{"));
 			string patched = FileSystem.BinaryReplace(binary, "{N}", 7);
-			Assert.Equal("Count=  7;{x}", Encoding.Unicode.GetString(File.ReadAllBytes(patched)));
+			Assert.Equal("Count=  7;{  7}{", Encoding.Unicode.GetString(File.ReadAllBytes(patched)));
 			Assert.NotEqual(patched, FileSystem.UniqueFileName());
 			File.Delete(replaced);
 			File.Delete(patched);
@@ -73,10 +73,11 @@ namespace LanlaNex.Platform.Tests
 		}
 
 		[Fact]
-		public void CopyFolderOfMissingSourceGivesUtilityException()
+		public void CopyFolderOfMissingSourceOrTargetGivesUtilityException()
 		{
 			UtilityException e = Assert.Throws<UtilityException>(() => FileSystem.CopyFolder(Path.Combine(dir, "none"), dir, true, true));
 			Assert.Equal("Cannot copy directory " + Path.Combine(dir, "none") + ".", e.Message);
+			Assert.Throws<UtilityException>(() => FileSystem.CopyFolder(dir, Path.Combine(dir, "none"), true, true));
 		}
 
 		[Fact]
@@ -221,7 +222,7 @@ namespace LanlaNex.Platform.Tests
 		}
 
 		[Fact]
-		public void TimeUtilDeserializesWithTheGivenFormat()
+		public void TimeUtilDeserializesWithTheGivenFormatAndPicksMaxAndMin()
 		{
 			DateTime time = new DateTime(2024, 1, 5, 13, 7, 9, DateTimeKind.Local).AddTicks(1234560);
 			Assert.Equal(time, TimeUtil.Deserialize(TimeUtil.Serialize(time)));
@@ -229,10 +230,12 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal(new DateTime(2024, 1, 5, 10, 0, 0), TimeUtil.Deserialize("05/01/2024 10:00", "dd/MM/yyyy HH:mm"));
 			Assert.Equal("05.01.2024", TimeUtil.Serialize(time, "dd.MM.yyyy"));
 			Assert.Throws<FormatException>(() => TimeUtil.Deserialize("2024-01-05 10:00", "dd/MM/yyyy HH:mm"));
+			Assert.Equal(time, TimeUtil.Max(time.AddDays(-1), time));
+			Assert.Equal(time, TimeUtil.Min(time, time.AddDays(1)));
 		}
 
 		[Fact]
-		public void DefaultDateTimeFormatterUsesShortForms()
+		public void DefaultDateTimeFormatterUsesShortFormsOfTheNamedCulture()
 		{
 			CultureInfo saved = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
@@ -241,7 +244,7 @@ namespace LanlaNex.Platform.Tests
 				DateTime time = new DateTime(2024, 1, 5, 13, 7, 0);
 				IDateTimeFormatter formatter = new DefaultDateTimeFormatter();
 				Assert.Equal("01/05/2024 13:07", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.DateTime));
-				Assert.Equal("01/05/2024", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.Date, "de-DE"));
+				Assert.Equal("05.01.2024 13:07", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.DateTime, "de-DE"));
 				Assert.Equal("13:07", formatter.GetDateTimeDisplayText(time, DateTimeFormatType.Time));
 			}
 			finally
