@@ -270,13 +270,12 @@ namespace LanlaNex.Platform.Exceptions
             //if we should include the InnerException, do it
             if (includeInnerExceptions && platformWebServiceException.InnerException != null)
             {
-                // The inner fault is serialized with its own defaults, stack traces and further
-                // inner exceptions included, regardless of the flags given here.
+                // The inner fault is serialized with the same flags.
                 XmlElement inner = rtn.CreateElement(ElementNames.InnerException, WebService.CommonWebServiceFaultNameSpace);
                 faultDetails.AppendChild(inner);
                 // ImportNode is needed because the inner element belongs to a different
                 // XmlDocument.
-                inner.AppendChild(rtn.ImportNode(platformWebServiceException.InnerException.Serialize(), true));
+                inner.AppendChild(rtn.ImportNode(platformWebServiceException.InnerException.Serialize(includeStackTrace, includeInnerExceptions), true));
             }
             return rtn.DocumentElement;
         }

@@ -78,5 +78,15 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal(new[] { "security:auth", "42" }, innerBack.ResourceArguments.Select(a => a.ParameterValue));
 			Assert.Null(innerBack.InnerException);
 		}
+
+		[Fact]
+		public void WebServiceFaultWithoutStackTraceLeavesItOutOfInnerFaultsToo()
+		{
+			PlatformWebServiceException inner = new PlatformWebServiceException("inner", "T", "at Inner()", null, null, null, null, null, null);
+			string xml = new PlatformWebServiceException("outer", "T", "at Outer()", null, null, null, null, null, inner).Serialize(false, true).OuterXml;
+
+			Assert.Contains(">inner<", xml);
+			Assert.DoesNotContain("at Inner()", xml);
+		}
 	}
 }
