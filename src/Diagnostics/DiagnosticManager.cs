@@ -143,11 +143,10 @@ namespace LanlaNex.Platform.Diagnostics
 					}
 				}
 			}
-			// A Properties element replaces the dictionary, discarding any mapped context values
-			// read just above.
 			if ((xn = eventNode.SelectSingleNode("logger:Properties", nsmgr)) != null) 
 			{
-				eventData.Properties = new PropertiesDictionary();
+				if (eventData.Properties == null)
+					eventData.Properties = new PropertiesDictionary();
 				XmlNodeList nl = xn.SelectNodes("logger:PropValue", nsmgr);
 				if (nl != null)
 				{

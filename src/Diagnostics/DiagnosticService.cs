@@ -55,11 +55,12 @@ namespace LanlaNex.Platform.Diagnostics
         /// Returns a new logger that uses calling method to produce logger name
 
         /// <MetaDataID>{ce809b63-0a56-4919-8e17-6b64463c2f8e}</MetaDataID>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ILoggerMgr GetLoggerMgr()
         {
             // Each call returns a new LoggerMgr; callers should keep the instance instead of
             // calling this repeatedly.
-            return new LoggerMgr();
+            return new LoggerMgr(new System.Diagnostics.StackFrame(1).GetMethod().DeclaringType);
         }
 
         /// Returns a new logger that uses specified type name to produce logger name

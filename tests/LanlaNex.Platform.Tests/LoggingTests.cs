@@ -42,6 +42,9 @@ namespace LanlaNex.Platform.Tests
 				Assert.True(quiet.LogWarnEnabled);
 				quiet.LogInfo("dropped");
 				Assert.Equal(6, log.Events.Length);
+
+				new DiagnosticService().GetLoggerMgr().LogWarn("caller");
+				Assert.Equal(typeof(LoggingTests).FullName, log.Events.Last().LoggerName);
 			}
 		}
 
@@ -85,7 +88,7 @@ namespace LanlaNex.Platform.Tests
 				+ "<ThreadName>worker</ThreadName><TimeStamp>" + time.Ticks + "</TimeStamp>"
 				+ "<LocationInformation ClassName='Client.Disk' MethodName='Check' FileName='Disk.cs' LineNumber='42' />"
 				+ "<UserName>DOMAIN\\ann</UserName><Identity>ann</Identity><ExceptionString>IOException</ExceptionString>"
-				+ "<Domain>client.exe</Domain><Properties><PropValue Key='host'>pc7</PropValue></Properties>"
+				+ "<Domain>client.exe</Domain><MappedConext><mappedValue Key='user'>ann</mappedValue></MappedConext><Properties><PropValue Key='host'>pc7</PropValue></Properties>"
 				+ "</event><event><LoggerName>Client.Other</LoggerName><Level Value='40000' Name='INFO' /><Message>second</Message></event></events>");
 
 			// The first manager configures log4net from the application's files: made before the capture.
@@ -107,6 +110,7 @@ namespace LanlaNex.Platform.Tests
 				Assert.Equal("IOException", e1.GetExceptionString());
 				Assert.Equal("client.exe", e1.Domain);
 				Assert.Equal("pc7", e1.Properties["host"]);
+				Assert.Equal("ann", e1.Properties["user"]);
 			}
 		}
 	}
