@@ -1088,7 +1088,7 @@ namespace LanlaNex.Platform.I18N
                     }
                     else
                     {
-                        throw (new XmlLocalizerException(XmlLocalizerExceptionMessages.Strings.MissingLocalizationAttribute, ResourceAssemblyNodeName, NameAttributeName));
+                        throw (new XmlLocalizerException(XmlLocalizerExceptionMessages.Strings.MissingLocalizationAttribute, NameAttributeName, ResourceAssemblyNodeName));
                     }
                 }
             }

@@ -127,12 +127,15 @@ namespace LanlaNex.Platform.Tests
 		}
 
 		[Theory]
-		[InlineData("<p localization:id='Greeting'>Hello</p>", XmlLocalizerExceptionMessages.Strings.MissingLocalizationNode)]
-		[InlineData("<localization:Platform.Localization><localization:ResourceAssemblies><localization:ResourceAssembly/></localization:ResourceAssemblies></localization:Platform.Localization>", XmlLocalizerExceptionMessages.Strings.MissingLocalizationAttribute)]
-		public void DocumentWithoutUsableResourceSettingsIsRejected(string content, XmlLocalizerExceptionMessages.Strings expected)
+		[InlineData("<p localization:id='Greeting'>Hello</p>", XmlLocalizerExceptionMessages.Strings.MissingLocalizationNode,
+			"Missing localization node ResourceAssembly in Platform.Localization.")]
+		[InlineData("<localization:Platform.Localization><localization:ResourceAssemblies><localization:ResourceAssembly/></localization:ResourceAssemblies></localization:Platform.Localization>", XmlLocalizerExceptionMessages.Strings.MissingLocalizationAttribute,
+			"Missing localization attribute name on ResourceAssembly.")]
+		public void DocumentWithoutUsableResourceSettingsIsRejected(string content, XmlLocalizerExceptionMessages.Strings expected, string text)
 		{
 			XmlLocalizerException thrown = Assert.Throws<XmlLocalizerException>(() => Localize(new XmlLocalizer(), content, CultureInfo.InvariantCulture));
 			Assert.Equal(expected, thrown.MessageId);
+			Assert.Equal(text, thrown.Message);
 		}
 	}
 }
