@@ -97,8 +97,8 @@ namespace LanlaNex.Platform.Resources
 
         /// <summary>
         /// The cache key combines assembly, namespace, ID and culture name, for example
-        /// "App.resources-Ns-Title-en-US". A null culture uses the thread's CurrentCulture name in
-        /// the key.
+        /// "App.resources-Ns-Title-en-US". A null culture uses the thread's CurrentUICulture name in
+        /// the key, the culture the lookup then uses.
         /// </summary>
         private static string GetStringFromCache(Assembly currentAssembly, string currentNamespace,
 							string resourceID, CultureInfo culture, string resourceAssemblyName)
@@ -111,7 +111,7 @@ namespace LanlaNex.Platform.Resources
 			}
 			else
 			{
-				cultureName = Thread.CurrentThread.CurrentCulture.Name;
+				cultureName = Thread.CurrentThread.CurrentUICulture.Name;
 			}
 
 			// create a cache key
@@ -449,7 +449,7 @@ namespace LanlaNex.Platform.Resources
             Assembly timmysAssembly;
             try
             {
-                timmysAssembly = Assembly.Load(resourceFileName);
+                timmysAssembly = Assembly.Load(resourceFileName + ", Culture=neutral");
             }
             catch (FileNotFoundException)
             {

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Resources;
+using System.Threading;
 using LanlaNex.Platform.Exceptions;
 using LanlaNex.Platform.I18N;
 using LanlaNex.Platform.Resources;
@@ -26,6 +27,23 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("Hello {0}", Cache.Get(name + ".resources-Co.Strings-Title-"));
 			Assert.Equal(PlatformExceptionMessages.InvalidResourceIDFormat("Nope"), PFResourceManager.GetString(assembly, "Co.Strings", "Nope", CultureInfo.InvariantCulture, null));
 			Assert.Equal("Bonjour Ann", PFResourceManager.GetString(assembly, "Co.Strings", "Title", new CultureInfo("fr-FR"), new object[] { "Ann" }));
+			Assert.Equal("Hello {0}", PFResourceManager.GetString(assembly, "Co.Strings", "Title", new CultureInfo("de"), null));
+
+			// Without a culture the lookup, and so the cache key, follows the UI culture.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("fr");
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
+				Assert.Equal("Hello {0}", PFResourceManager.GetString(assembly, "Co.Strings", "Title", null, null));
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo("fr");
+				Assert.Equal("Bonjour {0}", PFResourceManager.GetString(assembly, "Co.Strings", "Title", null, null));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				Thread.CurrentThread.CurrentUICulture = uiCulture;
+			}
 		}
 
 		[Fact]
