@@ -229,7 +229,7 @@ namespace LanlaNex.Platform.Serialization
 						const PFSerializationExceptionMessages.Strings strKey = PFSerializationExceptionMessages.Strings.MemberNotFound;
 
 						object[] prm =
-							{ targetType.Name, aNode.LocalName };
+							{ parentType.Name, aNode.LocalName };
 						// Any unknown element aborts the whole read; nothing is skipped.
 						throw new PFSerializationException(strKey, prm);
 					}

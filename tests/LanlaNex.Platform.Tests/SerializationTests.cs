@@ -57,6 +57,8 @@ namespace LanlaNex.Platform.Tests
 			PFSerializationException unknown = Assert.Throws<PFSerializationException>(() =>
 				new PFXmlSerializer(typeof(Order)).Deserialize(new MemoryStream(Encoding.UTF8.GetBytes("<Order><Bogus>1</Bogus></Order>"))));
 			Assert.Equal("Member named Bogus was not found in type Order.", unknown.Message);
+			Assert.Equal("Member named Town was not found in type Address.", Assert.Throws<PFSerializationException>(() =>
+				new PFXmlSerializer(typeof(Order)).Deserialize(new MemoryStream(Encoding.UTF8.GetBytes("<Order><Ship><Town>x</Town></Ship></Order>")))).Message);
 
 			PFSerializationException unavailable = Assert.Throws<PFSerializationException>(() =>
 				new PFXmlSerializer(typeof(Hashtable)).Serialize(new MemoryStream(), new Hashtable()));
