@@ -46,8 +46,8 @@ namespace LanlaNex.Platform.Configuration {
     void IConfigurationWriter.SetConfigurationValue(string section, string valueToSet) {
       // The new element is the path's last step, in its prefix's namespace, and the value its text.
       string name = section.Substring(section.LastIndexOf('/') + 1);
-      string prefix = name.IndexOf(':') < 0 ? null : name.Substring(0, name.IndexOf(':'));
-      XmlElement element = new XmlDocument().CreateElement(name, prefix == null ? null : this.manager.NamespaceManager.LookupNamespace(prefix));
+      int colon = name.IndexOf(':');
+      XmlElement element = new XmlDocument().CreateElement(name, colon < 0 ? null : this.manager.NamespaceManager.LookupNamespace(name.Substring(0, colon)));
       element.InnerText = valueToSet;
       string newXML = element.OuterXml;
       ConfigurationWriterEx.SetConfiguration(this.filename, this.applicationName, section, newXML, this.manager.NamespaceManager);

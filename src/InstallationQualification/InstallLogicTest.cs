@@ -237,8 +237,6 @@ namespace LanlaNex.Platform.InstallationQualification
 						CompareTest == InstallCheckCompare.GreaterThanEqualTo ||
 						CompareTest == InstallCheckCompare.LessThanEqualTo)
 						m_Result = "Success";
-					else if (CompareTest == InstallCheckCompare.Exists)
-						m_Result = "Success";
 					else if (CompareTest == InstallCheckCompare.NotEqualTo &&
 						CheckType == InstallCheckType.FailIf)
 						m_Result = "Success";
