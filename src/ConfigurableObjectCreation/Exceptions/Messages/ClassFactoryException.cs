@@ -48,7 +48,8 @@ namespace LanlaNex.Platform.ConfigurableObjectCreation.Exceptions.Messages
 				throw new ArgumentNullException("info");
 			}
 
-			resourceString = LanlaNex.Platform.I18N.ResourceString<ClassFactoryExceptionMessages.Strings>.FromXml((string) info.GetValue("resourceString", typeof( string )));
+			string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+			resourceString = resourceXml == null ? null : LanlaNex.Platform.I18N.ResourceString<ClassFactoryExceptionMessages.Strings>.FromXml(resourceXml);
 			unformattedParameterString = (string) info.GetValue("unformattedParameterString", typeof(string));
 
 			ExceptionManager.Trace(this);
@@ -95,6 +96,10 @@ namespace LanlaNex.Platform.ConfigurableObjectCreation.Exceptions.Messages
 		{
 			get
 			{
+				if (resourceString == null)
+				{
+					return base.Message;
+				}
 				return ClassFactoryExceptionMessages.FormatString(MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
 			}
 		}
@@ -112,7 +117,7 @@ namespace LanlaNex.Platform.ConfigurableObjectCreation.Exceptions.Messages
 			}
 
 			base.GetObjectData(info, context);
-			info.AddValue("resourceString", resourceString.ToXml());
+			info.AddValue("resourceString", resourceString == null ? null : resourceString.ToXml());
 			info.AddValue("unformattedParameterString", unformattedParameterString);
 		}
 	}
