@@ -75,7 +75,8 @@ namespace LanlaNex.Platform.Configuration
             {
                 throw new ArgumentNullException("info");
             }
-            resourceString = ResourceString<ConfigurationExceptionMessages.Strings>.FromXml((string) (info.GetValue("resourceString", typeof(string))));
+            string resourceXml = (string) (info.GetValue("resourceString", typeof(string)));
+            resourceString = resourceXml == null ? null : ResourceString<ConfigurationExceptionMessages.Strings>.FromXml(resourceXml);
             unformattedParameterString = (string) (info.GetValue("unformattedParameterString", typeof(string)));
         ExceptionManager.Trace(this);
         }
@@ -138,6 +139,10 @@ namespace LanlaNex.Platform.Configuration
         {
             get
             {
+                if (this.resourceString == null)
+                {
+                    return base.Message;
+                }
                 return ConfigurationExceptionMessages.FormatString(this.MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
             }
         }
@@ -165,7 +170,7 @@ namespace LanlaNex.Platform.Configuration
             }
             base.GetObjectData(info, context);
 
-            info.AddValue("resourceString", resourceString.ToXml());
+            info.AddValue("resourceString", resourceString == null ? null : resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
         #endregion public methods
