@@ -100,6 +100,9 @@ namespace LanlaNex.Platform.Configuration {
     /// <returns>The results of the query going up the tree from current last call</returns>
     public XmlNode GetConfigNode(string section, XmlNode node) {
       if (node != null) {
+        if ((string.Empty != node.NamespaceURI) && (-1 == section.IndexOf(":", StringComparison.Ordinal))) {
+          section = String.Format(CultureInfo.InvariantCulture, "{0}:{1}", Config.xmlConfigurationPrefix, section);
+        }
         return node.SelectSingleNode(section, this.manager.NamespaceManager);
       }
       return null;
