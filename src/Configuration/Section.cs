@@ -335,13 +335,18 @@ namespace LanlaNex.Platform.Configuration
 			// be seekable, and its Length must fit in an int.
 			length = (int)newstream.Length;
 			buf = new byte[length];
-			// Read is called once and its return value is not checked. Bytes that were not read
-			// stay zero in the buffer.
-			newstream.Read(buf, 0, length);
+			// Read is repeated until the buffer is full or the stream ends. Only the bytes actually
+			// read are decoded.
+			int read = 0;
+			int n;
+			while (read < length && (n = newstream.Read(buf, read, length - read)) > 0)
+			{
+				read += n;
+			}
 
 			// The bytes are decoded as UTF-16. An odd byte count leaves a trailing partial
 			// character that is not decoded.
-			this.config.SetNodeValue(this.section, xpath, codec.GetString(buf, 0, buf.Length));
+			this.config.SetNodeValue(this.section, xpath, codec.GetString(buf, 0, read));
 
 		}
 
@@ -355,17 +360,34 @@ namespace LanlaNex.Platform.Configuration
 		public void Reload()
 		{
 			// Reloading replaces the document, so the old section node no longer belongs to it.
-			// The node has to be found again afterwards.
+			// The node has to be found again afterwards, by its positional path taken before the
+			// reload.
+			string path = section != null ? GetNodePath(section) : null;
 			config.Reload();
-			// The section is found again by element name anywhere under config.Section. If several
-			// elements share that name, the first match wins, which may not be the node chosen by
-			// the original custom xpath or node.
-			string path = String.Format(CultureInfo.InvariantCulture, "//{0}", section.Name);
 
-			// section.Name is read before the reassignment, so the old node is still needed at
-			// this point.
-			this.section = config.SelectNode(this.config.Section, path);
+			if (path != null)
+			{
+				this.section = config.SelectNode(this.config.Section, path);
+			}
 
+		}
+
+		private static string GetNodePath(XmlNode node)
+		{
+			StringBuilder path = new StringBuilder();
+			for (; node != null && node.NodeType == XmlNodeType.Element; node = node.ParentNode)
+			{
+				int index = 1;
+				for (XmlNode sibling = node.PreviousSibling; sibling != null; sibling = sibling.PreviousSibling)
+				{
+					if (sibling.NodeType == XmlNodeType.Element && sibling.Name == node.Name)
+					{
+						index++;
+					}
+				}
+				path.Insert(0, String.Format(CultureInfo.InvariantCulture, "/{0}[{1}]", node.Name, index));
+			}
+			return path.ToString();
 		}
 
 		/// <summary>

@@ -194,6 +194,13 @@ namespace LanlaNex.Platform.Tests
 			display.RemoveValue("Title");
 			settings.Store();
 			Assert.Null(new ApplicationSettings(new FileConfigurationMgr(file)).GetSection("display").GetValue("Title"));
+
+			// Reload finds a section again by its position among elements of the same name.
+			string sections = Path.Combine(folder, "sections.xml");
+			File.WriteAllText(sections, "<configuration><display><value name='Title'>A</value></display><display><value name='Title'>B</value></display></configuration>");
+			Section second = (Section)new ApplicationSettings(new FileConfigurationMgr(sections)).GetSections("display")[1];
+			second.Reload();
+			Assert.Equal("B", second.GetValue("Title"));
 #pragma warning restore 618
 
 			// Reload drops unsaved changes of a cached file.
