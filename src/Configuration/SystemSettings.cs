@@ -189,9 +189,9 @@ namespace LanlaNex.Platform.Configuration
 				if (NodeExists(sysProperty.PropertyName, xPath))
                 {
                     XmlElement xmlProperty = SelectNode(sysProperty.PropertyName, xPath);
-					// The value is compared case-insensitively, so a change only in letter case is
-					// not written back.
-					if (string.Compare(xmlProperty.InnerText, sysProperty.PropertyValue, StringComparison.OrdinalIgnoreCase) != 0)
+					// The value is compared case-sensitively, so a change only in letter case is
+					// written back.
+					if (string.Compare(xmlProperty.InnerText, sysProperty.PropertyValue, StringComparison.Ordinal) != 0)
 					{
 						// value is not the same as before, so modify it;
 						ModifyElement(xmlProperty, sysProperty);
@@ -488,8 +488,12 @@ namespace LanlaNex.Platform.Configuration
 					xmlProperty.Attributes["type"].Value, new ModificationInfo(TimeUtil.Deserialize(xmlProperty.Attributes["lastModified"].Value),
 					xmlProperty.Attributes["lastModifiedBy"].Value));
 
-				// Reading a property changes its element, marking it as read.
-				xmlProperty.SetAttribute("state", "read");
+				// Reading a property changes its element, marking it as read unless a change is pending.
+				string state = xmlProperty.GetAttribute("state");
+				if (state != "new" && state != "modified")
+				{
+					xmlProperty.SetAttribute("state", "read");
+				}
 
 				return property;
 			}

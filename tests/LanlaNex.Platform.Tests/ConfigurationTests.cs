@@ -277,6 +277,9 @@ namespace LanlaNex.Platform.Tests
 			system.SetProperties(new[] { new SystemProperty("Region", "south", "string"), new SystemProperty("MaxSeats", "180", "int") }, ConcurrencyModeType.Unspecified);
 			Assert.Equal("south", system.GetProperty("Region").PropertyValue);
 			Assert.Equal("180", system.GetProperty("MaxSeats").PropertyValue);
+			// A change of letter case alone is a change too.
+			system.SetProperties(new[] { new SystemProperty("Region", "South", "string") });
+			Assert.Equal("South", system.GetProperty("Region").PropertyValue);
 		}
 	}
 }
