@@ -253,8 +253,7 @@ namespace LanlaNex.Platform.Configuration
 			{
 				// Any failure while loading or reading counts as absent; this also reloads the
 				// document for that user.
-				this.GetProperty(userid, propName);
-				return true;
+				return this.GetProperty(userid, propName) != null;
 			}
 			catch
 			{

@@ -260,6 +260,7 @@ namespace LanlaNex.Platform.Tests
 			UserSettings user = new UserSettings("7");
 			Assert.Equal("dark", user.GetProperty("Theme").PropertyValue);
 			Assert.Equal("light", user.GetProperty(8, "Theme").PropertyValue);
+			Assert.False(user.HasProperty(8, "Font"));
 			user = new UserSettings("7");
 			user.SetProperty(new UserProperty("7", "Font", "serif", "string"));
 			Assert.Equal("serif", new UserSettings("7").GetProperty("Font").PropertyValue);
