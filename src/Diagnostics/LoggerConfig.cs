@@ -64,7 +64,10 @@ namespace LanlaNex.Platform.Diagnostics
 					log4NetNode = SelectNode(Section, "log4net") as XmlElement;
 					// This overwrites any applicationName already set in the file with
 					// Application.Name.
-					FixupAppenders(log4NetNode);
+					if (log4NetNode != null)
+					{
+						FixupAppenders(log4NetNode);
+					}
 				}
 				return log4NetNode;
 			}
