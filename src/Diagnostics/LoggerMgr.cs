@@ -80,8 +80,8 @@ namespace LanlaNex.Platform.Diagnostics
             }
             else
             {
-                // This notice is written without the exception, even in overloads that receive
-                // one.
+                // This notice is written without an exception, as none is passed to this
+                // overload.
                 Logger.Error(GetLogCannotLogMessage(LoggerMgr.MessageIsNull));
             }
         }
@@ -98,8 +98,8 @@ namespace LanlaNex.Platform.Diagnostics
         }
 
         /// <summary>
-        /// The exception is passed to log4net only on the non-null path. The null-message notice at
-        /// the bottom drops it.
+        /// The exception is passed to log4net on both paths. The null-message notice at the bottom
+        /// keeps it.
         /// </summary>
         public void LogError(String message, Exception e)
         {
@@ -112,7 +112,7 @@ namespace LanlaNex.Platform.Diagnostics
             }
             else
             {
-                Logger.Error(GetLogCannotLogMessage(LoggerMgr.MessageIsNull));
+                Logger.Error(GetLogCannotLogMessage(LoggerMgr.MessageIsNull), e);
             }
         }
 
@@ -234,7 +234,7 @@ namespace LanlaNex.Platform.Diagnostics
         }
 
         /// <summary>
-        /// As with LogError(message, e), a null message loses the exception.
+        /// As with LogError(message, e), a null message keeps the exception.
         /// </summary>
         public void LogFatal(String message, Exception e)
         {
@@ -247,7 +247,7 @@ namespace LanlaNex.Platform.Diagnostics
             }
             else
             {
-                Logger.Fatal(GetLogCannotLogMessage(LoggerMgr.MessageIsNull));
+                Logger.Fatal(GetLogCannotLogMessage(LoggerMgr.MessageIsNull), e);
             }
         }
 
@@ -349,7 +349,7 @@ namespace LanlaNex.Platform.Diagnostics
         }
 
         /// <summary>
-        /// Unlike the Error and Fatal versions, the null-message notice here keeps the exception.
+        /// As in the Error and Fatal versions, the null-message notice here keeps the exception.
         /// </summary>
         public void LogWarn(String message, Exception e)
         {
