@@ -50,7 +50,8 @@ namespace LanlaNex.Platform.InstallationQualification.Messages
             // Restores the id and arguments from the XML that GetObjectData wrote under the same
             // key; renaming either key breaks round trips with exceptions serialized before the
             // change.
-            resourceString = I18N.ResourceString<IQExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string)))));
+            string resourceXml = ((string)(info.GetValue("resourceString", typeof(string))));
+            resourceString = (resourceXml == null) ? null : I18N.ResourceString<IQExceptionMessages.Strings>.FromXml(resourceXml);
             unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))));
             ExceptionManager.Trace(this);
         }
@@ -99,6 +100,10 @@ namespace LanlaNex.Platform.InstallationQualification.Messages
                 // Message is rebuilt on every read from the id and arguments in the calling
                 // thread's current culture, so it can differ from the text given to the base
                 // constructor, which used IQExceptionMessages.Culture.
+                if (resourceString == null)
+                {
+                    return base.Message;
+                }
                 return IQExceptionMessages.FormatString(MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, ResourceArguments);
             }
         }
@@ -120,7 +125,7 @@ namespace LanlaNex.Platform.InstallationQualification.Messages
             base.GetObjectData(info, context);
             // The id and arguments are stored as an XML string rather than as objects; the
             // deserializing constructor reads them back with FromXml.
-            info.AddValue("resourceString", resourceString.ToXml());
+            info.AddValue("resourceString", (resourceString == null) ? null : resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
     }
