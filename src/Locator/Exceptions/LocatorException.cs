@@ -267,7 +267,8 @@ namespace LanlaNex.Platform.Locator.Exceptions
                 throw new ArgumentNullException("info");
             }
             
-            this.resourceString = ResourceString<LocatorExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string))))); 
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : ResourceString<LocatorExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))));
             ExceptionManager.Trace(this);
         }
@@ -316,6 +317,10 @@ namespace LanlaNex.Platform.Locator.Exceptions
 		{
 			get
 			{
+				if (this.resourceString == null)
+				{
+					return base.Message;
+				}
 				return LocatorExceptionMessages.FormatString(this.MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
 			}
 		}
@@ -337,7 +342,7 @@ namespace LanlaNex.Platform.Locator.Exceptions
                 throw new ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", this.unformattedParameterString);
         }
         #endregion Methods
