@@ -15,11 +15,12 @@ namespace LanlaNex.Platform.Security
 
         public DistinguishedName(string distinguishedName)
         {
-            // Both ',' and ';' separate elements, so a value containing either character is split
-            // apart.
-            string[] elements = distinguishedName.Split(',', ';' );
+            // Both ',' and ';' separate elements, except where quoted or escaped with '\'.
+            string[] elements = SplitElements(distinguishedName);
             foreach (string element in elements)
             {
+                if (element.Trim().Length == 0)
+                    continue;
                 // An element without '=' throws IndexOutOfRangeException on entry[1]; text after a
                 // second '=' is dropped.
                 string[] entry = element.Split('=');
@@ -31,6 +32,33 @@ namespace LanlaNex.Platform.Security
             }
             // Stored only after parsing succeeds.
             originalDistinguishedName = distinguishedName;
+        }
+
+        private static string[] SplitElements(string distinguishedName)
+        {
+            ArrayList elements = new ArrayList();
+            System.Text.StringBuilder current = new System.Text.StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < distinguishedName.Length; i++)
+            {
+                char c = distinguishedName[i];
+                if (c == '\\' && i + 1 < distinguishedName.Length)
+                {
+                    current.Append(c).Append(distinguishedName[++i]);
+                    continue;
+                }
+                if (c == '"')
+                    quoted = !quoted;
+                if (!quoted && (c == ',' || c == ';'))
+                {
+                    elements.Add(current.ToString());
+                    current.Length = 0;
+                }
+                else
+                    current.Append(c);
+            }
+            elements.Add(current.ToString());
+            return (string[])elements.ToArray(typeof(string));
         }
 
         /// Returns true if attribute with specified name exists in the distinguished name, false otherwise

@@ -100,6 +100,10 @@ namespace LanlaNex.Platform.Tests
 			Assert.True(name.HasAttribute("O"));
 			Assert.False(name.HasAttribute("o"));
 			Assert.Equal(string.Empty, name["C"]);
+
+			// A separator that is escaped or quoted stays in the value.
+			Assert.Equal("Lee\\, Ann", new DistinguishedName("CN=Lee\\, Ann,OU=Sales,")["CN"]);
+			Assert.Equal("\"Sales; North\"", new DistinguishedName("OU=\"Sales; North\"")["OU"]);
 		}
 
 		[Fact]
