@@ -74,7 +74,8 @@ namespace LanlaNex.Platform.Security.Exceptions.Messages
                 throw new ArgumentNullException("info");
             }
             
-            this.resourceString = ResourceString<SecurityExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string))))); 
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : ResourceString<SecurityExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))));
             ExceptionManager.Trace(this);
         }
@@ -123,6 +124,10 @@ namespace LanlaNex.Platform.Security.Exceptions.Messages
 		{
 			get
 			{
+				if (this.resourceString == null)
+				{
+					return base.Message;
+				}
 				return SecurityExceptionMessages.FormatString(this.MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
 			}
 		}
@@ -144,7 +149,7 @@ namespace LanlaNex.Platform.Security.Exceptions.Messages
                 throw new ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", this.unformattedParameterString);
         }
         #endregion Methods
