@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -242,13 +243,11 @@ namespace LanlaNex.Platform.Serialization
 						for (int i = 0; i < arr.Length; i++)
 						{
 							node = aNode.ChildNodes[i];
-							// A child whose first node is text is converted as a scalar; an empty
-							// element has no first child and throws here.
-							if (node.FirstChild.NodeType == XmlNodeType.Text)
+							// A child whose first node is text is converted as a scalar, and so is
+							// an empty element of a string array.
+							if (IsText(node, arrType))
 							{
-								// InvariantCulture keeps numbers and dates readable the same way
-								// on every machine locale.
-								arr.SetValue(Convert.ChangeType(node.InnerText, arrType, CultureInfo.InvariantCulture),
+								arr.SetValue(ConvertText(node.InnerText, arrType),
 										 i);
 							}
 							else
@@ -273,9 +272,9 @@ namespace LanlaNex.Platform.Serialization
 					for (int i = 0; i < arr.Length; i++)
 					{
 						node = aNode.ChildNodes[i];
-						if (node.FirstChild.NodeType == XmlNodeType.Text)
+						if (IsText(node, arrType))
 						{
-							arr.SetValue(Convert.ChangeType(node.InnerText, arrType, CultureInfo.InvariantCulture),
+							arr.SetValue(ConvertText(node.InnerText, arrType),
 										 i);
 						}
 						else
@@ -298,29 +297,76 @@ namespace LanlaNex.Platform.Serialization
 		{
 			// An element with mixed content is treated as text, and all of its inner text is
 			// converted.
-			if (fieldNode.FirstChild.NodeType == XmlNodeType.Text)
+			if (IsText(fieldNode, fieldInfo.FieldType))
 			{
 				fieldInfo.SetValue(
 					parentField,
-					Convert.ChangeType(fieldNode.InnerText, fieldInfo.FieldType, CultureInfo.InvariantCulture));
+					ConvertText(fieldNode.InnerText, fieldInfo.FieldType));
 				return;
 			}
-			object val = PopulateFields(fieldInfo.FieldType, fieldNode);
+			object val = PopulateMember(fieldInfo.FieldType, fieldNode);
 			fieldInfo.SetValue(parentField, val);
 		}
 
 		private void SetProperty(object parentField, XmlNode fieldNode, PropertyInfo propInfo)
 		{
-			if (fieldNode.FirstChild.NodeType == XmlNodeType.Text)
+			if (IsText(fieldNode, propInfo.PropertyType))
 			{
 				propInfo.SetValue(
 					parentField,
-					Convert.ChangeType(fieldNode.InnerText, propInfo.PropertyType, CultureInfo.InvariantCulture),
+					ConvertText(fieldNode.InnerText, propInfo.PropertyType),
 					null);
 				return;
 			}
-			object val = PopulateFields(propInfo.PropertyType, fieldNode);
+			object val = PopulateMember(propInfo.PropertyType, fieldNode);
 			propInfo.SetValue(parentField, val, null);
+		}
+
+		/// <summary>
+		/// A generic list gets one item for each child element; any other type is filled from the
+		/// child elements by name.
+		/// </summary>
+		private object PopulateMember(Type memberType, XmlNode node)
+		{
+			if (memberType.IsGenericType && typeof(IList).IsAssignableFrom(memberType))
+			{
+				Type itemType = memberType.GetGenericArguments()[0];
+				IList list = (IList)Activator.CreateInstance(memberType);
+				foreach (XmlNode item in node.ChildNodes)
+				{
+					if (IsText(item, itemType))
+					{
+						list.Add(ConvertText(item.InnerText, itemType));
+					}
+					else
+					{
+						list.Add(PopulateFields(itemType, item));
+					}
+				}
+				return list;
+			}
+			return PopulateFields(memberType, node);
+		}
+
+		/// <summary>
+		/// A node whose first child is text holds a scalar; an empty element holds one only where a
+		/// string is expected.
+		/// </summary>
+		private static bool IsText(XmlNode node, Type type)
+		{
+			return node.FirstChild == null ? type == typeof(string) : node.FirstChild.NodeType == XmlNodeType.Text;
+		}
+
+		private static object ConvertText(string text, Type type)
+		{
+			Type valueType = Nullable.GetUnderlyingType(type) ?? type;
+			if (valueType.IsEnum)
+			{
+				return Enum.Parse(valueType, text);
+			}
+			// InvariantCulture keeps numbers and dates readable the same way on every machine
+			// locale.
+			return Convert.ChangeType(text, valueType, CultureInfo.InvariantCulture);
 		}
 	}
 }

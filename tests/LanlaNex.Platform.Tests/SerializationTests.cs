@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Text;
@@ -28,6 +30,10 @@ namespace LanlaNex.Platform.Tests
 			public int[] Quantities;
 			public Line[] Lines { get; set; }
 			public Address Ship;
+			public DayOfWeek Day;
+			public int? Priority { get; set; }
+			public string Note { get; set; }
+			public List<string> Tags { get; set; }
 		}
 
 		[Fact]
@@ -38,7 +44,8 @@ namespace LanlaNex.Platform.Tests
 			formatter.Serialize(stream, new Order
 			{
 				Id = 7, Customer = "Ann", Quantities = new[] { 1, 2 },
-				Lines = new[] { new Line { Sku = "A-1", Count = 3 } }, Ship = new Address { City = "Lyon" }
+				Lines = new[] { new Line { Sku = "A-1", Count = 3 } }, Ship = new Address { City = "Lyon" },
+				Day = DayOfWeek.Friday, Priority = 2, Note = "", Tags = new List<string> { "new", "" }
 			});
 
 			Order copy = (Order)formatter.Deserialize(stream);
@@ -49,6 +56,10 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("A-1", copy.Lines[0].Sku);
 			Assert.Equal(3, copy.Lines[0].Count);
 			Assert.Equal("Lyon", copy.Ship.City);
+			Assert.Equal(DayOfWeek.Friday, copy.Day);
+			Assert.Equal(2, copy.Priority);
+			Assert.Equal("", copy.Note);
+			Assert.Equal(new[] { "new", "" }, copy.Tags);
 		}
 
 		[Fact]
