@@ -40,8 +40,8 @@ namespace LanlaNex.Platform.Storage
                 if (charToEscapeIndex > -1)
                 {
                     return string.Format(CultureInfo.InvariantCulture,
-                        "concat(\"{0}\",\"{1}\")", escapedString.Substring(0, charToEscapeIndex + 1),
-                        escapedString.Substring(charToEscapeIndex + 1, escapedString.Length - (charToEscapeIndex + 1)));
+                        "concat({0},{1})", QuoteForConcat(escapedString.Substring(0, charToEscapeIndex + 1)),
+                        QuoteForConcat(escapedString.Substring(charToEscapeIndex + 1, escapedString.Length - (charToEscapeIndex + 1))));
                 }
                 else
                 {
@@ -49,6 +49,15 @@ namespace LanlaNex.Platform.Storage
                 }
             }
             return escapedString;
+        }
+
+        /// <summary>
+        /// Wraps a part in double quotes for use as concat arguments; any double quote inside it
+        /// becomes its own single-quoted argument.
+        /// </summary>
+        private static string QuoteForConcat(string part)
+        {
+            return "\"" + part.Replace("\"", "\",'\"',\"") + "\"";
         }
 	}
 }

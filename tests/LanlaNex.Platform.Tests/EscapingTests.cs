@@ -17,6 +17,7 @@ namespace LanlaNex.Platform.Tests
 		[InlineData(EscapeMode.Retrieval, "'O'Brien'", "''O''Brien''")]
 		[InlineData(EscapeMode.XPathAttributeName, "it's", "concat(\"it'\",\"s\")")]
 		[InlineData(EscapeMode.XPathAttributeName, "abc", "'abc'")]
+		[InlineData(EscapeMode.XPathAttributeName, "it's \"x\"", "concat(\"it'\",\"s \",'\"',\"x\",'\"',\"\")")]
 		[InlineData(EscapeMode.FromXmlInnerText, "a &lt; b &quot;c&quot; &apos;", "a < b \"c\" '")]
 		public void EachModeEscapesWithItsDefaultProcessor(EscapeMode mode, string text, string expected)
 		{
