@@ -69,8 +69,12 @@ namespace LanlaNex.Platform.Storage
 			// < b".
 			foreach(string keyString in xmlEscapeMappings.Keys)
 			{
-				escapedString = escapedString.Replace(keyString, xmlEscapeMappings[keyString] as string);
+				if (keyString != AmpersandEscaped)
+				{
+					escapedString = escapedString.Replace(keyString, xmlEscapeMappings[keyString] as string);
+				}
 			}
+			escapedString = escapedString.Replace(AmpersandEscaped, xmlEscapeMappings[AmpersandEscaped] as string);
 			return escapedString;
 		}
 
