@@ -49,9 +49,9 @@ namespace LanlaNex.Platform.Utility
 		/// <returns>The formatted string.</returns>
 		public string Format(string format, object arg, System.IFormatProvider provider)
 		{
-			// Strings are IEnumerable too, so a string argument is split into its characters, e.g.
-			// "ab" becomes "a, b".
-			if(arg is IEnumerable)
+			// Strings are IEnumerable too, so they are excluded here and formatted as a whole
+			// rather than split into their characters.
+			if(arg is IEnumerable && !(arg is string))
 			{
 				IEnumerable enums = (IEnumerable)arg;
 				StringBuilder ret = new StringBuilder();

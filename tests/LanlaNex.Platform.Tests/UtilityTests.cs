@@ -211,7 +211,7 @@ namespace LanlaNex.Platform.Tests
 		public void CommaSeparatedListFormatterJoinsLists()
 		{
 			CommaSeparatedListFormatter formatter = new CommaSeparatedListFormatter();
-			Assert.Equal("[1, 2, 3] 2.50 - ", string.Format(formatter, "[{0}] {1:F2} - {2}", new[] { 1, 2, 3 }, 2.5, null));
+			Assert.Equal("[1, 2, 3] 2.50 - ab", string.Format(formatter, "[{0}] {1:F2} - {2}{3}", new[] { 1, 2, 3 }, 2.5, null, "ab"));
 		}
 
 		[Fact]
