@@ -291,9 +291,8 @@ namespace LanlaNex.Platform.Utility
 			}
 
 			MemoryCachedItem cachedItem;
-			// The loop has no exit of its own, so this thread-pool thread stays busy for the life
-			// of the process.
-			while (Thread.CurrentThread.IsAlive)
+			// The loop ends once the cache is disposed, which releases this thread-pool thread.
+			while (Thread.CurrentThread.IsAlive && !memoryCache.disposed)
 			{
 				lock (memoryCache.cacheCriticalSection)
 				{
