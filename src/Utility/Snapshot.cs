@@ -44,6 +44,15 @@ namespace LanlaNex.Platform.Utility
             DataTable target,
             Hashtable copyContext)
         {
+            //make sure we haven't already copied the data from this table
+            if (copyContext.Contains(source.TableName))
+            {
+                return;
+            }
+
+            //record that we are now handling this table, before visiting any parents
+            copyContext.Add(source.TableName, string.Empty);
+
             // Relations are paired by index, which relies on the clone keeping the same relation
             // order as the source.
             if (source.ParentRelations.Count > 0 && target.ParentRelations.Count > 0)
@@ -60,15 +69,8 @@ namespace LanlaNex.Platform.Utility
                 }
             }
 
-            //make sure we haven't already copied the data from this table
-            if (!copyContext.Contains(source.TableName))
-            {
-                //create a snapshot of the rows
-                CreateRowsSnapshot(source, target);
-
-                //record that we have now handled this table
-                copyContext.Add(source.TableName, string.Empty);
-            }
+            //create a snapshot of the rows
+            CreateRowsSnapshot(source, target);
         }
 
         /// <summary>

@@ -181,6 +181,14 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("b", copy.Tables["t"].Rows[1]["name", DataRowVersion.Original]);
 			Assert.NotSame(parent.Rows[0], copy.Tables["t"].Rows[0]);
 			Assert.Equal(2, Snapshot.Create(parent).Rows.Count);
+
+			// A table that refers to itself, as staff to their manager, is copied once.
+			DataSet staff = new DataSet();
+			DataTable people = Table();
+			people.Columns.Add("managerId", typeof(int));
+			staff.Tables.Add(people);
+			staff.Relations.Add(people.Columns["id"], people.Columns["managerId"]);
+			Assert.Equal(2, Snapshot.Create(staff).Tables["t"].Rows.Count);
 		}
 
 		[Fact]
