@@ -75,7 +75,8 @@ namespace LanlaNex.Platform.Web.Proxy.Exceptions
 				throw new System.ArgumentNullException("info");
 			}
 
-			resourceString = LanlaNex.Platform.I18N.ResourceString<WebProxyExceptionMessages.Strings>.FromXml((string)info.GetValue("resourceString", typeof(string)));
+			string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+			resourceString = resourceXml == null ? null : LanlaNex.Platform.I18N.ResourceString<WebProxyExceptionMessages.Strings>.FromXml(resourceXml);
 			unformattedParameterString = (string)info.GetValue("unformattedParameterString", typeof(string)); 
 			ExceptionManager.Trace(this);
 
@@ -133,6 +134,10 @@ namespace LanlaNex.Platform.Web.Proxy.Exceptions
 		{
 			get
 			{
+				if (resourceString == null)
+				{
+					return base.Message;
+				}
                 return WebProxyExceptionMessages.FormatString(MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, ResourceArguments);
 			}
 		}
@@ -160,7 +165,7 @@ namespace LanlaNex.Platform.Web.Proxy.Exceptions
 
 			base.GetObjectData(info, context);
 
-			info.AddValue("resourceString", resourceString.ToXml());
+			info.AddValue("resourceString", resourceString == null ? null : resourceString.ToXml());
 			info.AddValue("unformattedParameterString", (object)unformattedParameterString);
 		}
 
