@@ -197,7 +197,9 @@ namespace LanlaNex.Platform.Web.WebMethods.Exceptions
 		{
 			if (info == null)
 				throw new ArgumentNullException("info");
-			resourceString = LanlaNex.Platform.I18N.ResourceString<LanlaNex.Platform.Web.WebMethods.Exceptions.PlatformWebServiceExceptionMessages.Strings>.FromXml((string)info.GetValue("resourceString", typeof(string)));
+			string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+			if (resourceXml != null)
+				resourceString = LanlaNex.Platform.I18N.ResourceString<LanlaNex.Platform.Web.WebMethods.Exceptions.PlatformWebServiceExceptionMessages.Strings>.FromXml(resourceXml);
 			unformattedParameterString = (string)info.GetValue("unformattedParameterString", typeof(string));
 			ExceptionManager.Trace(this);
 		}
@@ -239,6 +241,8 @@ namespace LanlaNex.Platform.Web.WebMethods.Exceptions
 		{
 			get
 			{
+				if (resourceString == null)
+					return base.Message;
 				return PlatformWebServiceExceptionMessages.FormatString(MessageId, Thread.CurrentThread.CurrentCulture, ResourceArguments);
 			}
 		}
@@ -251,7 +255,7 @@ namespace LanlaNex.Platform.Web.WebMethods.Exceptions
 			if (info == null)
 				throw new ArgumentNullException("info");
 			base.GetObjectData(info, context);
-			info.AddValue("resourceString", resourceString.ToXml());
+			info.AddValue("resourceString", resourceString == null ? null : resourceString.ToXml());
 			info.AddValue("unformattedParameterString", unformattedParameterString);
 		}
 	}
