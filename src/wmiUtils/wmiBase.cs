@@ -46,12 +46,12 @@ namespace LanlaNex.Platform.wmiUtils
 
 		public string Decode(string str)
 		{
-			string tempStr = str.Replace("&amp;", "&");
-			tempStr = tempStr.Replace("&apos;", "'");
+			string tempStr = str.Replace("&apos;", "'");
 			tempStr = tempStr.Replace("&quot;", "\"");
 			// Reverses Encode in the opposite order, so the doubled backslashes are restored
 			// before the ampersand step runs last.
 			tempStr = tempStr.Replace("\\\\", "\\");
+			tempStr = tempStr.Replace("&amp;", "&");
 			return tempStr;
 		}//Decode
 
