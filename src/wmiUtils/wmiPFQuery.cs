@@ -157,9 +157,8 @@ namespace LanlaNex.Platform.wmiUtils
                     SelectQuery wmiSelectQuery = null;
                     ManagementObjectSearcher wmiObjectCollection = null;
 
-                    // Here sSubQuery must not be null, unlike the cached branches above, which
-                    // accept null.
-                    if (sSubQuery.Length > 0)
+                    // A null or empty sSubQuery means no filter, as in the cached branches above.
+                    if (!String.IsNullOrEmpty(sSubQuery))
                     {
                         // SelectQuery takes sSubQuery as the WHERE condition, so the service does
                         // the filtering and may return more than one record.
@@ -186,7 +185,7 @@ namespace LanlaNex.Platform.wmiUtils
             }
             catch (Exception wmiE)
             {
-                // All failures, including a bad class name or a null sub-query, come out wrapped
+                // All failures, including a bad class name, come out wrapped
                 // as IQException.
                 throw new IQException(wmiE, IQExceptionMessages.Strings.ArrayListGetRecords);
             }
