@@ -53,7 +53,8 @@ namespace LanlaNex.Platform.Utility
             if (info == null)
                 throw new System.ArgumentNullException("info");
 
-            this.resourceString = LanlaNex.Platform.I18N.ResourceString<ParameterValidationExceptionMessages.Strings>.FromXml((string) info.GetValue("resourceString", typeof(string)));
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : LanlaNex.Platform.I18N.ResourceString<ParameterValidationExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = (string) info.GetValue("unformattedParameterString", typeof(string));
             ExceptionManager.Trace(this);
         }
@@ -99,6 +100,10 @@ namespace LanlaNex.Platform.Utility
         {
             get 
             {
+              if (this.resourceString == null)
+              {
+                  return base.Message;
+              }
               return ParameterValidationExceptionMessages.FormatString(this.MessageId, Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
             }
         }
@@ -113,7 +118,7 @@ namespace LanlaNex.Platform.Utility
                 throw new System.ArgumentNullException("info");
 
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
     }

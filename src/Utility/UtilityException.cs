@@ -92,7 +92,8 @@ namespace LanlaNex.Platform.Utility
 			{
 				throw new ArgumentNullException("info");
 			}
-			resourceString = ResourceString<UtilityExceptionMessages.Strings>.FromXml((string)info.GetValue("resourceString", typeof(string)));
+			string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+			resourceString = resourceXml == null ? null : ResourceString<UtilityExceptionMessages.Strings>.FromXml(resourceXml);
 			unformattedParameterString = (string)info.GetValue("unformattedParameterString", typeof(string));
 
 			ExceptionManager.Trace(this);
@@ -154,6 +155,10 @@ namespace LanlaNex.Platform.Utility
 		{
 			get
 			{
+				if (resourceString == null)
+				{
+					return base.Message;
+				}
 				return UtilityExceptionMessages.FormatString(MessageId, Thread.CurrentThread.CurrentCulture, ResourceArguments);
 			}
 		}
@@ -185,7 +190,7 @@ namespace LanlaNex.Platform.Utility
 
 			base.GetObjectData(info, context); // Serialize the base class data
 
-			info.AddValue("resourceString", resourceString.ToXml());
+			info.AddValue("resourceString", resourceString == null ? null : resourceString.ToXml());
 			info.AddValue("unformattedParameterString", unformattedParameterString);
 		}
 	}

@@ -20,6 +20,26 @@ namespace LanlaNex.Platform.Tests
 				.Select(t => new object[] { t });
 		}
 
+		// Made with the parameterless constructor, a localized exception has no message id: it is
+		// traced with the default text and keeps that text through serialization.
+		[Theory]
+		[MemberData(nameof(LocalizedExceptionTypes))]
+		public void LocalizedExceptionWithoutMessageIdGivesTheDefaultText(Type type)
+		{
+			string expected = new ApplicationException().Message;
+			using (LogCapture log = new LogCapture())
+			{
+				Exception e = (Exception)Activator.CreateInstance(type);
+				Assert.Contains(expected, log.From("LanlaNex.Platform.Exception").Single().RenderedMessage);
+
+				BinaryFormatter formatter = new BinaryFormatter();
+				MemoryStream stream = new MemoryStream();
+				formatter.Serialize(stream, e);
+				stream.Position = 0;
+				Assert.Equal(expected, ((Exception)formatter.Deserialize(stream)).Message);
+			}
+		}
+
 		// Each localized exception (message id + arguments) formats its resource text, is traced,
 		// publishes its unique identifier and keeps id, arguments and text through serialization.
 		[Theory]

@@ -52,8 +52,8 @@ namespace LanlaNex.Platform.Notification.Exceptions {
             {
                 throw new ArgumentNullException("info");
             }
-            this.resourceString = ResourceString<NotificationExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string))))
-                        );
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : ResourceString<NotificationExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))
                         ));
             ExceptionManager.Trace(this);
@@ -105,6 +105,10 @@ namespace LanlaNex.Platform.Notification.Exceptions {
         {
             get
             {
+                if (this.resourceString == null)
+                {
+                    return base.Message;
+                }
                 return NotificationExceptionMessages.FormatString(MessageId, Thread.CurrentThread.CurrentCulture, ResourceArguments);
             }
         }
@@ -122,7 +126,7 @@ namespace LanlaNex.Platform.Notification.Exceptions {
                 throw new ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
     }

@@ -53,8 +53,8 @@ namespace LanlaNex.Platform.Diagnostics.Exceptions.Messages {
             {
                 throw new ArgumentNullException("info");
             }
-            this.resourceString = ResourceString<DiagnosticExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string))))
-                        );
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : ResourceString<DiagnosticExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))
                         ));
             ExceptionManager.Trace(this);
@@ -106,6 +106,10 @@ namespace LanlaNex.Platform.Diagnostics.Exceptions.Messages {
         {
             get
             {
+                if (this.resourceString == null)
+                {
+                    return base.Message;
+                }
                 return DiagnosticExceptionMessages.FormatString(MessageId, Thread.CurrentThread.CurrentCulture, ResourceArguments);
             }
         }
@@ -123,7 +127,7 @@ namespace LanlaNex.Platform.Diagnostics.Exceptions.Messages {
                 throw new ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
     }

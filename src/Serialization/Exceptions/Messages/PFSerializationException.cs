@@ -46,7 +46,8 @@ namespace LanlaNex.Platform.Serialization.Exceptions.Messages
             if ((info == null)) {
                 throw new ArgumentNullException("info");
             }
-            this.resourceString = LanlaNex.Platform.I18N.ResourceString<PFSerializationExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string)))));
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : LanlaNex.Platform.I18N.ResourceString<PFSerializationExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))));
             ExceptionManager.Trace(this);
         }
@@ -82,6 +83,9 @@ namespace LanlaNex.Platform.Serialization.Exceptions.Messages
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public override string Message {
             get {
+                if (this.resourceString == null) {
+                    return base.Message;
+                }
                 return PFSerializationExceptionMessages.FormatString(this.MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
             }
         }
@@ -96,7 +100,7 @@ namespace LanlaNex.Platform.Serialization.Exceptions.Messages
                 throw new ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", this.unformattedParameterString);
         }
     }

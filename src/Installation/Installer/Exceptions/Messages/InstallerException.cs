@@ -47,7 +47,8 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
             if ((info == null)) {
                 throw new ArgumentNullException("info");
             }
-            this.resourceString = ResourceString<InstallerExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string)))));
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : ResourceString<InstallerExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))));
             ExceptionManager.Trace(this);
         }
@@ -83,6 +84,9 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public override string Message {
             get {
+                if (this.resourceString == null) {
+                    return base.Message;
+                }
                 return InstallerExceptionMessages.FormatString(this.MessageId, Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
             }
         }
@@ -96,7 +100,7 @@ namespace LanlaNex.Platform.Installation.Installer.Exceptions.Messages {
                 throw new ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", this.unformattedParameterString);
         }
     }

@@ -50,7 +50,8 @@ namespace LanlaNex.Platform.Installation.Xml.Exceptions.Messages
             if (info == null)
                 throw new System.ArgumentNullException("info");
 
-            this.resourceString = LanlaNex.Platform.I18N.ResourceString<InstallationExceptionMessages.Strings>.FromXml((string) info.GetValue("resourceString", typeof(string)));
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : LanlaNex.Platform.I18N.ResourceString<InstallationExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = (string) info.GetValue("unformattedParameterString", typeof(string));
             ExceptionManager.Trace(this);
         }
@@ -96,6 +97,10 @@ namespace LanlaNex.Platform.Installation.Xml.Exceptions.Messages
         {
             get 
             {
+              if (this.resourceString == null)
+              {
+                  return base.Message;
+              }
               return InstallationExceptionMessages.FormatString(this.MessageId, Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
             }
         }
@@ -110,7 +115,7 @@ namespace LanlaNex.Platform.Installation.Xml.Exceptions.Messages
                 throw new System.ArgumentNullException("info");
 
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
     }

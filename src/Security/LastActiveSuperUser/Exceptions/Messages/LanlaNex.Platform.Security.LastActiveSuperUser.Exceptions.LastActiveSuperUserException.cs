@@ -43,7 +43,8 @@ namespace LanlaNex.Platform.Security.LastActiveSuperUser.Exceptions.Messages {
             if ((info == null)) {
                 throw new System.ArgumentNullException("info");
             }
-            this.resourceString = LanlaNex.Platform.I18N.ResourceString<LastActiveSuperUserExceptionMessages.Strings>.FromXml(((string)(info.GetValue("resourceString", typeof(string)))));
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            this.resourceString = resourceXml == null ? null : LanlaNex.Platform.I18N.ResourceString<LastActiveSuperUserExceptionMessages.Strings>.FromXml(resourceXml);
             this.unformattedParameterString = ((string)(info.GetValue("unformattedParameterString", typeof(string))));
             ExceptionManager.Trace(this);
         }
@@ -79,6 +80,9 @@ namespace LanlaNex.Platform.Security.LastActiveSuperUser.Exceptions.Messages {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public override string Message {
             get {
+                if (this.resourceString == null) {
+                    return base.Message;
+                }
                 return LastActiveSuperUserExceptionMessages.FormatString(this.MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, this.ResourceArguments);
             }
         }
@@ -92,7 +96,7 @@ namespace LanlaNex.Platform.Security.LastActiveSuperUser.Exceptions.Messages {
                 throw new System.ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", this.resourceString.ToXml());
+            info.AddValue("resourceString", this.resourceString == null ? null : this.resourceString.ToXml());
             info.AddValue("unformattedParameterString", this.unformattedParameterString);
         }
     }

@@ -99,7 +99,8 @@ namespace LanlaNex.Platform.Storage.Exceptions.DBProviders.Messages
             {
                 throw new ArgumentNullException("info");
             }
-            resourceString = ResourceString<DbProviderExceptionMessages.Strings>.FromXml((string)info.GetValue("resourceString", typeof(string)));
+            string resourceXml = (string)info.GetValue("resourceString", typeof(string));
+            resourceString = resourceXml == null ? null : ResourceString<DbProviderExceptionMessages.Strings>.FromXml(resourceXml);
             unformattedParameterString = (string)info.GetValue("unformattedParameterString", typeof(string));
             ExceptionManager.Trace(this);
         }
@@ -215,6 +216,10 @@ namespace LanlaNex.Platform.Storage.Exceptions.DBProviders.Messages
                 // Format the localized string message using this exception's
                 // message identifier, formatted with this exceptions
                 // resource arguments.
+                if (resourceString == null)
+                {
+                    return base.Message;
+                }
                 return DbProviderExceptionMessages.FormatString(MessageId, System.Threading.Thread.CurrentThread.CurrentCulture, ResourceArguments);
             }
         }
@@ -254,7 +259,7 @@ namespace LanlaNex.Platform.Storage.Exceptions.DBProviders.Messages
                 throw new System.ArgumentNullException("info");
             }
             base.GetObjectData(info, context);
-            info.AddValue("resourceString", resourceString.ToXml());
+            info.AddValue("resourceString", resourceString == null ? null : resourceString.ToXml());
             info.AddValue("unformattedParameterString", unformattedParameterString);
         }
     }
