@@ -288,8 +288,12 @@ namespace LanlaNex.Platform.Configuration
 				xmlProperty.Attributes["lastModifiedBy"].Value));
 			
 				// Marking the element read lets the store tell untouched properties from new or
-				// modified ones.
-				xmlProperty.SetAttribute("state","read");
+				// modified ones, so a pending change keeps its state.
+				string state = xmlProperty.GetAttribute("state");
+				if (state != "new" && state != "modified")
+				{
+					xmlProperty.SetAttribute("state","read");
+				}
 				return property;
 			}
 			return null;
