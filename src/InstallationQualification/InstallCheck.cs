@@ -163,14 +163,13 @@ namespace LanlaNex.Platform.InstallationQualification
 
 		public string Decode(string str)
 		{
-			// The ampersand entity is decoded first, so "&amp;quot;" turns into a quotation mark
-			// instead of staying "&quot;".
-			string str2 = str.Replace("&amp;", "&");
-
-			str2 = str2.Replace("&apos;", "'");
+			// The ampersand entity is decoded last, so "&amp;quot;" turns into "&quot;" instead
+			// of a quotation mark.
+			string str2 = str.Replace("&apos;", "'");
 
 			str2 = str2.Replace(@"\\", @"\");
 			str2 = str2.Replace("&quot;", "\"");
+			str2 = str2.Replace("&amp;", "&");
 
 			return str2;
 		}
