@@ -253,8 +253,7 @@ namespace LanlaNex.Platform.Configuration
 			{
 				// Any failure while loading or reading counts as absent; this also reloads the
 				// document for that user.
-				this.GetProperty(userid, propName);
-				return true;
+				return this.GetProperty(userid, propName) != null;
 			}
 			catch
 			{
@@ -289,8 +288,12 @@ namespace LanlaNex.Platform.Configuration
 				xmlProperty.Attributes["lastModifiedBy"].Value));
 			
 				// Marking the element read lets the store tell untouched properties from new or
-				// modified ones.
-				xmlProperty.SetAttribute("state","read");
+				// modified ones, so a pending change keeps its state.
+				string state = xmlProperty.GetAttribute("state");
+				if (state != "new" && state != "modified")
+				{
+					xmlProperty.SetAttribute("state","read");
+				}
 				return property;
 			}
 			return null;

@@ -194,6 +194,13 @@ namespace LanlaNex.Platform.Tests
 			display.RemoveValue("Title");
 			settings.Store();
 			Assert.Null(new ApplicationSettings(new FileConfigurationMgr(file)).GetSection("display").GetValue("Title"));
+
+			// Reload finds a section again by its position among elements of the same name.
+			string sections = Path.Combine(folder, "sections.xml");
+			File.WriteAllText(sections, "<configuration><display><value name='Title'>A</value></display><display><value name='Title'>B</value></display></configuration>");
+			Section second = (Section)new ApplicationSettings(new FileConfigurationMgr(sections)).GetSections("display")[1];
+			second.Reload();
+			Assert.Equal("B", second.GetValue("Title"));
 #pragma warning restore 618
 
 			// Reload drops unsaved changes of a cached file.
@@ -253,6 +260,7 @@ namespace LanlaNex.Platform.Tests
 			UserSettings user = new UserSettings("7");
 			Assert.Equal("dark", user.GetProperty("Theme").PropertyValue);
 			Assert.Equal("light", user.GetProperty(8, "Theme").PropertyValue);
+			Assert.False(user.HasProperty(8, "Font"));
 			user = new UserSettings("7");
 			user.SetProperty(new UserProperty("7", "Font", "serif", "string"));
 			Assert.Equal("serif", new UserSettings("7").GetProperty("Font").PropertyValue);
@@ -270,6 +278,9 @@ namespace LanlaNex.Platform.Tests
 			system.SetProperties(new[] { new SystemProperty("Region", "south", "string"), new SystemProperty("MaxSeats", "180", "int") }, ConcurrencyModeType.Unspecified);
 			Assert.Equal("south", system.GetProperty("Region").PropertyValue);
 			Assert.Equal("180", system.GetProperty("MaxSeats").PropertyValue);
+			// A change of letter case alone is a change too.
+			system.SetProperties(new[] { new SystemProperty("Region", "South", "string") });
+			Assert.Equal("South", system.GetProperty("Region").PropertyValue);
 		}
 	}
 }
