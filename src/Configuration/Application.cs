@@ -275,11 +275,11 @@ namespace LanlaNex.Platform.Configuration
                 // A null or empty array adds no namespaces.
                 if (namespaceInfo != null)
                 {
-                    foreach (string node in namespaceInfo)
+                    foreach (string namespaceEntry in namespaceInfo)
                     {
                         // parse the array to reference the collection of structures representing
                         // namespace prefixes and uri references. The format is NS:URI
-                        string[] nameSpaces = node.Split(':');
+                        string[] nameSpaces = namespaceEntry.Split(':');
                         if (nameSpaces.Length == 2)
                         {
                             reader.NamespaceManager.AddNamespace(nameSpaces[0], nameSpaces[1]);
@@ -382,7 +382,7 @@ namespace LanlaNex.Platform.Configuration
             {
                 throw new ConfigurationException(
                     ConfigurationExceptionMessages.Strings.ConfigurationElementNotPresent,
-                    initializer.InnerXml.ToString());
+                    initializer.InnerXml);
             }
 
             app.Init();

@@ -343,7 +343,7 @@ namespace LanlaNex.Platform.Configuration
 		/// <param name="xpath">The XPath query.</param>
 		/// <param name="attribute">The name of the attribute.</param>
 		/// <returns>An XmlAttribute object.</returns>
-		/// <exception cref="ConfigureException">Thrown if the attribute is not found.</exception>
+		/// <exception cref="ConfigurationException">Thrown if the attribute is not found.</exception>
 		protected internal XmlAttribute SelectAttribute(XmlNode parent, string xpath, string attribute)
 		{
 			// The xpath must select an element; the attribute is then looked up on it by name.
@@ -362,7 +362,7 @@ namespace LanlaNex.Platform.Configuration
 		/// <param name="parent">The XmlNode structure containing the settings.</param>
 		/// <param name="attribute">The name of the attribute.</param>
 		/// <returns>An XmlAttribute object.</returns>
-		/// <exception cref="ConfigureException">Thrown if the attribute is not found.</exception>
+		/// <exception cref="ConfigurationException">Thrown if the attribute is not found.</exception>
 		protected internal XmlAttribute SelectAttribute(XmlNode parent, string attribute)
 		{
 			XmlElement element = parent as XmlElement ;
@@ -510,8 +510,7 @@ namespace LanlaNex.Platform.Configuration
 		/// <param name="attribute">The attribute whose text value is to be set.</param>
 		protected internal void SetAttributeValue(XmlNode parent,string xpath, string attribute, string newValue)
 		{
-			XmlAttribute  jmpAttr= SelectAttribute(parent,xpath,attribute);
-			jmpAttr.Value=newValue;
+			SelectAttribute(parent,xpath,attribute).Value=newValue;
 			modified=true;
 		}
 
@@ -522,8 +521,7 @@ namespace LanlaNex.Platform.Configuration
 		/// <param name="attribute">The attribute whose text value is to be set.</param>
 		protected internal void SetAttributeValue(XmlNode parent, string attribute, string newValue)
 		{
-			XmlAttribute  jmpAttr= SelectAttribute(parent,attribute);
-			jmpAttr.Value=newValue;
+			SelectAttribute(parent,attribute).Value=newValue;
 			modified=true;
 		}
 		#endregion Companion Helper Methods
@@ -594,8 +592,7 @@ namespace LanlaNex.Platform.Configuration
 			XmlNodeList nodes = SelectNodes(Section, xpath);
 			foreach(XmlNode node in nodes )
 			{
-				Section section = new Section(this,node) ;
-				settings.Add(section);
+				settings.Add(new Section(this,node));
 			}
 
 			return settings;

@@ -159,8 +159,7 @@ namespace LanlaNex.Platform.Configuration
 		/// then it is returned in <paramref name="fileName"/>
 		/// </remarks>
 		public static string GetApplicationHomeDirectory(string application, out string fileName) {
-            ILoggerMgr progLogger = ConfigurationTrace.ConfigurationProgressLogger;
-            progLogger.LogDebug("Config:GetApplicationHomeDirectory Application='{0}'", application);
+            ConfigurationTrace.ConfigurationProgressLogger.LogDebug("Config:GetApplicationHomeDirectory Application='{0}'", application);
 			DirectoryInfo appDirectory;
 			string homeDirectory;
 			string homeDirectoryWithSuffix;
@@ -170,8 +169,7 @@ namespace LanlaNex.Platform.Configuration
 			try {
 				appDirectory = GetApplicationSpecialFolder(application, keyName_Home, out fileName);
 				if (appDirectory != null) {
-					ILoggerMgr detProgLogger = ConfigurationTrace.DetailedConfigurationProgressLogger;
-					detProgLogger.LogDebug("ConfigurationReader:GetApplicationHomeDirectory Home directory='{0}'",
+					ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:GetApplicationHomeDirectory Home directory='{0}'",
                                appDirectory.FullName);
 					homeDirectory = appDirectory.FullName;
 				}
@@ -230,9 +228,7 @@ namespace LanlaNex.Platform.Configuration
       /// <returns>Framework configuration file name.</returns>
       public static string GetFrameworkConfigurationFileName()
       {
-         string frameworkFolder = FrameworkDirectory;
-         string frameworkConfigurationFile = frameworkFolder + @"\" + frameworkConfigFile;
-         return frameworkConfigurationFile;
+         return FrameworkDirectory + @"\" + frameworkConfigFile;
       }
 
 		/// <summary>
@@ -243,7 +239,6 @@ namespace LanlaNex.Platform.Configuration
 		/// <param name="configFileName">Name of the config file.</param>
 		/// <returns></returns>
       public static DirectoryInfo GetApplicationSpecialFolder(string appName, string folderAlias, out string configFileName) {
-			ILoggerMgr progLogger = ConfigurationTrace.ConfigurationProgressLogger;
 			string frameworkConfigurationFile;
 			string homeDirectory;
 			string query;
@@ -252,15 +247,14 @@ namespace LanlaNex.Platform.Configuration
 			IConfigurationReader configReader;
 			XmlNode configNodeNameAttr;
          string frameworkFolder;
-         progLogger.LogDebug("Config:GetApplicationSpecialFolder Application='{0}', FolderAlias='{1}'", appName, folderAlias);
+         ConfigurationTrace.ConfigurationProgressLogger.LogDebug("Config:GetApplicationSpecialFolder Application='{0}', FolderAlias='{1}'", appName, folderAlias);
 
          frameworkFolder = FrameworkDirectory;
-			ILoggerMgr detProgLogger = ConfigurationTrace.DetailedConfigurationProgressLogger;
-			detProgLogger.LogDebug("Config:GetApplicationSpecialFolder FrameworkFolder = '{0}'", frameworkFolder);
+			ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("Config:GetApplicationSpecialFolder FrameworkFolder = '{0}'", frameworkFolder);
 			// The framework file lives beside the framework assembly, or in the design-mode Home
 			// folder.
 			frameworkConfigurationFile = frameworkFolder+ System.IO.Path.DirectorySeparatorChar + frameworkConfigFile;
-			detProgLogger.LogDebug("Config:GetApplicationSpecialFolder FrameworkConfigurationFile = '{0}'", frameworkConfigurationFile);
+			ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("Config:GetApplicationSpecialFolder FrameworkConfigurationFile = '{0}'", frameworkConfigurationFile);
 			configNode = null;
 			// Without the framework file, or without an entry for this application in it, the
 			// lookup falls through to the registry.
@@ -270,33 +264,29 @@ namespace LanlaNex.Platform.Configuration
 				// XPath predicate.
 				appName = ParameterValidator.VerifyXPathString(appName);
 				query = string.Format(CultureInfo.InvariantCulture, "applications/application[@name = '{0}']", appName);
-				detProgLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolder Looking for '{0}' node",
+				ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolder Looking for '{0}' node",
 				                       query);
 				configNode = configReader.GetConfiguration(query);
 			}
 
 			if (configNode == null) {
-				ILoggerMgr detProgLogger1 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-				detProgLogger1.LogDebug("ConfigurationReader:GetApplicationSpecialFolder Node not found");
+				ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolder Node not found");
 				// On the registry path the returned folder comes straight from the registry value
 				// and is not joined to the framework folder.
 				homeDirectory = GetApplicationSpecialFolderFromRegistry(appName, folderAlias, out configFileName);
 				if ((homeDirectory == null) || (homeDirectory.Length == 0)) {
-					ILoggerMgr detProgLogger2 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-					detProgLogger2.LogDebug(
+					ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug(
 							"ConfigurationReader:GetApplicationSpecialFolder Could not find dir in register. Config file name cannot be set");
 					configFileName = null;
 					return null;
 				}
-				ILoggerMgr detProgLogger3 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-				detProgLogger3.LogDebug(
+				ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug(
 						"ConfigurationReader:GetApplicationSpecialFolder Folder path in register='{0}'", 
 						homeDirectory);
 				return new DirectoryInfo(homeDirectory);
 			}
 
-			ILoggerMgr detProgLogger4 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-			detProgLogger4.LogDebug("ConfigurationReader:GetApplicationSpecialFolder Node found.");
+			ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolder Node found.");
 			folderNode =
 					configNode.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "configuration/folder[@name='{0}']", folderAlias));
 			configNodeNameAttr = configNode.SelectSingleNode("configuration/@filename");
@@ -318,8 +308,7 @@ namespace LanlaNex.Platform.Configuration
 		/// <param name="fileName">To be filled as the name of the config file.</param>
 		/// <returns>The folder.</returns>
 		public static string GetApplicationSpecialFolderFromRegistry(string application, string folderAlias, out string fileName) {
-			ILoggerMgr progLogger = ConfigurationTrace.ConfigurationProgressLogger;
-			progLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolderFromRegistry Application '{0}', FolderAlias '{1}'",
+			ConfigurationTrace.ConfigurationProgressLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolderFromRegistry Application '{0}', FolderAlias '{1}'",
 			                    application, folderAlias);
 			RegistryKey localMachine;
 			string registryKeyName;
@@ -345,8 +334,7 @@ namespace LanlaNex.Platform.Configuration
 
 			applicationKey = localMachine.OpenSubKey(registryKeyName);
 			if (applicationKey == null) {
-				ILoggerMgr detProgLogger = ConfigurationTrace.DetailedConfigurationProgressLogger;
-				detProgLogger.LogDebug(
+				ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug(
 						"ConfigurationReader:GetApplicationSpecialFolderFromRegistry Could not find registery key for {0}",
 						registryKeyName);
 				return null;
@@ -366,8 +354,7 @@ namespace LanlaNex.Platform.Configuration
 						fileName = sFileName;
 					}
 				}
-				ILoggerMgr detProgLogger1 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-				detProgLogger1.LogDebug("ConfigurationReader:GetApplicationSpecialFolderFromRegistry HomeDirectory='{0}'",
+				ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:GetApplicationSpecialFolderFromRegistry HomeDirectory='{0}'",
 				                        sHomeDirectory);
 				return sHomeDirectory;
 			}
@@ -510,8 +497,7 @@ namespace LanlaNex.Platform.Configuration
 			object configFile;
 
 
-         ILoggerMgr progLogger = ConfigurationTrace.ConfigurationProgressLogger;
-         progLogger.LogDebug("Config:GetApplicationConfigurationFile Application='{0}'", application);
+         ConfigurationTrace.ConfigurationProgressLogger.LogDebug("Config:GetApplicationConfigurationFile Application='{0}'", application);
          // The lock serialises the first lookup for an application, so the home directory is
          // resolved once per application.
          lock ((configurationTable = applicationConfigurationTable)) {
@@ -531,8 +517,7 @@ namespace LanlaNex.Platform.Configuration
 				}
 			}
 
-			ILoggerMgr detProgLogger = ConfigurationTrace.DetailedConfigurationProgressLogger;
-			detProgLogger.LogDebugFormatted("Config:GetApplicationConfigurationFile ConfigFile='{0}'", configFile);
+			ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebugFormatted("Config:GetApplicationConfigurationFile ConfigFile='{0}'", configFile);
 			return configFile as string;
 		}
 
@@ -591,20 +576,16 @@ namespace LanlaNex.Platform.Configuration
       private static ConfigurationSectionHandler PopulateConfigSectionHandler() {
          XmlNamespaceManager myNameSpaceMgr;
          ConfigurationSectionHandler configSectionHandler;
-         ILoggerMgr progLogger = ConfigurationTrace.ConfigurationProgressLogger;
-         progLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler");
+         ConfigurationTrace.ConfigurationProgressLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler");
          string configFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-         ILoggerMgr detProgLogger = ConfigurationTrace.DetailedConfigurationProgressLogger;
-         detProgLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler File to be loaded '{0}'", configFile);
+         ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler File to be loaded '{0}'", configFile);
          string cacheName = string.Format(CultureInfo.InvariantCulture, "LocalConfigurationHandler.{0}", configFile);
-         ILoggerMgr detProgLogger1 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-         detProgLogger1.LogDebug("ConfigurationReader:PopulateConfigSectionHandler Key for Cache lookup '{0}'", cacheName);
+         ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler Key for Cache lookup '{0}'", cacheName);
          // First check without the lock; a second check inside the lock stops two threads from
          // loading and caching the same file.
          object configSectionHandlerObj = Cache.Get(cacheName);
          if (configSectionHandlerObj != null) {
-            ILoggerMgr detProgLogger2 = ConfigurationTrace.DetailedConfigurationProgressLogger;
-            detProgLogger2.LogDebug("ConfigurationReader:PopulateConfigSectionHandler Found key in cache. return section handler");
+            ConfigurationTrace.DetailedConfigurationProgressLogger.LogDebug("ConfigurationReader:PopulateConfigSectionHandler Found key in cache. return section handler");
             return (ConfigurationSectionHandler) configSectionHandlerObj;
          }
          lock (typeof(Config)) {
@@ -638,8 +619,7 @@ namespace LanlaNex.Platform.Configuration
          return configSectionHandler;
       }
       internal static ConfigurationSectionHandler GetLocalConfigurationHandler() {
-         ConfigurationSectionHandler configSectionHandler = PopulateConfigSectionHandler();
-         return configSectionHandler;
+         return PopulateConfigSectionHandler();
       }
       #endregion Get Configuration Data
 

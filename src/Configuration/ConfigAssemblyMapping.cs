@@ -34,15 +34,11 @@ namespace LanlaNex.Platform.Configuration
       // Returning all nodes as an XmlNodeList for the application 
       public static XmlNodeList GetXmlNodes(string appname) {
 				IConfigurationReader reader;
-				string query;
 				XmlNode mapNode;
-				XmlNodeList map;
 
 				reader = Config.GetApplicationConfigurationReader(appname);
-				query = m_QueryFormat;
-				mapNode = reader.GetConfiguration(query);
-				map = reader.GetConfigNodes("AssemblyMap", mapNode);
-				return map;
+				mapNode = reader.GetConfiguration(m_QueryFormat);
+				return reader.GetConfigNodes("AssemblyMap", mapNode);
 			}
 	}
 

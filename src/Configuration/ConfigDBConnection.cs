@@ -147,12 +147,12 @@ namespace LanlaNex.Platform.Configuration
             // Attributes that are not present leave their outputs null.
             if (type != null)
                 connType = type.Value;
-            XmlAttribute name = connNode.Attributes[connectionAsmblyAttr];
-            if (name != null)
-                assemblyName = name.Value;
-            XmlAttribute tname = connNode.Attributes[connectionClassAttr];
-            if (tname != null)
-                className = tname.Value;
+            XmlAttribute assemblyAttribute = connNode.Attributes[connectionAsmblyAttr];
+            if (assemblyAttribute != null)
+                assemblyName = assemblyAttribute.Value;
+            XmlAttribute classAttribute = connNode.Attributes[connectionClassAttr];
+            if (classAttribute != null)
+                className = classAttribute.Value;
             // Return the specific connection string for that node.
 			return ParseConnectionString(connection, user, password, database);
         }

@@ -96,37 +96,35 @@ namespace LanlaNex.Platform.Configuration {
 		public static void GetGlobalization(IConfigurationReader reader,
 			out string fileEncoding, out string requestedEncoding,
 			out string responseEncoding, out string culture, out string uiCulture) {
-			string query = m_QueryString;
-
             // All outputs start as empty strings, so a missing section or attribute yields an
             // empty value, never null.
-            XmlNode docElement = reader.GetConfiguration(query);
+            XmlNode globalizationNode = reader.GetConfiguration(m_QueryString);
 			requestedEncoding = "";
 			fileEncoding = "";
 			responseEncoding = "";
 			culture = "";
 			uiCulture = "";
 
-			if ( docElement == null )
+			if ( globalizationNode == null )
 				return;
 
-			XmlAttribute attribute = docElement.Attributes[xmlFileEncoding];
+			XmlAttribute attribute = globalizationNode.Attributes[xmlFileEncoding];
 			if (attribute != null)
 				fileEncoding = attribute.Value;
 
-			attribute = docElement.Attributes[xmlRequestEncoding];
+			attribute = globalizationNode.Attributes[xmlRequestEncoding];
 			if (attribute != null)
 				requestedEncoding = attribute.Value;
 
-			attribute = docElement.Attributes[xmlResponseEncoding];
+			attribute = globalizationNode.Attributes[xmlResponseEncoding];
 			if (attribute != null)
 				responseEncoding = attribute.Value;
 
-			attribute = docElement.Attributes[xmlCulture];
+			attribute = globalizationNode.Attributes[xmlCulture];
 			if (attribute != null)
 				culture = attribute.Value;
 
-			attribute = docElement.Attributes[xmlUICulture];
+			attribute = globalizationNode.Attributes[xmlUICulture];
 			if (attribute != null)
 				uiCulture = attribute.Value;
 		}

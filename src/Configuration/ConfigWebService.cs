@@ -53,7 +53,7 @@ namespace LanlaNex.Platform.Configuration
         static public string GetWebServiceURL(IConfigurationReader reader, string serviceName)
         {
             //	/configuration/webservice:WebServiceBindings/webservice:locations/webservice:location[@name='Service']
-            string File = "";
+            string url = "";
             //format XPath query and query local copy of config file
             string Query = String.Format(CultureInfo.InvariantCulture, m_QueryString, serviceName);
             // The caller's reader must already have the "webservice" prefix bound, as the other
@@ -64,10 +64,10 @@ namespace LanlaNex.Platform.Configuration
             if (web != null) {
                 // InnerText joins all the text under the location node. When there is no node, the
                 // result is an empty string, not an error.
-                File = web.InnerText;
+                url = web.InnerText;
             }
 
-            return File;
+            return url;
         }//end GetWebServiceURL
 
 

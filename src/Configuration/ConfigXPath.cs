@@ -12,10 +12,8 @@ namespace LanlaNex.Platform.Configuration
     {
         public static string PlatformSettingsVersionQuery()
         {
-            string sxPathPlatformSettings = string.Format(CultureInfo.InvariantCulture, "{0}/{1}",
+            return string.Format(CultureInfo.InvariantCulture, "{0}/{1}",
                             Config.xmlConfiguration, Config.xmlPlatformSettings);
-
-            return sxPathPlatformSettings;
         }
 
         /// <summary>
@@ -66,16 +64,12 @@ namespace LanlaNex.Platform.Configuration
 
         public static string GetApplicationXPath(string applicationName)
         {
-            string xpath;
-            xpath = string.Format(CultureInfo.InvariantCulture, "//{0}/{1}/{2}/{3}[@name='{4}']", Config.xmlConfiguration, Config.xmlPlatformSettings, Config.xmlApps, Config.xmlApplication, applicationName);
-            return xpath;
+            return string.Format(CultureInfo.InvariantCulture, "//{0}/{1}/{2}/{3}[@name='{4}']", Config.xmlConfiguration, Config.xmlPlatformSettings, Config.xmlApps, Config.xmlApplication, applicationName);
         }
 
         public static string GetApplicationsXPath()
         {
-            string xpath;
-            xpath = string.Format(CultureInfo.InvariantCulture, "//{0}/{1}/{2}/{3}", Config.xmlConfiguration, Config.xmlPlatformSettings, Config.xmlApps, Config.xmlApplication);
-            return xpath;
+            return string.Format(CultureInfo.InvariantCulture, "//{0}/{1}/{2}/{3}", Config.xmlConfiguration, Config.xmlPlatformSettings, Config.xmlApps, Config.xmlApplication);
         }
 
     }

@@ -28,8 +28,7 @@ namespace LanlaNex.Platform.Configuration {
       // A factory result that is not an IConfigurationService becomes null and the next line
       // throws a null reference exception.
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
-      ConfigurationData configData = new ConfigurationData(configService.ApplicationSettings().Load());
-      return configData;
+      return new ConfigurationData(configService.ApplicationSettings().Load());
     }
 
     /// <summary>
@@ -39,8 +38,7 @@ namespace LanlaNex.Platform.Configuration {
     public ConfigurationData SysSettingsLoad() {
 
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
-      ConfigurationData configData = new ConfigurationData(configService.SystemSettings().Load());
-      return configData;
+      return new ConfigurationData(configService.SystemSettings().Load());
     }
 
     /// <summary>
@@ -52,8 +50,7 @@ namespace LanlaNex.Platform.Configuration {
 
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
       // Only the filter value is passed on, so a null request throws before the service is called.
-      ConfigurationData configData = new ConfigurationData(configService.SystemSettings().Load(request.Filter));
-      return configData;
+      return new ConfigurationData(configService.SystemSettings().Load(request.Filter));
     }
 
     /// <summary>
@@ -63,8 +60,7 @@ namespace LanlaNex.Platform.Configuration {
     public ConfigurationData UsrSettingsLoad() {
 
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
-      ConfigurationData configData = new ConfigurationData(configService.UserSettings().Load());
-      return configData;
+      return new ConfigurationData(configService.UserSettings().Load());
     }
 
     /// <summary>
@@ -75,8 +71,7 @@ namespace LanlaNex.Platform.Configuration {
     public ConfigurationData UsrSettingsLoadWithFilter(UserSettingsFilter request) {
 
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
-      ConfigurationData configData = new ConfigurationData(configService.UserSettings().Load(request.Filter));
-      return configData;
+      return new ConfigurationData(configService.UserSettings().Load(request.Filter));
     }
 
     /// <summary>
@@ -111,8 +106,7 @@ namespace LanlaNex.Platform.Configuration {
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
       // Concurrency conflicts come back in the result rather than as exceptions, depending on
       // modeType.
-      ConcurrentUpdateListResult response = configService.SystemSettings().Store(data.Configuration, modeType);
-      return response;
+      return configService.SystemSettings().Store(data.Configuration, modeType);
     }
 
     /// <summary>
@@ -124,8 +118,7 @@ namespace LanlaNex.Platform.Configuration {
     public ConcurrentUpdateListResult UsrSettingsStoreWithConcurrency(ConfigurationData data, ConcurrencyModeType modeType) {
 
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
-      ConcurrentUpdateListResult response = configService.UserSettings().Store(data.Configuration, modeType);
-      return response;
+      return configService.UserSettings().Store(data.Configuration, modeType);
     }
 
     /// <summary>
@@ -137,8 +130,7 @@ namespace LanlaNex.Platform.Configuration {
     public ConcurrentUpdateListResult AppSettingsStoreWithConcurrency(ConfigurationData data, ConcurrencyModeType modeType) {
 
       IConfigurationService configService = ClassFactory.CreateInstance(Platform.Application.Name, "ConfigurationService") as IConfigurationService;
-      ConcurrentUpdateListResult response = configService.ApplicationSettings().Store(data.Configuration, modeType);
-      return response;
+      return configService.ApplicationSettings().Store(data.Configuration, modeType);
     }
 
     /// <summary>

@@ -140,7 +140,7 @@ namespace LanlaNex.Platform.Configuration {
       // configuration error below, a wrong type throws an invalid cast exception.
       IApplicationStartup iapp = ((IApplicationStartup)ClassFactory.GetObjectInstance(null, initializer));
       if (iapp == null) {
-        throw new ConfigurationException(ConfigurationExceptionMessages.Strings.UnableToCreateReader, initializer.InnerXml.ToString());
+        throw new ConfigurationException(ConfigurationExceptionMessages.Strings.UnableToCreateReader, initializer.InnerXml);
       }
       iapp.Init();
     }

@@ -49,8 +49,7 @@ namespace LanlaNex.Platform.Configuration {
       int colon = name.IndexOf(':');
       XmlElement element = new XmlDocument().CreateElement(name, colon < 0 ? null : this.manager.NamespaceManager.LookupNamespace(name.Substring(0, colon)));
       element.InnerText = valueToSet;
-      string newXML = element.OuterXml;
-      ConfigurationWriterEx.SetConfiguration(this.filename, this.applicationName, section, newXML, this.manager.NamespaceManager);
+      ConfigurationWriterEx.SetConfiguration(this.filename, this.applicationName, section, element.OuterXml, this.manager.NamespaceManager);
     }
 
     #endregion

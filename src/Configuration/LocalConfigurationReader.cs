@@ -120,18 +120,18 @@ namespace LanlaNex.Platform.Configuration {
         return null;
       }
 
-      string searchNode;
+      string query;
       // A section with no prefix gets the configuration prefix in a namespaced document, but only
       // a simple name works; "a/b" becomes "prefix:a/b", which prefixes only the first step.
       if ((string.Empty != node.NamespaceURI) && (-1 == section.IndexOf(":", StringComparison.Ordinal))) {
         // This needs the prefix registered by GetConfiguration first, otherwise the query fails on
         // an unknown prefix.
-        searchNode = String.Format(CultureInfo.InvariantCulture, "{0}:{1}", Config.xmlConfigurationPrefix, section);
+        query = String.Format(CultureInfo.InvariantCulture, "{0}:{1}", Config.xmlConfigurationPrefix, section);
       } else {
-        searchNode = section;
+        query = section;
       }
 
-      return node.SelectNodes(searchNode, this.manager.NamespaceManager);
+      return node.SelectNodes(query, this.manager.NamespaceManager);
     }
 
     /// <summary>

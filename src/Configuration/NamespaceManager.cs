@@ -35,9 +35,7 @@ namespace LanlaNex.Platform.Configuration
 			nsmngr.AddNamespace(prefix, uri);
 			// This reports whether the prefix is declared after the call, not whether this call
 			// added it. A prefix that was already present also yields true.
-			bool pass = nsmngr.HasNamespace(prefix);
-
-			return pass;
+			return nsmngr.HasNamespace(prefix);
 		}
 		#endregion INamespaceManager Members
 

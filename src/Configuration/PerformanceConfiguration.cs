@@ -17,7 +17,7 @@ namespace LanlaNex.Platform.Configuration
 		{
             // Produces "foo:" followed by the namespace URN. The prefix must match the "foo"
             // prefix used in the query below.
-            string configurationElementName = String.Format(CultureInfo.InvariantCulture,
+            string namespaceInfo = String.Format(CultureInfo.InvariantCulture,
                 "{0}:{1}", 
                 "foo",
                 "urn:www.lanlanex.com/Platform/Performance/1.0"
@@ -28,7 +28,7 @@ namespace LanlaNex.Platform.Configuration
 			// Any exception from reading configuration is treated as having no caching settings.
 			try
 			{
-				configurationReader = Platform.Configuration.Application.GetConfigurationReader(new string[] {configurationElementName});
+				configurationReader = Platform.Configuration.Application.GetConfigurationReader(new string[] {namespaceInfo});
 				if (configurationReader != null)
 				{
 					return configurationReader.GetConfiguration("foo:Performance/foo:Caching");

@@ -301,7 +301,6 @@ namespace LanlaNex.Platform.Configuration
 			UnicodeEncoding codec = new UnicodeEncoding();
 
 			String xpath, s;
-			MemoryStream ms;
 			
 			xpath = String.Format(CultureInfo.InvariantCulture, "value[@name='{0}']", name);
 			
@@ -309,9 +308,8 @@ namespace LanlaNex.Platform.Configuration
 
 			// A missing value produces an empty stream rather than null, so callers can always
 			// read from the result.
-			ms = new MemoryStream(s != null ? codec.GetBytes(s) : new byte[0]);
 			// The stream is returned positioned at 0 and is owned by the caller.
-			return ms;
+			return new MemoryStream(s != null ? codec.GetBytes(s) : new byte[0]);
 		}
 
 		/// <summary>

@@ -19,11 +19,11 @@ namespace LanlaNex.Platform.Configuration
 		public void SetDefaultSecurityDomain(string securityDomain)
 		{
             // The configuration file is chosen by the current application name.
-            string textFile = LanlaNex.Platform.Application.Name;
-            string fileName = Config.GetApplicationConfigurationFile(textFile);
+            string applicationName = LanlaNex.Platform.Application.Name;
+            string fileName = Config.GetApplicationConfigurationFile(applicationName);
 			XmlDocument doc = ConfigurationUtils.ConfigXmlDocLoader(fileName);
 
-			string query = ConfigXPath.CreateFullQuery(textFile, "security:auth/security:DefaultSecurityDomain");
+			string query = ConfigXPath.CreateFullQuery(applicationName, "security:auth/security:DefaultSecurityDomain");
 
 			XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
 			nsmgr.AddNamespace("security", "urn:www.lanlanex.com/Platform/Security/Authentication/1.0");
@@ -35,7 +35,7 @@ namespace LanlaNex.Platform.Configuration
 				node.InnerText = securityDomain;
 				// The file is saved before the cache is cleared so later reads pick up the new
 				// value from disk.
-				ConfigurationUtils.ConfigXmlDocSave(fileName, textFile, doc, null);
+				ConfigurationUtils.ConfigXmlDocSave(fileName, applicationName, doc, null);
 				// Clear the cache so other parts of the application will be aware of the 
 				// change.
 				Cache.Clear();
@@ -48,12 +48,12 @@ namespace LanlaNex.Platform.Configuration
 		/// <returns>The default security domain</returns>
 		public string GetDefaultSecurityDomain()
 		{
-            string textFile = LanlaNex.Platform.Application.Name;
+            string applicationName = LanlaNex.Platform.Application.Name;
 
-			string fileName = Config.GetApplicationConfigurationFile(textFile);
+			string fileName = Config.GetApplicationConfigurationFile(applicationName);
 			XmlDocument doc = ConfigurationUtils.ConfigXmlDocLoader(fileName);
 					
-			string query = ConfigXPath.CreateFullQuery(textFile, "security:auth/security:DefaultSecurityDomain");
+			string query = ConfigXPath.CreateFullQuery(applicationName, "security:auth/security:DefaultSecurityDomain");
 
 			XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
 			nsmgr.AddNamespace("security", "urn:www.lanlanex.com/Platform/Security/Authentication/1.0");

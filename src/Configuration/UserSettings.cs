@@ -121,13 +121,13 @@ namespace LanlaNex.Platform.Configuration
 			// Reading every property also marks each element's state as read inside
 			// CreateProperty.
 			XmlNodeList properties = this.SelectNodes(this.Section, "//Property");
-			UserProperty[] properyList = new UserProperty[properties.Count];
+			UserProperty[] propertyList = new UserProperty[properties.Count];
 			int i = 0;
 			foreach(XmlElement prop in properties)
 			{
-				properyList[i++] = CreateProperty(prop);
+				propertyList[i++] = CreateProperty(prop);
 			}
-			return properyList;
+			return propertyList;
 		}
 
 		public void SetProperty(UserProperty usrProperty)

@@ -26,7 +26,7 @@ namespace LanlaNex.Platform.Configuration.Fusion
 			// Stays empty when no cache entry matches, or when none yields a usable code base, so
 			// callers must treat an empty result as not found.
 			string path = "";
-			int temp;
+			int hr;
 			IAssemblyEnum assemblyEnum;
 
             NativeFusionApi.CreateAssemblyEnum(out assemblyEnum, IntPtr.Zero, null, ASM_CACHE_FLAGS.ASM_CACHE_GAC,
@@ -55,13 +55,13 @@ namespace LanlaNex.Platform.Configuration.Fusion
 						IntPtr pValue = IntPtr.Zero;
 						try
 						{
-							temp = iassemblyName.GetProperty(asmNames[i], IntPtr.Zero, ref valueSize);
+							hr = iassemblyName.GetProperty(asmNames[i], IntPtr.Zero, ref valueSize);
 							
 							// A result of 0 from the sizing call, or a zero size, is taken to mean
 							// there is no value to fetch, so no buffer is allocated.
-							if (temp == 0 || valueSize == 0) continue;//some properties don't have results					
+							if (hr == 0 || valueSize == 0) continue;//some properties don't have results					
 							pValue = Marshal.AllocHGlobal((int)valueSize);
-							temp = iassemblyName.GetProperty(asmNames[i], pValue, ref valueSize);
+							hr = iassemblyName.GetProperty(asmNames[i], pValue, ref valueSize);
 
 							// We are intrested in CodeBase
 							string codeBase = null;
