@@ -30,8 +30,7 @@ namespace LanlaNex.Platform.Security
 		{
 			// With nodeName "provider" the query is "security:auth/security:provider".
 			string paramValue = string.Format(CultureInfo.InvariantCulture, "{0}:{1}/{0}:{2}", securityPrefix, securityNodeName, nodeName);
-			XmlNode xmlNode = reader.GetConfiguration(paramValue);
-			return xmlNode;
+			return reader.GetConfiguration(paramValue);
 		}
 
 		public static XmlNode GetConfiguration(string nodeName)

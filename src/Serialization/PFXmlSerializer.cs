@@ -101,11 +101,7 @@ namespace LanlaNex.Platform.Serialization
 		{
 			if (xmlSer == null)
 			{
-				const PFSerializationExceptionMessages.Strings strKey = PFSerializationExceptionMessages.Strings.XmlSerializerNotAvailable;
-
-				object[] prm =
-					{ targetType.Name };
-				throw new PFSerializationException(strKey, prm);
+				throw new PFSerializationException(PFSerializationExceptionMessages.Strings.XmlSerializerNotAvailable, targetType.Name);
 			}
 			xmlSer.Serialize(serializationStream, graph);
 		}
@@ -187,11 +183,7 @@ namespace LanlaNex.Platform.Serialization
 
 			if (parent == null)
 			{
-				const PFSerializationExceptionMessages.Strings strKey = PFSerializationExceptionMessages.Strings.RootNodeNotFound;
-
-				object[] prm =
-					{ targetType.Name };
-				throw new PFSerializationException(strKey, prm);
+				throw new PFSerializationException(PFSerializationExceptionMessages.Strings.RootNodeNotFound, targetType.Name);
 			}
 			// Call a method that will parse the parent nodes children and populate a corresponding
 			// object instance of the targetType.
@@ -211,8 +203,8 @@ namespace LanlaNex.Platform.Serialization
 			XmlNode node;
 			Array arr;
 			// The type needs a public parameterless constructor; without one Activator throws.
-			object aParentType = Activator.CreateInstance(parentType);
-			if (aParentType == null)
+			object instance = Activator.CreateInstance(parentType);
+			if (instance == null)
 			{
 				return null;
 			}
@@ -227,12 +219,8 @@ namespace LanlaNex.Platform.Serialization
 					propInfo = parentType.GetProperty(aNode.LocalName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static);
 					if (propInfo == null)
 					{
-						const PFSerializationExceptionMessages.Strings strKey = PFSerializationExceptionMessages.Strings.MemberNotFound;
-
-						object[] prm =
-							{ parentType.Name, aNode.LocalName };
 						// Any unknown element aborts the whole read; nothing is skipped.
-						throw new PFSerializationException(strKey, prm);
+						throw new PFSerializationException(PFSerializationExceptionMessages.Strings.MemberNotFound, parentType.Name, aNode.LocalName);
 					}
 					if (propInfo.PropertyType.IsArray)
 					{
@@ -256,11 +244,11 @@ namespace LanlaNex.Platform.Serialization
 							}
 						}
 						// Set the property value.
-						propInfo.SetValue(aParentType, arr, null);
+						propInfo.SetValue(instance, arr, null);
 					}
 					else
 					{
-						SetProperty(aParentType, aNode, propInfo);
+						SetProperty(instance, aNode, propInfo);
 					}
 				}
 				else if (fieldInfo.FieldType.IsArray)
@@ -283,43 +271,41 @@ namespace LanlaNex.Platform.Serialization
 						}
 					}
 					// Set the field value.
-					fieldInfo.SetValue(aParentType, arr);
+					fieldInfo.SetValue(instance, arr);
 				}
 				else
 				{
-					SetField(aParentType, aNode, fieldInfo);
+					SetField(instance, aNode, fieldInfo);
 				}
 			}
-			return aParentType;
+			return instance;
 		}
 
-		private void SetField(object parentField, XmlNode fieldNode, FieldInfo fieldInfo)
+		private void SetField(object instance, XmlNode fieldNode, FieldInfo fieldInfo)
 		{
 			// An element with mixed content is treated as text, and all of its inner text is
 			// converted.
 			if (IsText(fieldNode, fieldInfo.FieldType))
 			{
 				fieldInfo.SetValue(
-					parentField,
+					instance,
 					ConvertText(fieldNode.InnerText, fieldInfo.FieldType));
 				return;
 			}
-			object val = PopulateMember(fieldInfo.FieldType, fieldNode);
-			fieldInfo.SetValue(parentField, val);
+			fieldInfo.SetValue(instance, PopulateMember(fieldInfo.FieldType, fieldNode));
 		}
 
-		private void SetProperty(object parentField, XmlNode fieldNode, PropertyInfo propInfo)
+		private void SetProperty(object instance, XmlNode fieldNode, PropertyInfo propInfo)
 		{
 			if (IsText(fieldNode, propInfo.PropertyType))
 			{
 				propInfo.SetValue(
-					parentField,
+					instance,
 					ConvertText(fieldNode.InnerText, propInfo.PropertyType),
 					null);
 				return;
 			}
-			object val = PopulateMember(propInfo.PropertyType, fieldNode);
-			propInfo.SetValue(parentField, val, null);
+			propInfo.SetValue(instance, PopulateMember(propInfo.PropertyType, fieldNode), null);
 		}
 
 		/// <summary>

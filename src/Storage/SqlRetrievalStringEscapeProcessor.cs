@@ -21,7 +21,7 @@ namespace LanlaNex.Platform.Storage
             return EscapeString(stringToEscape, AnsiDelimitersToProcess, escapeMode);
 		}
 
-        // Bug 22635 - SelectList parameters with a ' in them cause sql error when using ISession.get()
+        // SelectList parameters with a ' in them cause sql error when using ISession.get()
         // This is becuase the EscapeString method is used when loading a Reference Type
         // with a an SqlHelper.CreateObjectByKey() method where criteria of the reference type has 
         // SelectListPharameters that contain a '.

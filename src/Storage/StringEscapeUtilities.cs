@@ -64,9 +64,9 @@ namespace LanlaNex.Platform.Storage
 			// key, which would throw on Hashtable.Add.
 			lock( criticalSection )
 			{
-                IStringEscapeProcessor IncomingProcessor = 
+                IStringEscapeProcessor assignedProcessor = 
                     (IStringEscapeProcessor) assignedImplementations[ escapeMode ];
-			    if( IncomingProcessor != null )
+			    if( assignedProcessor != null )
 			    {
 				    // Hashtable.Add throws on a duplicate key, so the old entry has to be removed
 				    // first.

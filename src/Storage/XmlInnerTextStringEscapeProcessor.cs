@@ -57,7 +57,7 @@ namespace LanlaNex.Platform.Storage
 			// Null, empty or whitespace-only input is returned as is. For example, "   " is
 			// returned with its spaces kept.
 			if ((stringToEscape == null) 
-				|| (stringToEscape.Trim().ToString().Length == 0))
+				|| (stringToEscape.Trim().Length == 0))
 			{
 				return stringToEscape;
 			}

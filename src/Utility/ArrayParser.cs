@@ -28,14 +28,14 @@ namespace LanlaNex.Platform.Utility
 				string[] texts = text.Split(',');
 				// text is never empty here, so this always equals texts.Length.
 				int numberOfArrayMembers = (text == string.Empty) ? 0 : texts.Length;
-				int[] arrayList = new int[numberOfArrayMembers];
+				int[] values = new int[numberOfArrayMembers];
 				for (int i = 0; i < texts.Length; i++)
 				{
 					// Members are not trimmed for the Split; Convert.ToInt32 accepts surrounding
 					// white space but throws on an empty member such as in "1,,2".
-					arrayList[i] = System.Convert.ToInt32(texts[i], System.Globalization.CultureInfo.InvariantCulture);
+					values[i] = System.Convert.ToInt32(texts[i], System.Globalization.CultureInfo.InvariantCulture);
 				}
-				return arrayList;
+				return values;
 			}
 		}
 		
@@ -62,12 +62,12 @@ namespace LanlaNex.Platform.Utility
 				string[] texts = text.Split(',');
 
 				int numberOfArrayMembers = (text == string.Empty) ? 0 : texts.Length;
-				string[] arrayList = new string[numberOfArrayMembers];
+				string[] values = new string[numberOfArrayMembers];
 				for (int i = 0; i < texts.Length; i++)
 				{
-					arrayList[i] = texts[i];
+					values[i] = texts[i];
 				}
-				return arrayList;
+				return values;
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace LanlaNex.Platform.Utility
 {
 	public class FileSystem
 	{
-		private static string exePath = Assembly.GetExecutingAssembly().CodeBase.ToString();
+		private static string exePath = Assembly.GetExecutingAssembly().CodeBase;
 		public static readonly string exeDir = Directory.GetParent(new Uri(exePath).LocalPath).FullName;
 		private static string tempDirectory = Path.Combine(exeDir, "temp");
 
@@ -68,7 +68,7 @@ namespace LanlaNex.Platform.Utility
 
 			FileStream fsource = new FileStream(filename, FileMode.Open);
 			BinaryReader source = new BinaryReader(fsource, Encoding.UTF8);
-			byte[] bellsVar = Encoding.Unicode.GetBytes(findString);
+			byte[] readBytes = Encoding.Unicode.GetBytes(findString);
 
 			int count = 0;
 			while (count < source.BaseStream.Length)
@@ -76,11 +76,11 @@ namespace LanlaNex.Platform.Utility
 				bool found = false;
 				for (int i = 0; i < findBytes.Length && !found; i++)
 				{
-					if (count + i == source.BaseStream.Length || (bellsVar[i] = source.ReadByte()) != findBytes[i])
+					if (count + i == source.BaseStream.Length || (readBytes[i] = source.ReadByte()) != findBytes[i])
 					{
 						// On a mismatch or at the end of the file, only the first byte read goes to
 						// the output unchanged; the search starts again at the byte after it.
-						bw.Write(bellsVar[0]);
+						bw.Write(readBytes[0]);
 						source.BaseStream.Position = ++count;
 						found = true;
 					}

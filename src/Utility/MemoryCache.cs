@@ -162,10 +162,9 @@ namespace LanlaNex.Platform.Utility
 
 				// A TimeSpan always makes a sliding item; each read pushes expiry forward by the
 				// same span.
-				var cachedItem = new MemoryCachedItem(key, value, timespan);
 				// Hashtable.Add throws on a duplicate key, so re-adding an existing key fails
 				// instead of replacing it.
-				cache.Add(key, cachedItem);
+				cache.Add(key, new MemoryCachedItem(key, value, timespan));
 			}
 		}
 
@@ -183,8 +182,7 @@ namespace LanlaNex.Platform.Utility
 				UtilityTrace.CacheProgressLogger.LogDebugFormatted("MemoryCache:Add [Parameters:[key=] {0}, [value=] {1}, [DateTime] {2}]", key, value, absoluteExpiration.ToUniversalTime());
 
 				// The date is compared against DateTime.Now, so it should be given in local time.
-				var cachedItem = new MemoryCachedItem(key, value, absoluteExpiration);
-				cache.Add(key, cachedItem);
+				cache.Add(key, new MemoryCachedItem(key, value, absoluteExpiration));
 			}
 		}
 
@@ -299,18 +297,18 @@ namespace LanlaNex.Platform.Utility
 					var cacheObjE = memoryCache.cache.GetEnumerator();
 					// Expired keys are gathered first because removing from a Hashtable while it
 					// is being enumerated throws.
-					var resolvedMemoryItems = new ArrayList();
+					var expiredKeys = new ArrayList();
 					while (cacheObjE.MoveNext())
 					{
 						// check the expiration
 						cachedItem = (MemoryCachedItem) cacheObjE.Value;
 						if (cachedItem.HasExpired())
 						{
-							resolvedMemoryItems.Add(cacheObjE.Key);
+							expiredKeys.Add(cacheObjE.Key);
 						}
 					}
 
-					foreach (var t in resolvedMemoryItems)
+					foreach (var t in expiredKeys)
 					{
 						memoryCache.RemoveNoLock(t.ToString());
 					}
@@ -510,8 +508,7 @@ namespace LanlaNex.Platform.Utility
 		private void AddNoLock(string key, object value)
 		{
 			UtilityTrace.CacheProgressLogger.LogDebugFormatted("MemoryCache:AddNoLock key {0}, value {1}", key, value);
-			var cachedItem = new MemoryCachedItem(key, value);
-			cache.Add(key, cachedItem);
+			cache.Add(key, new MemoryCachedItem(key, value));
 			UtilityTrace.CacheItemsCountLogger.LogDebugFormatted("MemoryCache:AddNoLock Total items count='{0}'", cache.Count);
 		}
 
@@ -522,13 +519,13 @@ namespace LanlaNex.Platform.Utility
 		{
 			UtilityTrace.CacheProgressLogger.LogDebug("MemoryCache.ClearAll Called");
 			var cacheObjE = cache.GetEnumerator();
-			var memItems = new ArrayList();
+			var keys = new ArrayList();
 			while (cacheObjE.MoveNext())
 			{
-				memItems.Add(cacheObjE.Key);
+				keys.Add(cacheObjE.Key);
 			}
 
-			foreach (var t in memItems)
+			foreach (var t in keys)
 			{
 				RemoveNoLock(t.ToString());
 			}

@@ -9,9 +9,7 @@ namespace LanlaNex.Platform.Utility
             get
             {
                 // Takes the first address the resolver returns; this may be IPv6 or loopback.
-                IPHostEntry IPHost = Dns.GetHostEntry(Dns.GetHostName());
-                
-                return IPHost.AddressList[0];
+                return Dns.GetHostEntry(Dns.GetHostName()).AddressList[0];
             }
         }
 

@@ -99,9 +99,8 @@ namespace LanlaNex.Platform.Security.Client
 			// re-entrant on the same thread.
 			lock(platformPrincipalCriticalSection)
 			{
-				IWindowsPrincipalProvider principalProvider = Provider;
 				// Throws NullReferenceException when configuration supplies no provider.
-				return principalProvider.WindowsPrincipal; 
+				return Provider.WindowsPrincipal; 
 			}
 		}
 
@@ -114,9 +113,8 @@ namespace LanlaNex.Platform.Security.Client
 		{
 			lock(platformPrincipalCriticalSection)
 			{
-				IWindowsPrincipalProvider principalProvider = Provider;
 				// Whether this setting is per thread or shared depends on the configured provider.
-				principalProvider.WindowsPrincipal = principal;
+				Provider.WindowsPrincipal = principal;
 			}
 		}
 

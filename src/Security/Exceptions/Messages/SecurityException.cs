@@ -137,8 +137,7 @@ namespace LanlaNex.Platform.Security.Exceptions.Messages
         
         public virtual string GetFormattedMessage(System.Globalization.CultureInfo CultureInfo)
         {
-			string formattedMessage = SecurityExceptionMessages.FormatString(this.MessageId, CultureInfo, this.ResourceArguments);
-			return formattedMessage;
+			return SecurityExceptionMessages.FormatString(this.MessageId, CultureInfo, this.ResourceArguments);
 		}
 		
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId="0", Justification="Calling the base.GetObjectData method will perform parameter validation.")]

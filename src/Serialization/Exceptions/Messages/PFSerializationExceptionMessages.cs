@@ -96,23 +96,23 @@ namespace LanlaNex.Platform.Serialization.Exceptions.Messages {
         /// <returns>the formatted string</returns>
         public static string FormatString( Strings resource, CultureInfo culture, params object[] args)
         {
-            CultureInfo culture2 = resourceCulture;
+            CultureInfo usedCulture = resourceCulture;
             try
             {
                 if (culture != null)
                 {
-                    culture2 = culture;
+                    usedCulture = culture;
                 }
-                return string.Format(culture2, ResourceManager.GetString(resource.ToString(), culture2), args);
+                return string.Format(usedCulture, ResourceManager.GetString(resource.ToString(), usedCulture), args);
             }
             catch (FormatException)
             {
                 //if we get a format exception, at least we will return the base string.
-                return ResourceManager.GetString(resource.ToString(), culture2);
+                return ResourceManager.GetString(resource.ToString(), usedCulture);
             }
             catch (Exception)
             {
-                return string.Format(culture2,"Failed to load resource {0}",resource.ToString());
+                return string.Format(usedCulture,"Failed to load resource {0}",resource.ToString());
             }
         }
 

@@ -264,43 +264,43 @@ namespace LanlaNex.Platform.Storage.Exceptions.Messages
         /// <MetaDataID>{324ebafb-c500-43f2-805b-003d832c47ea}</MetaDataID>
         public static string IStringEscapeProcessorNotFoundForGivenEscapeModeFormat(object arg0)
         {
-            return string.Format((IFormatProvider)resourceCulture, IStringEscapeProcessorNotFoundForGivenEscapeMode, arg0);
+            return string.Format(resourceCulture, IStringEscapeProcessorNotFoundForGivenEscapeMode, arg0);
         }
 
         /// <MetaDataID>{fcc03aff-4574-487e-bf76-da475cc31968}</MetaDataID>
         public static string TableOwnerNotFoundFormat(object arg0)
         {
-            return string.Format((IFormatProvider)resourceCulture, TableOwnerNotFound, arg0);
+            return string.Format(resourceCulture, TableOwnerNotFound, arg0);
         }
 
         /// <MetaDataID>{e26b64ae-942f-41e7-be6e-7aadd5af0646}</MetaDataID>
         public static string UnableToBuildKeysetFormat(object arg0, object arg1)
         {
-            return string.Format((IFormatProvider)resourceCulture, UnableToBuildKeyset, arg0, arg1);
+            return string.Format(resourceCulture, UnableToBuildKeyset, arg0, arg1);
         }
 
         /// <MetaDataID>{0710f79a-8bae-46bd-8cf6-2d0f55d5ed05}</MetaDataID>
         public static string UnknownConnectionTypeFormat(object arg0)
         {
-            return string.Format((IFormatProvider)resourceCulture, UnknownConnectionType, arg0);
+            return string.Format(resourceCulture, UnknownConnectionType, arg0);
         }
 
         /// <MetaDataID>{f20f51c0-fd44-44fa-8029-01af4d710e0b}</MetaDataID>
         public static string UnknownSequenceIdFormat(object arg0)
         {
-            return string.Format((IFormatProvider)resourceCulture, UnknownSequenceId, arg0);
+            return string.Format(resourceCulture, UnknownSequenceId, arg0);
         }
 
         /// <MetaDataID>{d775d090-031a-46f4-be46-dffad0fda7c7}</MetaDataID>
         public static string UnknownSequenceNameFormat(object arg0)
         {
-            return string.Format((IFormatProvider)resourceCulture, UnknownSequenceName, arg0);
+            return string.Format(resourceCulture, UnknownSequenceName, arg0);
         }
 
         /// <MetaDataID>{e5573479-1685-4e7e-ac08-1d98148c4094}</MetaDataID>
         public static string UnsupportedKeyTypeFormat(object arg0)
         {
-            return string.Format((IFormatProvider)resourceCulture, UnsupportedKeyType, arg0);
+            return string.Format(resourceCulture, UnsupportedKeyType, arg0);
         }
 
         /// <MetaDataID>{e8e908c8-7fad-47b6-8437-f82bb6fafbaa}</MetaDataID>
@@ -330,7 +330,7 @@ namespace LanlaNex.Platform.Storage.Exceptions.Messages
             {
               theCulture = culture;
             }
-            return string.Format((IFormatProvider)theCulture, ResourceManager.GetString(resource.ToString(), theCulture), args);
+            return string.Format(theCulture, ResourceManager.GetString(resource.ToString(), theCulture), args);
           }
           catch (FormatException)
           {
@@ -338,7 +338,7 @@ namespace LanlaNex.Platform.Storage.Exceptions.Messages
           }
           catch (Exception)
           {
-            return string.Format((IFormatProvider)theCulture, "Failed to load resource {0}", resource.ToString()); 
+            return string.Format(theCulture, "Failed to load resource {0}", resource.ToString()); 
           }   
        }
 
