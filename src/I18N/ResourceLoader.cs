@@ -27,9 +27,8 @@ namespace LanlaNex.Platform.I18N
 			// For example, namespace "Co.Res" and file "a.xml" give the resource name
 			// "Co.Res.a.xml". GetManifestResourceStream returns null when no resource has that
 			// exact name.
-			string resourcePath = String.Format(CultureInfo.InvariantCulture, "{0}.{1}", resNamespace, 
-				resfileName);
-			return assembly.GetManifestResourceStream(resourcePath);
+			return assembly.GetManifestResourceStream(String.Format(CultureInfo.InvariantCulture, "{0}.{1}", resNamespace, 
+				resfileName));
 			
 		}
 	}

@@ -105,8 +105,7 @@ namespace LanlaNex.Platform.I18N
             StringReader reader = new StringReader(xmlStream);
             XmlSerializer serializer = new XmlSerializer(typeof(ResourceString<T>));
 
-            ResourceString<T> item = (ResourceString<T>)serializer.Deserialize(reader);
-            return item;
+            return (ResourceString<T>)serializer.Deserialize(reader);
         }
 
         private T item;

@@ -950,9 +950,7 @@ namespace LanlaNex.Platform.I18N
             }
             else if (result == null && resourceAssemblyFile.ToUpperInvariant().EndsWith(".dll".ToUpperInvariant(), StringComparison.OrdinalIgnoreCase))
             {
-                string resourceAssemblyName = resourceAssemblyFile.ToUpperInvariant().Replace(".dll".ToUpperInvariant(), "");
-
-                result = Assembly.Load(resourceAssemblyName);
+                result = Assembly.Load(resourceAssemblyFile.ToUpperInvariant().Replace(".dll".ToUpperInvariant(), ""));
             }
 
             // Any other name reaches here with no assembly and is reported as a missing file.
@@ -963,10 +961,8 @@ namespace LanlaNex.Platform.I18N
 
             if (resourceAssemblyVersion != null)
             {
-                AssemblyName resourceAssemblyVersionInfo = result.GetName();
-
                 // The version must match exactly in all four parts.
-                if (resourceAssemblyVersion != resourceAssemblyVersionInfo.Version)
+                if (resourceAssemblyVersion != result.GetName().Version)
                 {
                     throw (new XmlLocalizerException(XmlLocalizerExceptionMessages.Strings.ResourceAssemblyVersionMismatch, result.FullName, resourceAssemblyVersion.ToString()));
                 }
@@ -1267,7 +1263,7 @@ namespace LanlaNex.Platform.I18N
                     // Filter XmlAttribute in case non localization attributes are casually named
                     // Id attributes.
                     //
-                    XmlAttribute idAttribute = node.Attributes[string.Format(CultureInfo.InvariantCulture, "{0}:{1}", node.GetPrefixOfNamespace(LocalizationNamespace), IdAttributeName)] as XmlAttribute;
+                    XmlAttribute idAttribute = node.Attributes[string.Format(CultureInfo.InvariantCulture, "{0}:{1}", node.GetPrefixOfNamespace(LocalizationNamespace), IdAttributeName)];
 
                     // An empty id is treated as malformed and stops the whole check with an
                     // exception rather than returning false.
@@ -1425,7 +1421,7 @@ namespace LanlaNex.Platform.I18N
                         // Filter XmlAttribute in case non localization attributes are casually named
                         // Id attributes.
                         //
-                        XmlAttribute idAttribute = node.Attributes[string.Format(CultureInfo.InvariantCulture, "{0}:{1}", node.GetPrefixOfNamespace(LocalizationNamespace), IdAttributeName)] as XmlAttribute;
+                        XmlAttribute idAttribute = node.Attributes[string.Format(CultureInfo.InvariantCulture, "{0}:{1}", node.GetPrefixOfNamespace(LocalizationNamespace), IdAttributeName)];
 
                         if (idAttribute.Value.Length > 0)
                         {
@@ -1571,7 +1567,7 @@ namespace LanlaNex.Platform.I18N
                     // Filter XmlAttribute in case non localization attributes are casually named
                     // Id attributes.
                     //
-                    XmlAttribute idAttribute = node.Attributes[string.Format(CultureInfo.InvariantCulture, "{0}:{1}", node.GetPrefixOfNamespace(LocalizationNamespace), IdAttributeName)] as XmlAttribute;
+                    XmlAttribute idAttribute = node.Attributes[string.Format(CultureInfo.InvariantCulture, "{0}:{1}", node.GetPrefixOfNamespace(LocalizationNamespace), IdAttributeName)];
 
                     if (idAttribute.Value.Length > 0)
                     {

@@ -66,8 +66,7 @@ namespace LanlaNex.Platform.Installation
 		/// <param name="msg">The progress message.</param>
 		public void InstallProgress(string installer, string msg)
 		{
-			string message = string.Format(CultureInfo.CurrentCulture, "{0}:{1}", installer, msg);
-			displayMsg(message);
+			displayMsg(string.Format(CultureInfo.CurrentCulture, "{0}:{1}", installer, msg));
 		}
 
 		/// <summary>
@@ -164,8 +163,7 @@ namespace LanlaNex.Platform.Installation
 				installer = GetInstaller(compsNode);
 			if(installer!=null)
 			{
-				XmlNode currNode = GetDownloadsNode(component);
-				this.DownloadComponent(installer, currNode, writer, outputFilePath, references);
+				this.DownloadComponent(installer, GetDownloadsNode(component), writer, outputFilePath, references);
 			}
 			else
 			{
@@ -345,9 +343,7 @@ namespace LanlaNex.Platform.Installation
 
             // The component's type, class and assembly attributes must all be present or reading
             // them throws NullReferenceException.
-            IXmlInstaller installer = (IXmlInstaller)ClassFactory.CreateInstanceFromAssembly(application, type, assemblyName, className, false);
-
-			return installer;
+            return (IXmlInstaller)ClassFactory.CreateInstanceFromAssembly(application, type, assemblyName, className, false);
 		}
 
 		IXmlInstaller GetInstallerFromAppConfig(string componentName)
@@ -360,16 +356,14 @@ namespace LanlaNex.Platform.Installation
 		{
 			// The component name is inserted into the XPath unescaped, so a name containing a
 			// quote breaks the query.
-			XmlNode compsNode = xmlDoc.DocumentElement.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "{0}/{1}[@{2}='{3}']", 
+			return xmlDoc.DocumentElement.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "{0}/{1}[@{2}='{3}']", 
                 Components_Element, Component_Element, Type_Attribute, component));
-			return compsNode;
 		}
 
 		XmlNode GetDownloadsNode(string componentName)
 		{
-			XmlNode node = xmlDoc.DocumentElement.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", 
+			return xmlDoc.DocumentElement.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", 
                 Downloads_Element, componentName));
-			return node;
 		}
 
 		IDictionary GetParameters(XmlNode installNode)

@@ -204,8 +204,7 @@ namespace LanlaNex.Platform.InstallationQualification
             {
 				// BinDirectory is joined by plain concatenation, so it must already end with a
 				// separator for the path to be valid.
-				string appDir = LanlaNex.Platform.Configuration.Application.BinDirectory;
-				return appDir + GetDefaultDeploymentManifestFileName();
+				return LanlaNex.Platform.Configuration.Application.BinDirectory + GetDefaultDeploymentManifestFileName();
 			}
 			// Null means the application name has not been set yet; callers must check before
 			// using the path.

@@ -257,9 +257,7 @@ namespace LanlaNex.Platform.InstallationQualification
 			XmlDocument xDoc = new XmlDocument();
 			xDoc.Load(p_FileName);
 
-			XmlNode RootElement = xDoc.DocumentElement;
-
-			return GetIQHeader(RootElement);
+			return GetIQHeader(xDoc.DocumentElement);
 		}
 
 		private XmlNode GetIQHeader(System.Xml.XmlNode root)
@@ -269,8 +267,8 @@ namespace LanlaNex.Platform.InstallationQualification
 			XmlNode productSignature = root.SelectSingleNode("//InstallationQualificationManifest/productsignature");
 			m_ProductSignatureNode = productSignature;
 
-			m_ManifestVersion = productSignature.Attributes["version"].Value.ToString();
-			m_ProductName = productSignature.Attributes["name"].Value.ToString(); ;
+			m_ManifestVersion = productSignature.Attributes["version"].Value;
+			m_ProductName = productSignature.Attributes["name"].Value;
 
 			return m_ProductSignatureNode;
 		}
@@ -307,7 +305,7 @@ namespace LanlaNex.Platform.InstallationQualification
 						XmlElement xElement = xNode as XmlElement;
 
 						string NodeChecktype = xElement.Name;
-						string sCurrentProperty = xElement.Attributes["Property"].Value.ToString();
+						string sCurrentProperty = xElement.Attributes["Property"].Value;
 						// Names are upper-cased so that two definitions differing only in case
 						// count as a duplicate.
 						sCurrentProperty = sCurrentProperty.ToUpperInvariant();
@@ -387,7 +385,7 @@ namespace LanlaNex.Platform.InstallationQualification
 						XmlElement xElement = xNode as XmlElement;
 
 						string NodeChecktype = xElement.Name;
-						string sCurrentProperty = xElement.Attributes["Property"].Value.ToString();
+						string sCurrentProperty = xElement.Attributes["Property"].Value;
 
 						// A logic test may only name a property that was declared among the checks
 						// or the reserved keywords. The match ignores case.
@@ -510,9 +508,9 @@ namespace LanlaNex.Platform.InstallationQualification
 				xw.WriteEndElement();
 
 				// <InstallLogic>
-				foreach (InstallLogicTest eventArg in this.InstallLogicArray)
+				foreach (InstallLogicTest logicTest in this.InstallLogicArray)
 				{
-					eventArg.ToXml(xw);
+					logicTest.ToXml(xw);
 				}
 				xw.WriteEndElement();
 
@@ -543,8 +541,7 @@ namespace LanlaNex.Platform.InstallationQualification
 		/// </summary>
 		private void ReplaceVariables(InstallCheck iCheck)
 		{
-			Type t = iCheck.GetType();
-			System.Reflection.PropertyInfo[] ips = t.GetProperties();
+			System.Reflection.PropertyInfo[] ips = iCheck.GetType().GetProperties();
 
 			foreach (System.Reflection.PropertyInfo ip in ips)
 			{

@@ -137,8 +137,7 @@ namespace LanlaNex.Platform.InstallationQualification
 			if (i > -1)
 			{
 				this.m_WildCard = true;
-				int j = sParam.Length - i;
-				sParam = "like '" + sParam.Remove(i, j) + "%'";
+				sParam = "like '" + sParam.Remove(i, sParam.Length - i) + "%'";
 			}
 			else if (sParam.Length > 0)
 			{
@@ -221,8 +220,7 @@ namespace LanlaNex.Platform.InstallationQualification
 				{
 					case "ADMINUSER":
 						WindowsPrincipal usr = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-						bool blnStatus = usr.IsInRole(WindowsBuiltInRole.Administrator);
-						ReturnedValue = blnStatus.ToString(CultureInfo.InvariantCulture);
+						ReturnedValue = usr.IsInRole(WindowsBuiltInRole.Administrator).ToString(CultureInfo.InvariantCulture);
 						break;
 					case "OSMAJOR":
 						ReturnedValue = Environment.OSVersion.Version.Major.ToString(CultureInfo.InvariantCulture);
@@ -240,8 +238,7 @@ namespace LanlaNex.Platform.InstallationQualification
 						ReturnedValue = Environment.Version.ToString();
 						break;
 					case "CULTURECODE":
-						CultureInfo usCi = Thread.CurrentThread.CurrentCulture;
-						ReturnedValue = usCi.Name;
+						ReturnedValue = Thread.CurrentThread.CurrentCulture.Name;
 						break;
 				}
 			}

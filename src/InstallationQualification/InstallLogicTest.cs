@@ -226,9 +226,9 @@ namespace LanlaNex.Platform.InstallationQualification
 			// The comparison is ordinal and ignores case; it is not numeric. "10" against "9"
 			// gives -1 because '1' sorts before '9'. A null ReturnedValue sorts before any string.
 			// Math.Sign reduces the result to -1, 0 or 1 so the switch can cover every outcome.
-			int CompareValue = Math.Sign(string.Compare(this.ReturnedValue, this.CompareValue, StringComparison.OrdinalIgnoreCase));
+			int compareResult = Math.Sign(string.Compare(this.ReturnedValue, this.CompareValue, StringComparison.OrdinalIgnoreCase));
 
-			switch (CompareValue)
+			switch (compareResult)
 			{
 				case 0:
 					// When the values are equal, NotEqualTo counts as success only for a FailIf

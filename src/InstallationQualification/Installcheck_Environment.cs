@@ -83,10 +83,9 @@ namespace LanlaNex.Platform.InstallationQualification
             try
             {
                 //check the environment
-                string sVariable = Environment.GetEnvironmentVariable(m_EnvVariable);
                 // Empty when the variable is not defined; the check still reports Success, because
                 // it reports the value rather than comparing it with Value.
-                ReturnedValue = sVariable ?? "";
+                ReturnedValue = Environment.GetEnvironmentVariable(m_EnvVariable) ?? "";
                 Status = InstallCheck.InstallCheckStatus.Success;
             }
             catch (Exception e)

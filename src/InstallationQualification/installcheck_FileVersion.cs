@@ -243,10 +243,9 @@ namespace LanlaNex.Platform.InstallationQualification {
         {
             //  this function returns a non-zero value if the values do not match.
             //  hence the returned value must be zero (0) for a match;
-            string sSpecialFolderTestParam = specialFolder.ToString();
             // Zero only for an exact match that ignores case. For example, "programfiles" matches
             // ProgramFiles, but "Program Files" matches nothing.
-            return String.Compare(sTestPath, sSpecialFolderTestParam, StringComparison.OrdinalIgnoreCase);
+            return String.Compare(sTestPath, specialFolder.ToString(), StringComparison.OrdinalIgnoreCase);
         }
 
         private enum FileLocation

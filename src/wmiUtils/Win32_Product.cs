@@ -193,8 +193,7 @@ namespace LanlaNex.Platform.wmiUtils
             // one formats with the current culture through Console.WriteLine, while StringOutput
             // uses the invariant culture, so the var index could print differently under some
             // cultures.
-            string outputString = "\t<ProductCheck Property=\"var{0}\" Vendor=\"{1}\" Description=\"{2}\" Version=\"{3}\"/>";
-            Console.WriteLine(outputString,
+            Console.WriteLine("\t<ProductCheck Property=\"var{0}\" Vendor=\"{1}\" Description=\"{2}\" Version=\"{3}\"/>",
                 index,
                 Encode(this.Vendor),
                 Encode(this.Description),
@@ -209,18 +208,15 @@ namespace LanlaNex.Platform.wmiUtils
         /// <returns></returns>
         public override string StringOutput(int index)
         {
-            string outputString;
             // For index 3, Vendor "A&B", Description "X" and Version "1.0", and assuming Encode
             // escapes XML attribute text, the result is a tab followed by <ProductCheck
             // Property="var3" Vendor="A&amp;B" Description="X" Version="1.0"/>.
-            outputString = string.Format(System.Globalization.CultureInfo.InvariantCulture, "\t<ProductCheck Property=\"var{0}\" Vendor=\"{1}\" Description=\"{2}\" Version=\"{3}\"/>",
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "\t<ProductCheck Property=\"var{0}\" Vendor=\"{1}\" Description=\"{2}\" Version=\"{3}\"/>",
                  index,
                 Encode(this.Vendor),
                 Encode(this.Description),
                 Encode(this.Version)
                 );
-
-            return outputString;
 
         }
     }

@@ -147,11 +147,10 @@ namespace LanlaNex.Platform.wmiUtils
 		{
 			// Produces the same line as CustomOutput, formatted with the invariant culture, for
 			// callers that need the text and not console output.
-			string output = string.Format(CultureInfo.InvariantCulture,
+			return string.Format(CultureInfo.InvariantCulture,
 				"\t<FeatureCheck Property=\"var{0}\" Vendor=\"{1}\" Description=\"{2}\" Version=\"{3}\" Caption=\"{4}\" ProductName=\"{5}\" />",
 				index, Encode(this.Vendor), Encode(Description), 
 				Encode(this.Version), Encode(Caption), Encode(this.ProductName));
-			return output;
 		}
 
 

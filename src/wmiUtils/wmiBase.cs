@@ -19,8 +19,7 @@ namespace LanlaNex.Platform.wmiUtils
 		public void GetProperties()
 		{
 			// Throws from the management library if the class name is not found.
-			ManagementClass c = new ManagementClass(m_ClassName);
-			m_Properties = c.Properties;		
+			m_Properties = new ManagementClass(m_ClassName).Properties;		
 		}//GetProperties
 
 		public virtual void CustomOutput(int index)

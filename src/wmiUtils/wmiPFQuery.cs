@@ -34,8 +34,7 @@ namespace LanlaNex.Platform.wmiUtils
                 // Property names come from the class definition, so every instance is printed with
                 // the same column list even where a value is null.
                 ManagementClass wmiClass = new ManagementClass(sClassName);
-                PropertyDataCollection wmiClassPropertyCollection = wmiClass.Properties;
-                foreach (PropertyData wmiClassProperty in wmiClassPropertyCollection)
+                foreach (PropertyData wmiClassProperty in wmiClass.Properties)
                 {
                     wmiClassPropertyList.Add(wmiClassProperty.Name);
                 }
@@ -50,8 +49,7 @@ namespace LanlaNex.Platform.wmiUtils
                     if (String.Compare(sClassName, "WIN32_PRODUCT", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         //return columns for the Win32 product classes
-                        Win32_Product wmiProductObject = new Win32_Product(wmiObject);
-                        alReturnData.Add(wmiProductObject);
+                        alReturnData.Add(new Win32_Product(wmiObject));
                     }
 
                     foreach (string wmiClassProperty in wmiClassPropertyList)
@@ -154,7 +152,6 @@ namespace LanlaNex.Platform.wmiUtils
                 {
                     // Query system for data information with the current
                     // connection scope and query data
-                    SelectQuery wmiSelectQuery = null;
                     ManagementObjectSearcher wmiObjectCollection = null;
 
                     // A null or empty sSubQuery means no filter, as in the cached branches above.
@@ -162,8 +159,7 @@ namespace LanlaNex.Platform.wmiUtils
                     {
                         // SelectQuery takes sSubQuery as the WHERE condition, so the service does
                         // the filtering and may return more than one record.
-                        wmiSelectQuery = new SelectQuery(sClassName, sSubQuery);
-                        wmiObjectCollection = new ManagementObjectSearcher(wmiSelectQuery);
+                        wmiObjectCollection = new ManagementObjectSearcher(new SelectQuery(sClassName, sSubQuery));
                     }
                     else
                     {
@@ -176,8 +172,7 @@ namespace LanlaNex.Platform.wmiUtils
                         if (String.Compare(sClassName, "WIN32_QUICKFIXENGINEERING", StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             //return columns for the Win32 quick fix engineering class
-                            Win32_QuickFixEngineering wmiQuickFixEngineeringObject = new Win32_QuickFixEngineering(wmiObject);
-                            alRetArray.Add(wmiQuickFixEngineeringObject);
+                            alRetArray.Add(new Win32_QuickFixEngineering(wmiObject));
                         }
                     }
                 }
@@ -282,16 +277,12 @@ namespace LanlaNex.Platform.wmiUtils
         /// </summary>
         public static string VDSoftwareFeatureQueryBuilder(string sVendor, string sCaption, string sProductName, string sVersion)
         {
-            string sVDVQ = "";
-
             // Each value is wrapped in single quotes here, so a value already encoded as "=
             // 'Acme'" becomes "Vendor '= 'Acme'' AND ...".
-            sVDVQ = string.Format(
+            return string.Format(
                 System.Globalization.CultureInfo.InvariantCulture,
                 "Vendor '{0}' AND Caption '{1}' AND ProductName '{2}' AND Version '{3}'",
                 sVendor, sCaption, sProductName, sVersion);
-
-            return sVDVQ;
         }
 
         /// <summary>
@@ -310,9 +301,8 @@ namespace LanlaNex.Platform.wmiUtils
 
                 //cut off where the % has been added by using
                 //the left() function at the index found in iPos
-                int iLen = sParam.Length - iPos;
                 // A value that starts with '*' becomes "like '%'", which matches anything.
-                sParam = "like '" + sParam.Remove(iPos, iLen) + "%'";
+                sParam = "like '" + sParam.Remove(iPos, sParam.Length - iPos) + "%'";
             }
             else if (sParam.Length > 0)
             {

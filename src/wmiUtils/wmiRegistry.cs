@@ -133,14 +133,14 @@ namespace LanlaNex.Platform.wmiUtils
 
                 // Connects with default options on each call to StdRegProv in root\default, the
                 // namespace where the registry provider is installed.
-                ManagementClass wmiRegistry = new ManagementClass("/root/default", "StdRegProv", null);
-                ManagementBaseObject inParams = wmiRegistry.GetMethodParameters("GetStringValue");
+                ManagementClass stdRegProv = new ManagementClass("/root/default", "StdRegProv", null);
+                ManagementBaseObject inParams = stdRegProv.GetMethodParameters("GetStringValue");
                 // The enum value is passed as is; StdRegProv treats hDefKey as a uint32 root
                 // handle.
                 inParams["hDefKey"] = hKey;
                 inParams["sSubKeyName"] = regKeyToGet;
                 inParams["sValueName"] = keyToRead;
-                ManagementBaseObject outParams = wmiRegistry.InvokeMethod("GetStringValue", inParams, null);
+                ManagementBaseObject outParams = stdRegProv.InvokeMethod("GetStringValue", inParams, null);
                 // A returnValue of 0 means success; any other value is a Win32 error such as a
                 // missing value or a type mismatch.
                 UInt32 retVal = (UInt32) outParams["returnValue"];
@@ -152,7 +152,7 @@ namespace LanlaNex.Platform.wmiUtils
                 {
                     // The same inParams are reused because GetDWORDValue takes the same three
                     // inputs; a DWORD comes back as its decimal text.
-                    outParams = wmiRegistry.InvokeMethod("GetDWORDValue", inParams, null);
+                    outParams = stdRegProv.InvokeMethod("GetDWORDValue", inParams, null);
                     retVal = (UInt32) outParams["returnValue"];
                     if (retVal == 0)
                     {

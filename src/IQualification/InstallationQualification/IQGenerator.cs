@@ -95,17 +95,17 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
         {
             try
             {
-                wmiPFQuery wmiQuider = new wmiPFQuery();
+                wmiPFQuery wmiQuery = new wmiPFQuery();
 
-                ArrayList al = wmiQuider.GetRecords("Win32_Product", "");
-                foreach (Win32_Product myO in al)
+                ArrayList al = wmiQuery.GetRecords("Win32_Product", "");
+                foreach (Win32_Product product in al)
                 {
                     // Each product yields an install check tagged with varIndex and a FailIf that
                     // compares var{n} to the version found here.
-                    m_InstallChecks.Add(myO.StringOutput(varIndex));
+                    m_InstallChecks.Add(product.StringOutput(varIndex));
 
                     AddLogicTest(varIndex,
-                        null, myO.Version,
+                        null, product.Version,
                         "",
                         InstallLogicTest.InstallCheckCompare.NotEqualTo);
 
@@ -124,19 +124,19 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
         {
             try
             {
-                wmiPFQuery wmiQuider = new wmiPFQuery();
+                wmiPFQuery wmiQuery = new wmiPFQuery();
 
-                ArrayList al = wmiQuider.GetRecords("Win32_SoftwareFeature", "");
-                foreach (Win32_SoftwareFeature myO in al)
+                ArrayList al = wmiQuery.GetRecords("Win32_SoftwareFeature", "");
+                foreach (Win32_SoftwareFeature feature in al)
                 {
                     // A record that fails to render is skipped before varIndex is incremented, so
                     // the numbering stays contiguous.
                     try
                     {
-                        m_InstallChecks.Add(myO.StringOutput(varIndex));
+                        m_InstallChecks.Add(feature.StringOutput(varIndex));
 
                         AddLogicTest(varIndex,
-                            null, myO.Version,
+                            null, feature.Version,
                             "",
                             InstallLogicTest.InstallCheckCompare.NotEqualTo);
 
@@ -160,19 +160,19 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
         {
             try
             {
-                wmiPFQuery wmiQuider = new wmiPFQuery();
+                wmiPFQuery wmiQuery = new wmiPFQuery();
 
-                ArrayList al = wmiQuider.GetRecords("Win32_QuickFixEngineering", "");
-                foreach (Win32_QuickFixEngineering myO in al)
+                ArrayList al = wmiQuery.GetRecords("Win32_QuickFixEngineering", "");
+                foreach (Win32_QuickFixEngineering hotFix in al)
                 {
                     // Entries whose HotFixID is exactly "File 1" (ordinal, case-sensitive) are
                     // left out of the manifest.
-                    if (String.Compare(myO.HotFixID.ToString(), "File 1", StringComparison.Ordinal) != 0)
+                    if (String.Compare(hotFix.HotFixID.ToString(), "File 1", StringComparison.Ordinal) != 0)
                     {
-                        m_InstallChecks.Add(myO.StringOutput(varIndex));
+                        m_InstallChecks.Add(hotFix.StringOutput(varIndex));
 
                         AddLogicTest(varIndex,
-                            null, myO.HotFixID,
+                            null, hotFix.HotFixID,
                             "",
                             InstallLogicTest.InstallCheckCompare.NotEqualTo);
 
@@ -228,9 +228,8 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
 
                 // Records the generating thread's culture name, for example "en-US". The invariant
                 // culture gives an empty name.
-                CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
                 AddLogicTest(-1,
-                    "CultureCode", ci.Name,
+                    "CultureCode", System.Threading.Thread.CurrentThread.CurrentCulture.Name,
                     "CultureCode",
                     InstallLogicTest.InstallCheckCompare.NotEqualTo);
 
@@ -354,8 +353,7 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
         {
             CheckForWMI();
 
-            Assembly asm = Assembly.GetExecutingAssembly();
-            string strAssemblyDllPath = asm.Location;
+            string strAssemblyDllPath = Assembly.GetExecutingAssembly().Location;
             string filename = strAssemblyDllPath.Substring(strAssemblyDllPath.LastIndexOf("\\", StringComparison.Ordinal) + 1);
 
             string appName = "LanlaNex.Platform.dll";
@@ -373,9 +371,7 @@ namespace LanlaNex.Platform.IQualification.InstallationQualification
 
             try
             {
-                String strFileHead = String.Format(CultureInfo.InvariantCulture, "<productsignature name=\"{0}\" version=\"{1}\" />" ,asmInfo.ProductName, asmInfo.ProductVersion );
-
-                AddHeader(strFileHead);
+                AddHeader(String.Format(CultureInfo.InvariantCulture, "<productsignature name=\"{0}\" version=\"{1}\" />" ,asmInfo.ProductName, asmInfo.ProductVersion ));
 
                 // Order matters: header, then reserved tests, then the InstallChecks block. The
                 // collected logic tests are appended afterwards by GetOutputArray.
