@@ -24,9 +24,9 @@ namespace LanlaNex.Platform {
 			}
 			set {
             bool lockObtained = false;
-            object name = null;
+            object lockObject = null;
             try {
-               System.Threading.Monitor.Enter(name = criticalSection, ref lockObtained);
+               System.Threading.Monitor.Enter(lockObject = criticalSection, ref lockObtained);
                Configuration.Application.Name = value;
                // The exception type's application name is kept in step with the configured name
                // under the same lock.
@@ -34,7 +34,7 @@ namespace LanlaNex.Platform {
                CoreTrace.CoreProgressLogger.LogDebugFormatted("Application:Name(Set) ApplicatioName ='{0}'", value);
             } finally {
                if (lockObtained)
-                  System.Threading.Monitor.Exit(name);
+                  System.Threading.Monitor.Exit(lockObject);
             }
 			}
 		}
@@ -64,13 +64,13 @@ namespace LanlaNex.Platform {
          } 
          set {
             bool lockObtained = false;
-            object name = null;
+            object lockObject = null;
             try {
-               System.Threading.Monitor.Enter(name = criticalSection, ref lockObtained);
+               System.Threading.Monitor.Enter(lockObject = criticalSection, ref lockObtained);
                Application.isInDesignMode = value;
             } finally {
                if (lockObtained)
-                  System.Threading.Monitor.Exit(name);
+                  System.Threading.Monitor.Exit(lockObject);
             }
          }
       }

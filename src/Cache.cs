@@ -124,11 +124,9 @@ namespace LanlaNex.Platform
 
 
                 // InvariantCulture keeps the log text the same whatever the thread's culture is.
-                CultureInfo culture = CultureInfo.InvariantCulture;
-                string temp = string.Format(culture, 
+                UtilityTrace.CacheItemsCountLogger.LogDebugFormatted(string.Format(CultureInfo.InvariantCulture, 
                     "THE FOLLOWING ITEM IS BEING REMOVED FROM THE CACHE:  KEY='{0}', VALUE='{1}'", 
-                    key, ((XmlNode)objValue).OuterXml );
-                UtilityTrace.CacheItemsCountLogger.LogDebugFormatted(temp);
+                    key, ((XmlNode)objValue).OuterXml ));
             }
         }
 

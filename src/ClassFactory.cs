@@ -28,7 +28,7 @@ namespace LanlaNex.Platform
         public const string TypeAttributeName = "type";
         #endregion
         #region Helpers
-        private static XmlNode getObjectNode(IConfigurationReader reader,
+        private static XmlNode GetObjectNode(IConfigurationReader reader,
              string objectType,
              uint version)
         {
@@ -72,14 +72,14 @@ namespace LanlaNex.Platform
                 throw new ClassFactoryException(ClassFactoryExceptionMessages.Strings.LockObjectTimeout);
 
             objectToPopulate = ClassFactory.singletonTable[key];
-            bool didLookup = (null != objectToPopulate);
+            bool found = (null != objectToPopulate);
 
-            if (didLookup)
+            if (found)
             {
                 Monitor.Exit(ClassFactory.singletonTable);
             }
 
-            return didLookup;
+            return found;
         }
         private static void SetSingleton( string key, object objectToSet)
         {
@@ -115,13 +115,13 @@ namespace LanlaNex.Platform
             XmlAttribute nodeClassName = nodeClass.Attributes[ClassAttributeName];
             XmlAttribute clsid = nodeClass.Attributes["clsid"];
             XmlAttribute progid = nodeClass.Attributes["progid"];
-            XmlAttribute singleNode = nodeClass.Attributes["singleton"];
+            XmlAttribute singletonAttribute = nodeClass.Attributes["singleton"];
 
             XmlNode initializationData = nodeClass.SelectSingleNode("initialization");
             string type;
             // A present singleton attribute must be "true" or "false" in any casing; any other
             // value makes bool.Parse throw.
-            bool singleton = (null != singleNode) && bool.Parse(singleNode.Value);
+            bool singleton = (null != singletonAttribute) && bool.Parse(singletonAttribute.Value);
             if (nodeClass.Attributes[TypeAttributeName] !=null)
                 type = nodeClass.Attributes[TypeAttributeName].Value; 
             else
@@ -221,11 +221,11 @@ namespace LanlaNex.Platform
                     assemblyName.LastIndexOf(".dll",StringComparison.OrdinalIgnoreCase) > 0 ||
                     assemblyName.LastIndexOf(".exe",StringComparison.OrdinalIgnoreCase) > 0)
                 {
-                    String sTempPath = System.IO.Directory.GetCurrentDirectory();
-                    System.Text.StringBuilder tempPath = new StringBuilder(sTempPath);
-                    if (sTempPath.EndsWith("\\",StringComparison.OrdinalIgnoreCase) == false)
-                        tempPath.Append("\\");
-                    sTempPath = tempPath.ToString(); 
+                    String currentDirectory = System.IO.Directory.GetCurrentDirectory();
+                    System.Text.StringBuilder currentDirectoryBuilder = new StringBuilder(currentDirectory);
+                    if (currentDirectory.EndsWith("\\",StringComparison.OrdinalIgnoreCase) == false)
+                        currentDirectoryBuilder.Append("\\");
+                    currentDirectory = currentDirectoryBuilder.ToString(); 
 
                     String sBinPath = Configuration.Application.BinDirectory;
                     StringBuilder binPath = new StringBuilder( sBinPath);
@@ -239,7 +239,7 @@ namespace LanlaNex.Platform
                     {
                         assembly = Assembly.LoadFrom(assemblyName);
                     }
-                    else if (new System.IO.FileInfo(sTempPath).FullName == new System.IO.FileInfo(sBinPath).FullName )
+                    else if (new System.IO.FileInfo(currentDirectory).FullName == new System.IO.FileInfo(sBinPath).FullName )
                     {
                         assembly = Assembly.LoadFrom(assemblyName);
 
@@ -274,7 +274,7 @@ namespace LanlaNex.Platform
 
                     try
                     {
-                        PFXmlSerializer sz = new PFXmlSerializer(objType);
+                        PFXmlSerializer serializer = new PFXmlSerializer(objType);
 
                         System.IO.MemoryStream stream = new System.IO.MemoryStream();
                         System.IO.StreamWriter writer = new System.IO.StreamWriter(stream, System.Text.Encoding.UTF8);
@@ -283,7 +283,7 @@ namespace LanlaNex.Platform
                         // deserializing, or the serializer may read an incomplete stream.
                         writer.Write(initializationData.InnerXml);
                         writer.Flush();
-                        newObject = sz.Deserialize(stream);
+                        newObject = serializer.Deserialize(stream);
                         writer.Close();
                     }
                     catch (Exception e)
@@ -317,10 +317,10 @@ namespace LanlaNex.Platform
                 throw new ClassFactoryException(ptle, ClassFactoryExceptionMessages.Strings.ErrorLoadingAssembly, assemblyName, type);
             }
 
-            catch (System.IO.FileLoadException file_load_exception)
+            catch (System.IO.FileLoadException fileLoadException)
             {
                 newObject = null;
-                throw new ClassFactoryException(file_load_exception, ClassFactoryExceptionMessages.Strings.ErrorLoadingAssembly, assemblyName, type);
+                throw new ClassFactoryException(fileLoadException, ClassFactoryExceptionMessages.Strings.ErrorLoadingAssembly, assemblyName, type);
             }
 
             catch (System.BadImageFormatException badImageFormatException)
@@ -462,7 +462,7 @@ namespace LanlaNex.Platform
             // A null application becomes empty and surrounding blanks are removed, so " App " and
             // "App" share singleton keys.
             application = ((application == null) ? String.Empty : application.Trim());
-            XmlNode nodeClass = getObjectNode( reader, type, 0 );
+            XmlNode nodeClass = GetObjectNode( reader, type, 0 );
 
             if( null == nodeClass )
                 throw new ClassFactoryException(ClassFactoryExceptionMessages.Strings.ObjectNotDefinedInConfig, type);

@@ -207,17 +207,13 @@ namespace LanlaNex.Platform
 			if( object.ReferenceEquals(c1, c2) ) { return true; }
 			if( object.ReferenceEquals(c1, null) || object.ReferenceEquals(c2, null) ) { return false; }
 
-			bool result = false;
-
-			result = (
+			return (
 				(c1.version.Major        == c2.version.Major         ) && 
 				(c1.version.Minor        == c2.version.Minor         ) && 
 				(c1.servicePackLevel       == c2.servicePackLevel        ) && 
 				(c1.version.HotFix       == c2.version.HotFix        ) && 
 				(c1.version.Build          == c2.version.Build           ) && 
 				(c1.version.HotFixBuild  == c2.version.HotFixBuild   )   );
-
-			return result;
 		}
 
 		public static bool operator!=(PFServicePackVersion c1, PFServicePackVersion c2)
@@ -338,8 +334,8 @@ namespace LanlaNex.Platform
                         throw new Exception("Supplied version string is incorrect format");
                     }
                 }
-                int _major = Convert.ToInt32(segments[0], CultureInfo.InvariantCulture);
-				int _minor = Convert.ToInt32(segments[1], CultureInfo.InvariantCulture);
+                int major = Convert.ToInt32(segments[0], CultureInfo.InvariantCulture);
+				int minor = Convert.ToInt32(segments[1], CultureInfo.InvariantCulture);
 
                 // The "SP" prefix is optional: "SP2" and "2" both give 2.
                 int spindex = segments[2].IndexOf("SP", StringComparison.Ordinal);
@@ -350,17 +346,17 @@ namespace LanlaNex.Platform
                 }
 				servicePackLevel = Convert.ToInt32(segments[2], CultureInfo.InvariantCulture);
 
-				int _build = Convert.ToInt32(segments[3], CultureInfo.InvariantCulture);
+				int build = Convert.ToInt32(segments[3], CultureInfo.InvariantCulture);
 
-				int _hotfix = 0;
-				int _hotfixbuild = 0;
+				int hotFix = 0;
+				int hotFixBuild = 0;
 				if(segmentCount == 6)
 				{
 					// Only the first character of the hotfix segment is read, so "AB" parses the
 					// same as "A".
 					char ch = segments[4][0];
 					if(ch >= 'A' && ch <= 'Z') {
-						_hotfix = (ch - 'A'); // A->0 , B->1 , C->2 ...
+						hotFix = (ch - 'A'); // A->0 , B->1 , C->2 ...
 					}
 					else {
 						throw new Exception(string.Format(CultureInfo.InvariantCulture, "Invalid HF letter encountered: {0}", ch));
@@ -370,12 +366,12 @@ namespace LanlaNex.Platform
 					{
 						// Rule 2 makes A count 1, which leaves 0 free to mean "no hotfix". Under
 						// rule 1, "A" and no hotfix both give 0.
-						_hotfix++;
+						hotFix++;
 					}
-					_hotfixbuild = Convert.ToInt32(segments[5], CultureInfo.InvariantCulture);
+					hotFixBuild = Convert.ToInt32(segments[5], CultureInfo.InvariantCulture);
 				}
 
-				version = new PFVersion(_major, _minor, _build, _hotfix, _hotfixbuild);
+				version = new PFVersion(major, minor, build, hotFix, hotFixBuild);
 			}
 			catch(Exception ex) {
 				// Every failure, overflow and non-numeric segment included, is rethrown under one
@@ -419,16 +415,14 @@ namespace LanlaNex.Platform
 			{
 				return null;
 			}
-			PFAssemblyVersionAttribute attrib = (PFAssemblyVersionAttribute) attrs[0];
-			return attrib.Version;
+			return ((PFAssemblyVersionAttribute) attrs[0]).Version;
 		}
 
         public static PFServicePackVersion GetAssemblyVersion(AssemblyName assemblyname)
         {
             // Loads the assembly into the current AppDomain just to read its attribute, and it
             // cannot be unloaded afterwards.
-            Assembly assembly = Assembly.Load(assemblyname);
-            return PFServicePackVersion.GetAssemblyVersion(assembly);
+            return PFServicePackVersion.GetAssemblyVersion(Assembly.Load(assemblyname));
         }
 		#endregion
 

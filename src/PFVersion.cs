@@ -107,13 +107,9 @@ namespace LanlaNex.Platform
 				return false;
 			}
 
-			bool ret = false;
-
 			//Almost all comparisons will be on version
-			ret = (c1.major == c2.major && c1.minor == c2.minor && c1.hotFix == c2.hotFix &&
+			return (c1.major == c2.major && c1.minor == c2.minor && c1.hotFix == c2.hotFix &&
 				c1.build == c2.build && c1.hotFixBuild == c2.hotFixBuild);
-
-			return ret;
 		}
 
 		public static bool operator !=(PFVersion c1, PFVersion c2)
@@ -229,14 +225,12 @@ namespace LanlaNex.Platform
 			// ProductVersion must parse as a dotted version string, otherwise the Version
 			// constructor throws.
 			System.Version version = new System.Version(fileVersion.ProductVersion);
-			PFVersion pfversion = new PFVersion(version);
-			return pfversion;
+			return new PFVersion(version);
 		}
 
 		public static PFVersion GetAssemblyVersion(Assembly assembly)
 		{
-			PFVersion version = new PFVersion(assembly.GetName().Version);
-			return version;
+			return new PFVersion(assembly.GetName().Version);
 		}
 
 		public System.Version GetVersion()
@@ -278,7 +272,7 @@ namespace LanlaNex.Platform
 		{ get { return 255; } }
 
 		public static int MaxHotFix
-		{	get { int max = hotFixBuildBits; return (1 << max) - 1; } }
+		{	get { return (1 << hotFixBuildBits) - 1; } }
 
 		public static int MaxHotFixBuild
 		{ get { return 255; } }

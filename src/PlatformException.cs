@@ -146,11 +146,10 @@ namespace LanlaNex.Platform
         /// <returns></returns>
         public static PlatformException CreateUnhandledException(Exception e)
         {
-            string platformExceptionMessage = PlatformExceptionMessages.UnhandledException;
             // This goes through the protected constructor, which does not trace. The result
             // carries the localized UnhandledException text and keeps the original exception only
             // as the inner exception.
-            return new PlatformException(platformExceptionMessage, e);
+            return new PlatformException(PlatformExceptionMessages.UnhandledException, e);
         }
 
         /// <summary>
@@ -308,13 +307,9 @@ namespace LanlaNex.Platform
 
         public static string GenerateExceptionId(string msgNamespace, string msgId)
         {
-            string s;
-
             // Parts are joined with a dot using the invariant culture, so ("Config", "42") gives
             // "Config.42". A null part formats as empty, so ("Config", null) gives "Config.".
-            s = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", msgNamespace, msgId);
-
-            return s;
+            return string.Format(CultureInfo.InvariantCulture, "{0}.{1}", msgNamespace, msgId);
         }
 
     }

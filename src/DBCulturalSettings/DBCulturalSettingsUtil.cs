@@ -36,10 +36,7 @@ namespace LanlaNex.Platform.DBCulturalSettings
             string[] nameSpace = {cfgNS};
 
             // Get the configuration reader for the DBCulturalSettings namespace.
-              IConfigurationReader reader =
-                  Application.GetConfigurationReader(nameSpace);
-
-            return reader;
+            return Application.GetConfigurationReader(nameSpace);
         }
 
         /// <summary>
@@ -57,16 +54,14 @@ namespace LanlaNex.Platform.DBCulturalSettings
 
             // The path repeats the prefix, so a node name of "Formats" gives
             // "dbCulturalSettings/dbCulturalSettings:Formats".
-            string applicationSettingsNameSpace = string.Format(
+            string configurationPath = string.Format(
                 CultureInfo.InvariantCulture,
                 "{0}/{0}:{1}",
                 dbCulturalSettingsNodeName,
                 nodeName);
 
             // Pull down from cfg file via configReader
-            XmlNode o = reader.GetConfiguration(applicationSettingsNameSpace);
-
-            return o;
+            return reader.GetConfiguration(configurationPath);
         }
 
         /// <summary>
@@ -93,9 +88,7 @@ namespace LanlaNex.Platform.DBCulturalSettings
                 return null;
             }
 
-            XmlNode o = DBCulturalSettingsUtil.GetConfiguration(reader, nodeName);
-
-            return o;
+            return DBCulturalSettingsUtil.GetConfiguration(reader, nodeName);
         }
 
         /// <summary>

@@ -26,11 +26,11 @@ namespace LanlaNex.Platform.Diagnostics
 		static DiagnosticManager()
 		{
 			// initialize log4net
-			using(LoggerConfig loggerConfigurationNodes = new LoggerConfig())
+			using(LoggerConfig loggerConfig = new LoggerConfig())
 			{
 				// Runs once per AppDomain before any instance is created, so all managers share
 				// the server-side log4net setup.
-				log4net.Config.XmlConfigurator.Configure((XmlElement)loggerConfigurationNodes.Log4net);
+				log4net.Config.XmlConfigurator.Configure(loggerConfig.Log4net);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace LanlaNex.Platform.Diagnostics
 		/// <summary>
 		/// The XPath comes from Application.Name once per instance, when the field is initialised.
 		/// </summary>
-		private string LOGGER_SECTION = ConfigXPath.GetApplicationXPath(Application.Name);
+		private string loggerSectionXPath = ConfigXPath.GetApplicationXPath(Application.Name);
 
 		public LoggerConfig() : base()
 		{
@@ -37,7 +37,7 @@ namespace LanlaNex.Platform.Diagnostics
 				// searched for again on every access.
 				if (section == null)
 				{
-					section = Document.SelectSingleNode(LOGGER_SECTION) as XmlElement;
+					section = Document.SelectSingleNode(loggerSectionXPath) as XmlElement;
 				}
 				return section;
 			}
@@ -86,8 +86,7 @@ namespace LanlaNex.Platform.Diagnostics
 				string configFile = Config.GetFrameworkConfigurationFileName();
 				XmlDocument ConfigDocument = new XmlDocument();
 				ConfigDocument.Load(configFile);
-				XmlElement globalLog4net = ConfigDocument.SelectSingleNode(ConfigXPath.CreateFullQuery(null, "log4net")) as XmlElement;
-				return globalLog4net;
+				return ConfigDocument.SelectSingleNode(ConfigXPath.CreateFullQuery(null, "log4net")) as XmlElement;
 
 			}
 		}

@@ -124,12 +124,12 @@ namespace LanlaNex.Platform.Diagnostics
          // Deadline for opening the file: ten seconds after now, in TickCount milliseconds.
          // TickCount wraps after about 24.9 days, and near the wrap the loop may end at once or
          // run past ten seconds.
-         int tickCount = Environment.TickCount + 10000;
+         int deadline = Environment.TickCount + 10000;
 
 			try {
 				// Each pass retries the open until it succeeds or the deadline passes; if the
 				// deadline passes, the last exception stays set and is thrown below.
-				while (Environment.TickCount < tickCount) {
+				while (Environment.TickCount < deadline) {
 					try {
                   // FileShare.Read lets other readers see the log while it is written, but a
                   // second writer, in this process or another, fails and is retried.
@@ -156,14 +156,13 @@ namespace LanlaNex.Platform.Diagnostics
 					throw exception;
 				}
 
-            string mytext = RenderLoggingEvent(loggingEvent);
+            string renderedEvent = RenderLoggingEvent(loggingEvent);
 
             // Write the logging text into the file.
-            StreamWriter sw = new StreamWriter(fileStream, Encoding.UTF8);
-            writer = sw;
-            quietTextWriter = new QuietTextWriter(sw, ErrorHandler);
+            writer = new StreamWriter(fileStream, Encoding.UTF8);
+            quietTextWriter = new QuietTextWriter(writer, ErrorHandler);
 
-            quietTextWriter.Write(mytext);
+            quietTextWriter.Write(renderedEvent);
          }
 			catch ( Exception e ) {
 				throw e;

@@ -223,11 +223,11 @@ namespace LanlaNex.Platform.Exceptions
             ParameterValidator.VerifyNonNull(platformWebServiceException);
 
             //create the initial xml document and element
-            XmlDocument rtn = new XmlDocument();
+            XmlDocument document = new XmlDocument();
 
             //PlatformWebServiceFaultDetails
-            XmlElement faultDetails = rtn.CreateElement(ElementNames.PlatformWebServiceFaultDetails, WebService.CommonWebServiceFaultNameSpace);
-            rtn.AppendChild(faultDetails);
+            XmlElement faultDetails = document.CreateElement(ElementNames.PlatformWebServiceFaultDetails, WebService.CommonWebServiceFaultNameSpace);
+            document.AppendChild(faultDetails);
 
             //set the Message
             CreateElementIfExists(faultDetails, ElementNames.Message, platformWebServiceException.Message);
@@ -271,13 +271,13 @@ namespace LanlaNex.Platform.Exceptions
             if (includeInnerExceptions && platformWebServiceException.InnerException != null)
             {
                 // The inner fault is serialized with the same flags.
-                XmlElement inner = rtn.CreateElement(ElementNames.InnerException, WebService.CommonWebServiceFaultNameSpace);
+                XmlElement inner = document.CreateElement(ElementNames.InnerException, WebService.CommonWebServiceFaultNameSpace);
                 faultDetails.AppendChild(inner);
                 // ImportNode is needed because the inner element belongs to a different
                 // XmlDocument.
-                inner.AppendChild(rtn.ImportNode(platformWebServiceException.InnerException.Serialize(includeStackTrace, includeInnerExceptions), true));
+                inner.AppendChild(document.ImportNode(platformWebServiceException.InnerException.Serialize(includeStackTrace, includeInnerExceptions), true));
             }
-            return rtn.DocumentElement;
+            return document.DocumentElement;
         }
 
         public static System.Xml.XmlElement Serialize(PlatformWebServiceException platformWebServiceException)

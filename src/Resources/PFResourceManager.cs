@@ -132,15 +132,15 @@ namespace LanlaNex.Platform.Resources
 					if (resourceString == null)
 					{
 						// get the resource from its resourcemanager
-						ResourceManager theWinnersResourceManager = GetResourceManager(currentAssembly,
+						ResourceManager resourceManager = GetResourceManager(currentAssembly,
 									currentNamespace, resourceAssemblyName);
 						if (culture == null)
 						{
-							resourceString = (string)theWinnersResourceManager.GetString(resourceID);
+							resourceString = resourceManager.GetString(resourceID);
 						}
 						else
 						{
-							resourceString = (string)theWinnersResourceManager.GetString(resourceID, culture);
+							resourceString = resourceManager.GetString(resourceID, culture);
 						}
 
 						// Strings that are not found are not cached, so every request for a
@@ -446,36 +446,36 @@ namespace LanlaNex.Platform.Resources
         private static ResourceManager GetResourceManager(Assembly currentAssembly, 
 			string currentNamespace, string resourceFileName)
         {
-            Assembly timmysAssembly;
+            Assembly resourceAssembly;
             try
             {
-                timmysAssembly = Assembly.Load(resourceFileName + ", Culture=neutral");
+                resourceAssembly = Assembly.Load(resourceFileName + ", Culture=neutral");
             }
             catch (FileNotFoundException)
             {
-                timmysAssembly = null;
+                resourceAssembly = null;
             }
             try
             {
-                if (timmysAssembly == null)
+                if (resourceAssembly == null)
                 {
                     if (Configuration.Application.HasNameBeenSet)
-                        timmysAssembly = Assembly.LoadFile(
+                        resourceAssembly = Assembly.LoadFile(
 							Path.Combine(Configuration.Application.BinDirectory, resourceFileName + ".dll"));
                     else
                     {
-                        string assemblyFile = Path.GetDirectoryName(currentAssembly.Location);
-                        timmysAssembly = Assembly.LoadFile(Path.Combine(assemblyFile, resourceFileName + ".dll"));
+                        string assemblyDirectory = Path.GetDirectoryName(currentAssembly.Location);
+                        resourceAssembly = Assembly.LoadFile(Path.Combine(assemblyDirectory, resourceFileName + ".dll"));
                     }
                 }
             }
             catch (FileNotFoundException)
             {
-                timmysAssembly = currentAssembly;
+                resourceAssembly = currentAssembly;
             }
 
             // load the resource file
-            string[] resourceNames = timmysAssembly.GetManifestResourceNames();
+            string[] resourceNames = resourceAssembly.GetManifestResourceNames();
             string resourceName = "";
             // The first manifest resource whose name contains the namespace as an ordinal
             // substring is used, so a short namespace can match an unrelated resource.
@@ -495,7 +495,7 @@ namespace LanlaNex.Platform.Resources
             int pos = resourceName.LastIndexOf(".", StringComparison.Ordinal);
             resourceName = resourceName.Substring(0, pos);
 
-            ResourceManager resourceManager = new ResourceManager(resourceName, timmysAssembly); 
+            ResourceManager resourceManager = new ResourceManager(resourceName, resourceAssembly); 
     
             if (resourceManager == null)
                 throw new ApplicationException("Requested resources are not available for resource namespace, " + resourceName);
@@ -513,17 +513,17 @@ namespace LanlaNex.Platform.Resources
 			string resourceAssemblyName)
         {
 			// get the resource from its resourcemanager
-			ResourceManager theWinnersResourceManager = GetResourceManager(
+			ResourceManager resourceManager = GetResourceManager(
 				currentAssembly, currentNamespace, resourceAssemblyName);
 
 			object returnValue;
 			if (culture == null)
 			{
-				returnValue = theWinnersResourceManager.GetObject(id, Thread.CurrentThread.CurrentCulture);
+				returnValue = resourceManager.GetObject(id, Thread.CurrentThread.CurrentCulture);
 			}
 			else
 			{
-				returnValue = theWinnersResourceManager.GetObject(id, culture);
+				returnValue = resourceManager.GetObject(id, culture);
 			}
 
             return returnValue;    

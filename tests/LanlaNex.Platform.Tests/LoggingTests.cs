@@ -99,18 +99,18 @@ namespace LanlaNex.Platform.Tests
 
 				LoggingEvent[] events = log.Events.Where(e => e.LoggerName.StartsWith("Client.")).ToArray();
 				Assert.Equal(new[] { "Client.Remote", "Client.Other" }, events.Select(e => e.LoggerName));
-				LoggingEvent e1 = events[0];
-				Assert.Equal(Level.Warn, e1.Level);
-				Assert.Equal("disk low", e1.RenderedMessage);
-				Assert.Equal("worker", e1.ThreadName);
-				Assert.Equal(time, e1.TimeStamp);
-				Assert.Equal("Client.Disk.Check(Disk.cs:42)", e1.LocationInformation.FullInfo);
-				Assert.Equal("DOMAIN\\ann", e1.UserName);
-				Assert.Equal("ann", e1.Identity);
-				Assert.Equal("IOException", e1.GetExceptionString());
-				Assert.Equal("client.exe", e1.Domain);
-				Assert.Equal("pc7", e1.Properties["host"]);
-				Assert.Equal("ann", e1.Properties["user"]);
+				LoggingEvent remote = events[0];
+				Assert.Equal(Level.Warn, remote.Level);
+				Assert.Equal("disk low", remote.RenderedMessage);
+				Assert.Equal("worker", remote.ThreadName);
+				Assert.Equal(time, remote.TimeStamp);
+				Assert.Equal("Client.Disk.Check(Disk.cs:42)", remote.LocationInformation.FullInfo);
+				Assert.Equal("DOMAIN\\ann", remote.UserName);
+				Assert.Equal("ann", remote.Identity);
+				Assert.Equal("IOException", remote.GetExceptionString());
+				Assert.Equal("client.exe", remote.Domain);
+				Assert.Equal("pc7", remote.Properties["host"]);
+				Assert.Equal("ann", remote.Properties["user"]);
 			}
 		}
 	}

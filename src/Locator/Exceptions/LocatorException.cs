@@ -166,22 +166,22 @@ namespace LanlaNex.Platform.Locator.Exceptions
         /// </returns>
         public static string FormatString(LocatorExceptionMessages.Strings resource,  global::System.Globalization.CultureInfo culture, params object[] args)
         {
-            global::System.Globalization.CultureInfo resourceCulture = LocatorExceptionMessages.resourceCulture;
+            global::System.Globalization.CultureInfo cultureToUse = LocatorExceptionMessages.resourceCulture;
             try
             {
                 if (culture != null)
                 {
-                    resourceCulture = culture;
+                    cultureToUse = culture;
                 }
-                return string.Format(resourceCulture, LocatorExceptionMessages.ResourceManager.GetString(resource.ToString(), resourceCulture), args);
+                return string.Format(cultureToUse, LocatorExceptionMessages.ResourceManager.GetString(resource.ToString(), cultureToUse), args);
             }
             catch (FormatException)
             {
-                return LocatorExceptionMessages.ResourceManager.GetString(resource.ToString(), resourceCulture);
+                return LocatorExceptionMessages.ResourceManager.GetString(resource.ToString(), cultureToUse);
             }
             catch (Exception)
             {
-                return string.Format(resourceCulture, "Failed to load resource {0}", resource.ToString());
+                return string.Format(cultureToUse, "Failed to load resource {0}", resource.ToString());
             }
         }
 
@@ -330,8 +330,7 @@ namespace LanlaNex.Platform.Locator.Exceptions
         
         public virtual string GetFormattedMessage(System.Globalization.CultureInfo CultureInfo)
         {
-			string formattedMessage = LocatorExceptionMessages.FormatString(this.MessageId, CultureInfo, this.ResourceArguments);
-			return formattedMessage;
+			return LocatorExceptionMessages.FormatString(this.MessageId, CultureInfo, this.ResourceArguments);
 		}
 		
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId="0", Justification="Calling the base.GetObjectData method will perform parameter validation.")]
