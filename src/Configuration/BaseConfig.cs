@@ -348,7 +348,7 @@ namespace LanlaNex.Platform.Configuration
 		{
 			// The xpath must select an element; the attribute is then looked up on it by name.
 			XmlElement element = SelectNode (parent,xpath) as XmlElement ;
-			if (element.HasAttribute(attribute))
+			if (element != null && element.HasAttribute(attribute))
 			{
 				return element.Attributes[attribute];
 			}
@@ -464,7 +464,7 @@ namespace LanlaNex.Platform.Configuration
 		protected internal bool AttributeExists(XmlNode parent, string xpath, string attribute)
 		{
 			XmlElement element=SelectNode(parent, xpath) as XmlElement;
-			return element.HasAttribute(attribute);
+			return element != null && element.HasAttribute(attribute);
 		}
 
 		/// <summary>

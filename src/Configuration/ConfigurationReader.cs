@@ -104,6 +104,12 @@ namespace LanlaNex.Platform.Configuration {
               }
             } catch (Exception ex) {
               new ConfigurationException(ex, ConfigurationExceptionMessages.Strings.UknownError).Publish();
+              // A document of an unknown version is neither decrypted nor cached. One without a
+              // version, such as the minimal document Config writes for a new file, is read.
+              ConfigurationException versionFailure = ex as ConfigurationException;
+              if (versionFailure != null && versionFailure.MessageId == ConfigurationExceptionMessages.Strings.UknownVersion) {
+                throw;
+              }
             }
 
             // The hook is looked up under the same node as the version, and runs before

@@ -142,6 +142,12 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("hello", reader.GetConfigurationValue("greeting"));
 			Assert.Equal("other", Config.GetConfigurationReader(other, TestApplication.Name).GetConfigurationValue("greeting"));
 			Assert.Null(reader.GetConfiguration("nosuchsection"));
+
+			// A file of a version this library doesn't know is refused, not read.
+			string newer = Path.Combine(folder, "newer.config");
+			File.WriteAllText(newer, File.ReadAllText(other).Replace("Configuration/1.0", "Configuration/9.9"));
+			Assert.Equal(ConfigurationExceptionMessages.Strings.UknownVersion,
+				Assert.Throws<ConfigurationException>(() => Config.GetConfigurationReader(newer, TestApplication.Name)).MessageId);
 		}
 
 		[Fact]
@@ -188,6 +194,9 @@ namespace LanlaNex.Platform.Tests
 			ApplicationSettings settings = new ApplicationSettings(new FileConfigurationMgr(file));
 			Section display = settings.GetSection("display");
 			Assert.Equal("Tests", display.GetValue("Title"));
+			Assert.False(display.ValueAttributeExists("Missing", "name"));
+			Assert.Equal(ConfigurationExceptionMessages.Strings.BaseConfig_AttributeNotFound,
+				Assert.Throws<ConfigurationException>(() => display.GetValueAttribute("Missing", "name")).MessageId);
 			display.SetValue("Title", "Bestände Ü");
 			settings.Store();
 			Assert.Equal("Bestände Ü", new ApplicationSettings(new FileConfigurationMgr(file)).GetSection("display").GetValue("Title"));
