@@ -62,8 +62,8 @@ namespace LanlaNex.Platform.Configuration
 
 		/// <summary>
 		/// Registration is keyed by file name plus file version. An entry with references only gains
-		/// one; a new entry, or one at zero, is created and then the assembly is installed. Returns the
-		/// reference count after the change. A missing file throws ConfigurationException.
+		/// one; otherwise the assembly is installed and then a new entry, or one at zero, is created.
+		/// Returns the reference count after the change. A missing file throws ConfigurationException.
 		/// </summary>
 		public int RegisterComponent(string filePath)
 		{
@@ -91,11 +91,6 @@ namespace LanlaNex.Platform.Configuration
 				}
 				else  
 				{
-					// The config entry is written before the COM+ install, so a failed install
-					// leaves an entry behind with no registered component.
-					registrationConfig.CreateEntry(); 
-					referenceCountIncremented = true;
-
 					//Register DLL only when entry is created in config file.
 
 					string application = null;
@@ -105,6 +100,11 @@ namespace LanlaNex.Platform.Configuration
 					// attributes.
 					registrationHelper.InstallAssembly(filePath , ref application , ref application, InstallationFlags.FindOrCreateTargetApplication );
 					componentRegistered = true;
+
+					// The config entry is written after the COM+ install, so a failed install
+					// leaves no reference behind.
+					registrationConfig.CreateEntry(); 
+					referenceCountIncremented = true;
 				}
 
 				return registrationConfig.ReferenceCount;
@@ -168,12 +168,16 @@ namespace LanlaNex.Platform.Configuration
 				if (registrationConfig.DoesVersionExist())
 				{ 
 					// Last reference: uninstall first, then bring the count down to zero. The
-					// entry stays in config with a count of zero.
+					// entry stays in config with a count of zero, unless removal is forced.
 					if (registrationConfig.ReferenceCount == 1) 
 					{ 
 						string application = null;
 						registrationHelper.UninstallAssembly(filePath , application);
 						registrationConfig.DecrementReferenceCount();			
+						if (unRegistrationOptions == ComPlusUnRegistrationOptions.ForceRemoval)
+						{
+							registrationConfig.RemoveRegistrationFromConfig();
+						}
 					}
 					else if (registrationConfig.ReferenceCount > 1) 
 					{

@@ -64,10 +64,10 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal(Strings.CantUninstallRefCountZero, Assert.Throws<ConfigurationException>(
 				() => registration.DecrementReferenceCount(path)).MessageId);
 
-			// At zero the component is not registered: the entry starts again and the install is
-			// tried, which Mono lacks.
+			// At zero the component is not registered: the install is tried, which Mono lacks, and
+			// the failed install adds no reference.
 			Assert.IsType<NotImplementedException>(Record.Exception(() => registration.RegisterComponent(path)));
-			Assert.Equal(1, entry.ReferenceCount);
+			Assert.Equal(0, entry.ReferenceCount);
 		}
 
 		[Fact]
