@@ -172,7 +172,12 @@ namespace LanlaNex.Platform.InstallationQualification
 
 				xml.WriteStartDocument();
 
-				xml.WriteStartElement("InstallQualification");
+				xml.WriteStartElement("InstallationQualificationManifest");
+
+				xml.WriteStartElement("productsignature");
+				xml.WriteAttributeString("name", m_ProductName);
+				xml.WriteAttributeString("version", m_ManifestVersion);
+				xml.WriteEndElement();
 
 				// Start Install checks
 				xml.WriteStartElement("InstallChecks");
@@ -181,7 +186,7 @@ namespace LanlaNex.Platform.InstallationQualification
 					Type type = iCheck.GetType();
 
 					// Types are matched exactly. Any other check type in the list, such as
-					// reserved or feature checks, writes nothing.
+					// reserved checks, writes nothing.
 					if (type == typeof(installcheck_Product))
 					{
 						installcheck_Product productCheck = (installcheck_Product)iCheck;
@@ -207,6 +212,11 @@ namespace LanlaNex.Platform.InstallationQualification
 						installcheck_Environment environmentCheck = (installcheck_Environment)iCheck;
 						environmentCheck.ToXml(xml);
 					}
+					else if (type == typeof(installcheck_SoftwareFeature))
+					{
+						installcheck_SoftwareFeature featureCheck = (installcheck_SoftwareFeature)iCheck;
+						featureCheck.ToXml(xml);
+					}
 				}
 				xml.WriteEndElement(); //</InstallChecks>
 
@@ -217,7 +227,7 @@ namespace LanlaNex.Platform.InstallationQualification
 					iLogicTest.ToXml(xml);
 				}
 				xml.WriteEndElement(); //</InstallLogic>
-				xml.WriteEndElement(); // </InstallQualification>
+				xml.WriteEndElement(); // </InstallationQualificationManifest>
 
 				m_FileName = p_FileName;
 			}
@@ -360,6 +370,11 @@ namespace LanlaNex.Platform.InstallationQualification
 								m_InstallCheckArray.Add(IQEnvironmentCheck);
 								m_InstallCheckPropertyToObjectMap.Add(sCurrentProperty, IQEnvironmentCheck);
 								break;
+						}
+						InstallCheck declaredCheck = m_InstallCheckPropertyToObjectMap[sCurrentProperty] as InstallCheck;
+						if (declaredCheck != null)
+						{
+							declaredCheck.ManifestProperty = xElement.Attributes["Property"].Value;
 						}
 					}
 				}

@@ -70,6 +70,12 @@ namespace LanlaNex.Platform.InstallationQualification
 		/// </summary>
 		private string[] InstallCheckStatusString = new string[5] { "Success", "Failed", "Invalid", "AccessDenied", "DoesNotExist" };
 
+		/// <summary>
+		/// The Property name that a manifest declares a check under, set by IQManifestFile and
+		/// written back by ToXml. Logic tests write their own.
+		/// </summary>
+		internal string ManifestProperty;
+
 		private bool m_WildCard;
 		public bool WildCard
 		{
@@ -95,6 +101,10 @@ namespace LanlaNex.Platform.InstallationQualification
 		public void ToXml(XmlWriter p_Writer)
 		{
 			p_Writer.WriteStartElement(m_ManifestType);
+			if (ManifestProperty != null)
+			{
+				p_Writer.WriteAttributeString("Property", ManifestProperty);
+			}
 			this.OnXmlWriteTag(new XmlWriterEventArgs(p_Writer));
 			p_Writer.WriteEndElement();
 		}

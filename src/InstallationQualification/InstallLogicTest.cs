@@ -231,8 +231,8 @@ namespace LanlaNex.Platform.InstallationQualification
 			switch (compareResult)
 			{
 				case 0:
-					// When the values are equal, NotEqualTo counts as success only for a FailIf
-					// check.
+					// NotEqualTo counts as success for a FailIf check only when the values are
+					// equal, and for the other checks only when they differ.
 					if (CompareTest == InstallCheckCompare.EqualTo ||
 						CompareTest == InstallCheckCompare.GreaterThanEqualTo ||
 						CompareTest == InstallCheckCompare.LessThanEqualTo)
@@ -246,7 +246,8 @@ namespace LanlaNex.Platform.InstallationQualification
 
 				case 1:
 					if (CompareTest == InstallCheckCompare.GreaterThanEqualTo ||
-						CompareTest == InstallCheckCompare.GreaterThan)
+						CompareTest == InstallCheckCompare.GreaterThan ||
+						(CompareTest == InstallCheckCompare.NotEqualTo && CheckType != InstallCheckType.FailIf))
 						m_Result = "Success";
 					else
 						m_Result = "Failed";
@@ -254,7 +255,8 @@ namespace LanlaNex.Platform.InstallationQualification
 
 				case -1:
 					if (CompareTest == InstallCheckCompare.LessThanEqualTo ||
-						CompareTest == InstallCheckCompare.LessThan)
+						CompareTest == InstallCheckCompare.LessThan ||
+						(CompareTest == InstallCheckCompare.NotEqualTo && CheckType != InstallCheckType.FailIf))
 						m_Result = "Success";
 					else
 						m_Result = "Failed";

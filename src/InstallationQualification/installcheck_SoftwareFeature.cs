@@ -53,6 +53,8 @@ namespace LanlaNex.Platform.InstallationQualification
 			e.XmlWriter.WriteAttributeString("Vendor",Encode(m_Vendor));
 			e.XmlWriter.WriteAttributeString("Description",Encode(m_Description));
 			e.XmlWriter.WriteAttributeString("Version",Encode(m_Version));
+			e.XmlWriter.WriteAttributeString("Caption",Encode(m_Caption));
+			e.XmlWriter.WriteAttributeString("ProductName",Encode(m_ProductName));
 			}
 		protected override void OnXmlReadTag(XmlElementEventArgs e)
 			{

@@ -25,6 +25,7 @@ namespace LanlaNex.Platform.Tests
     <AbortIf Property='Gone' Compare='Exists'/>
     <WarnIf Property='Tests' Compare='DoesNotExist' Value='1.0.0.0'/>
     <WarnIf Property='First' Compare='ValueEqualTo' Value='aa'/>
+    <WarnIf Property='First' Compare='ValueNotEqualTo' Value='zz'/>
     <WarnIf Property='Second' Compare='ValueGreaterThan' Value='ba'/>
     <WarnIf Property='Unset' Compare='DoesNotExist'/>
     <FailIf Property='Unset' Compare='Exists'/>
@@ -56,17 +57,50 @@ namespace LanlaNex.Platform.Tests
 
 			Assert.Equal("TestProduct", report.SelectSingleNode("/InstallationQualificationManifestReport/ProductSignature/@name").Value);
 			XmlNode status = report.SelectSingleNode("/InstallationQualificationManifestReport/Status");
-			Assert.Equal("10", status.Attributes["Tests"].Value);
-			Assert.Equal("6", status.Attributes["Success"].Value);
+			Assert.Equal("11", status.Attributes["Tests"].Value);
+			Assert.Equal("7", status.Attributes["Success"].Value);
 			Assert.Equal("4", status.Attributes["Failure"].Value);
-			Assert.Equal(6, iq.SuccessCount);
+			Assert.Equal(7, iq.SuccessCount);
 			Assert.Equal("Success", report.SelectSingleNode("//FailIf[@Property='Tests']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//AbortIf[@Property='Gone']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//WarnIf[@Property='Tests']/@Status").Value);
 			Assert.Equal("Success", report.SelectSingleNode("//WarnIf[@Property='Unset']/@Status").Value);
+			Assert.Equal("Success", report.SelectSingleNode("//WarnIf[@Compare='ValueNotEqualTo']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='Unset']/@Status").Value);
 			Assert.Equal("Success", report.SelectSingleNode("//BypassIf[@Property='Probe']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='osmajor']/@Status").Value);
+		}
+
+		[Fact]
+		public void SavedManifestLoadsAgain()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "lnx-iq-" + Guid.NewGuid().ToString("N") + ".xml");
+			string saved = file + ".saved.xml";
+			string folder = Path.GetDirectoryName(typeof(QualificationTests).Assembly.Location);
+			File.WriteAllText(file, string.Format(Manifest, folder)
+				.Replace("</InstallChecks>", "<FeatureCheck Property='Feature' Vendor='V' Caption='Tools' ProductName='P'/></InstallChecks>")
+				.Replace("</InstallLogic>", "<FailIf Property='Feature' Compare='ValueNotEqualTo' Value='1.0'/></InstallLogic>"));
+			try
+			{
+				IQManifestFile manifest = new IQManifestFile();
+				manifest.Load(file);
+				manifest.SaveAs(saved);
+				IQManifestFile reloaded = new IQManifestFile();
+				Assert.True(reloaded.Load(saved));
+				Assert.Equal("TestProduct", reloaded.ProductName);
+				Assert.Equal("2.1", reloaded.ManifestVersion);
+				Assert.Equal(manifest.InstallCheckArray.Count, reloaded.InstallCheckArray.Count);
+				Assert.Equal(manifest.InstallLogicArray.Count, reloaded.InstallLogicArray.Count);
+				XmlDocument written = new XmlDocument();
+				written.Load(saved);
+				Assert.Equal("Tools", written.SelectSingleNode("//FeatureCheck/@Caption").Value);
+				Assert.Equal(folder, written.SelectSingleNode("//FileCheck/@pathname").Value);
+			}
+			finally
+			{
+				File.Delete(file);
+				File.Delete(saved);
+			}
 		}
 
 		[Fact]
