@@ -8,10 +8,7 @@ namespace LanlaNex.Platform.NameSpaceSchema
         /// <MetaDataID>{e857686d-5ead-4bef-9158-036ae55a7647}</MetaDataID>
         private const string Name = "urn:www.lanlanex.com/Platform/Job";
         public const string NSVersion = "/1.0";
-        /// <summary>
-        /// Name already contains the URN prefix, so the prefix appears twice in this value.
-        /// </summary>
-        public const string NameSpace = "urn:www.lanlanex.com/Platform" + Job.Name + Job.NSVersion;
+        public const string NameSpace = Job.Name + Job.NSVersion;
         public const string JobNameSpace = Name + "/Job" + "/1.0";
         public const string RecordNameSpace = Name + "/Record/1.0";
         public const string QueueNameSpace = Name + "/Queue/1.0";
