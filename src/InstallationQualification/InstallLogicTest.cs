@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Xml;
 
 
@@ -197,7 +198,7 @@ namespace LanlaNex.Platform.InstallationQualification
 		/// <summary>
 		/// Records the found value and status, then sets Result. A Failed status wins over any
 		/// comparison. Otherwise Exists and DoesNotExist are decided by whether the value is
-		/// non-empty, and every other case falls through to a text comparison.
+		/// non-empty, and every other case falls through to a numeric, version or text comparison.
 		/// </summary>
 		public void CalculateResults(string sTestValue, InstallCheckStatus eCheckStatus)
 		{
@@ -223,10 +224,20 @@ namespace LanlaNex.Platform.InstallationQualification
 				return;	
 			}
 
-			// The comparison is ordinal and ignores case; it is not numeric. "10" against "9"
-			// gives -1 because '1' sorts before '9'. A null ReturnedValue sorts before any string.
+			// Two whole numbers, such as OS major versions, compare as numbers, and two dotted
+			// versions, such as "10.0.19041" and "6.1", compare as versions. Any other values
+			// compare ordinally, ignoring case, and a null ReturnedValue sorts before any string.
 			// Math.Sign reduces the result to -1, 0 or 1 so the switch can cover every outcome.
-			int compareResult = Math.Sign(string.Compare(this.ReturnedValue, this.CompareValue, StringComparison.OrdinalIgnoreCase));
+			long returnedNumber, compareNumber;
+			System.Version returnedVersion, compareVersion;
+			int compareResult;
+			if (long.TryParse(this.ReturnedValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out returnedNumber) &&
+				long.TryParse(this.CompareValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out compareNumber))
+				compareResult = Math.Sign(returnedNumber.CompareTo(compareNumber));
+			else if (System.Version.TryParse(this.ReturnedValue, out returnedVersion) && System.Version.TryParse(this.CompareValue, out compareVersion))
+				compareResult = Math.Sign(returnedVersion.CompareTo(compareVersion));
+			else
+				compareResult = Math.Sign(string.Compare(this.ReturnedValue, this.CompareValue, StringComparison.OrdinalIgnoreCase));
 
 			switch (compareResult)
 			{

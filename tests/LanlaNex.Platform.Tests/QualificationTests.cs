@@ -18,6 +18,8 @@ namespace LanlaNex.Platform.Tests
     <EnvironmentCheck Property='First' Variable='IQTEST_FIRST'/>
     <EnvironmentCheck Property='Second' Variable='IQTEST_SECOND'/>
     <EnvironmentCheck Property='Unset' Variable='IQTEST_UNSET'/>
+    <EnvironmentCheck Property='Major' Variable='IQTEST_MAJOR'/>
+    <EnvironmentCheck Property='Build' Variable='IQTEST_BUILD'/>
     <EnvironmentCheck Property='Probe' Variable='IQTEST_%First%_%Second%%Unset%'/>
   </InstallChecks>
   <InstallLogic>
@@ -27,6 +29,8 @@ namespace LanlaNex.Platform.Tests
     <WarnIf Property='First' Compare='ValueEqualTo' Value='aa'/>
     <WarnIf Property='First' Compare='ValueNotEqualTo' Value='zz'/>
     <WarnIf Property='Second' Compare='ValueGreaterThan' Value='ba'/>
+    <WarnIf Property='Major' Compare='ValueGreaterThanEqualTo' Value='6'/>
+    <WarnIf Property='Build' Compare='ValueGreaterThan' Value='6.1'/>
     <WarnIf Property='Unset' Compare='DoesNotExist'/>
     <FailIf Property='Unset' Compare='Exists'/>
     <BypassIf Property='Probe' Compare='ValueEqualTo' Value='found'/>
@@ -43,6 +47,8 @@ namespace LanlaNex.Platform.Tests
 			Environment.SetEnvironmentVariable("IQTEST_FIRST", "aa");
 			Environment.SetEnvironmentVariable("IQTEST_SECOND", "bb");
 			Environment.SetEnvironmentVariable("IQTEST_aa_bb", "found");
+			Environment.SetEnvironmentVariable("IQTEST_MAJOR", "10");
+			Environment.SetEnvironmentVariable("IQTEST_BUILD", "10.0.19041");
 			XmlDocument report = new XmlDocument();
 			IQ iq = new IQ();
 			try
@@ -57,10 +63,10 @@ namespace LanlaNex.Platform.Tests
 
 			Assert.Equal("TestProduct", report.SelectSingleNode("/InstallationQualificationManifestReport/ProductSignature/@name").Value);
 			XmlNode status = report.SelectSingleNode("/InstallationQualificationManifestReport/Status");
-			Assert.Equal("11", status.Attributes["Tests"].Value);
-			Assert.Equal("7", status.Attributes["Success"].Value);
+			Assert.Equal("13", status.Attributes["Tests"].Value);
+			Assert.Equal("9", status.Attributes["Success"].Value);
 			Assert.Equal("4", status.Attributes["Failure"].Value);
-			Assert.Equal(7, iq.SuccessCount);
+			Assert.Equal(9, iq.SuccessCount);
 			Assert.Equal("Success", report.SelectSingleNode("//FailIf[@Property='Tests']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//AbortIf[@Property='Gone']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//WarnIf[@Property='Tests']/@Status").Value);
@@ -68,6 +74,8 @@ namespace LanlaNex.Platform.Tests
 			Assert.Equal("Success", report.SelectSingleNode("//WarnIf[@Compare='ValueNotEqualTo']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='Unset']/@Status").Value);
 			Assert.Equal("Success", report.SelectSingleNode("//BypassIf[@Property='Probe']/@Status").Value);
+			Assert.Equal("Success", report.SelectSingleNode("//WarnIf[@Property='Major']/@Status").Value);
+			Assert.Equal("Success", report.SelectSingleNode("//WarnIf[@Property='Build']/@Status").Value);
 			Assert.Equal("Failed", report.SelectSingleNode("//FailIf[@Property='osmajor']/@Status").Value);
 		}
 
